@@ -1,0 +1,14 @@
+#if (UNITY_IPHONE && !UNITY_EDITOR)
+using StarPlugins;
+#endif
+
+
+
+public class RSIASIPhoneEventListener 
+#if (UNITY_IPHONE && !UNITY_EDITOR)
+: SIEventListener
+#endif
+{
+
+
+}
