@@ -13,7 +13,7 @@ public class AssetBundleModule
 	private static int m_nAssetBundleVersion = 1;
 	private static string m_strAssetPrefixName = "Oppa-CN-1083-FontAtlas-";
 	private static string m_strAssetPostfixName = ".AssetBundles";
-	private static string m_strAssetBundleWebBaseURL = "http://cdn.assets.example/AssetBundle/OppaHelpMe_CHN";
+	private static string m_strAssetBundleWebBaseURL = "http://" + ClientVersionClass.SZ_SERVER_IP + "/AssetBundle/OppaHelpMe_CHN";
 	
 	private static WWW m_WWW = null;
 	private static AssetBundle m_AssetBundle = null;
@@ -40,6 +40,7 @@ public class AssetBundleModule
 	public enum UpdateErrorCode
 	{
 		Complete, // 완료
+		WWWLoadTEXTURESDONE = Complete, // PreLoadData starts OnLoad on it
 		Update,  // 업데이트
 		ChangePathToURL, // 캐쉬를 사용하지 않을 경우, URL로 재다운로드.
 		Error
@@ -389,7 +390,7 @@ public class AssetBundleModule
 public static class ClientVersionClass
 {
 	public static GlobalData.eClientVerSionCode _eCVC = GlobalData.eClientVerSionCode.eCVS_CHN_TALRORIX_GPUS;
-	public static string SZ_SERVER_IP = "203.0.113.23";
+	public static string SZ_SERVER_IP = "127.0.0.1";
 	public static byte WORLD_ID = 1;
 	public static uint AUTHPORT = 9310;
 	public static uint SESSIONPORT = 9320;

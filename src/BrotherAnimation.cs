@@ -162,168 +162,168 @@ public class BrotherAnimation
                 // All attack kinds and battle idle use CFa6, hit kinds and life 0% use CFa8, guard
                 // CFa7 and avoid CFa9.
                 case eSisterAnimationKind.eSAK_BATTLE_NO_WEAPON_WEAK:				// 0	{{ 무기 없음 약한 공격 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_NO_WEAPON_STRONG:				// 1	{{ 무기 없음 강한 공격 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_WEAPON_WEAK:					// 2	{{ 무기 사용 약한 공격 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;	
                 case eSisterAnimationKind.eSAK_BATTLE_WEAPON_STRONG:				// 3	{{ 무기 사용 강한 공격 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;                
                 case eSisterAnimationKind.eSAK_BATTLE_LEG_WEAK:					// 4    {{ 다리 공격 약한 공격 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;                
                 case eSisterAnimationKind.eSAK_BATTLE_LEG_STRONG:					// 5	{{ 다리 공격 강한 공격 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_SPECIAL:						// 6	{{ 초필살기 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;				
                 case eSisterAnimationKind.eSAK_BATTLE_HITTED_WEAK_00:				// 7	{{ 약하게 맞음-A }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa8);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa8);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_HITTED_WEAK_01:				// 8	{{ 약하게 맞음-B }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa8);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa8);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_HITTED_STORONG:				// 9    {{ 강하게 맞음 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa8);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa8);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_GUARD:						// 10   {{ 가드 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa7);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa7);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_AVOID:						// 11   {{ 회피 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_IDLE:						// 13   {{ 대기 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_BATTLE_LIFEPERCENT_0:				// 17	{{ 체력 0% }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa8);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa8);
                     break;	
 
                 //	감정 모션
                 case eSisterAnimationKind.eSAK_EMOTION_LOUD_LAUGHT:					// 34	{{ 폭소 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_LINK_ARMS:					// 35	{{ 겸연짝은 포즈 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa7);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa7);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_SIGHED_DEEPLY:				// 36	{{ 심호흡 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_FALL_DOWN:					// 37	{{ 쓰러지다 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_ANGRY:						// 38	{{ 화냄 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_SULK:						// 39	{{ 삐진 포즈 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa5);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa5);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_VICTORY_V:					// 41	{{ 브이 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_ELDER_LEVELUP:				// 42	{{ 어른 모드 레벨업 보상 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_WELCOME:					// {{ 환영모션 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_BYEBYE:						// {{ 안녕모션 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_HEREIAM:					// {{ 여기있어모션 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_SHY:						// {{ 부끄럼모션 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_00:						// {{ 터치부인 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 // Angel refusals use CFa3 and devil refusals use CFa6, in both the touch and the
                 // skinship sets.
                 case eSisterAnimationKind.eSAK_EMOTION_NO_ANGEL_00:				// 50	{{ 터치부인 천사 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_DEVIL_00:				// 51	{{ 터치부인 악마 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_ANGEL_01:				// 52	{{ 터치부인 천사(어른모드) }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_DEVIL_01:				// 53	{{ 터치부인 악마(어른모드) }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_ANGEL_02:				// 55	{{ 스킨쉽부인 천사 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_DEVIL_02:				// 56	{{ 스킨쉽부인 악마 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_ANGEL_03:				// 57	{{ 스킨쉽부인 천사 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa3);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa3);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_NO_DEVIL_03:				// 58	{{ 스킨쉽부인 악마 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa6);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa6);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_TOUCH_HEAD:					// 59	{{ 머리 터치 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFb0);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFb0);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_TICKLE_TYPE_00:				// 61	{{ 간지럼타입-A }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break; 
                 case eSisterAnimationKind.eSAK_EMOTION_TICKLE_TYPE_01:				// 62	{{ 간지럼타입-B }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_SISTER_LEVELUP:				// 66	{{ 여동생 모드 레벨업 보상 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 case eSisterAnimationKind.eSAK_EMOTION_THANKYOU:					// 68	{{ 감사 표현 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa2);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa2);
                     break;
                 // Every dance kind from 130 to 137 shares CFa9.
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_HEART:					//130	{{ 하트 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_BIRTHDAY:				//131	{{ 생일축하계임 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_WINK:					//132	{{ 윙크댄싱 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_TADPOLE:					//133	{{ 올챙이 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_ORANGECARAMEL:			//134	{{ 오렌지캬라멜 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_GUITAR:					//135	{{ 개구리 기타 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_KARA_JUMPING:			//136	{{ 짱구춤 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_ANGELDEVIL_KARA_MISTER:				//137	{{ 미스터 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa9);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa9);
                     break;
                 case eSisterAnimationKind.eSAK_GENERAL_WALK:						// {{ 모험~방랑중~ }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa1);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa1);
                     break;
                 case eSisterAnimationKind.eSAK_GENERAL_IDLE:						// {{ 무기 장착 상태 IDLE }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa1);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa1);
                     break; 
                 case eSisterAnimationKind.eSAK_GENERAL_IDLE_RANDOM_00:				// {{ 두리번거리며 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFb1);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFb1);
                     break;
                 case eSisterAnimationKind.eSAK_GENERAL_IDLE_RANDOM_01:				// {{ 횡설수설하며 }}
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa5);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa5);
                     break; 
                 default:
-                    pSisterObject.OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa1);
+                    pSisterObject.OnFaceAnimation(BrotherObject.eFaceCode.CFa1);
                     break;
             }
         }

@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 
 //-------------------------------------------------------------------------------
-public class BrotherObject : MonoBehaviour
+public partial class BrotherObject : MonoBehaviour
 {
     public enum eFaceCode
     {
@@ -447,7 +447,7 @@ public class BrotherObject : MonoBehaviour
                 m_pFaceAnimationMgr.AddFaceAnimation((ushort)eFaceCode.CFb5, pMaterial, 2, 1, 3f, 0, "Face/CFb5" + StringData.GetSizeOfScreenAddTailName());
             }
 
-            OnFaceAnimation(RSFaceAnimationMgr.eFaceCode.CFa1);
+            OnFaceAnimation(eFaceCode.CFa1);
         }
         else
         {
@@ -826,7 +826,7 @@ public class BrotherObject : MonoBehaviour
     {        
     }
     //-------------------------------------------------------------------------------
-    public void OnFaceAnimation(RSFaceAnimationMgr.eFaceCode eFaceAniID)
+    public void OnFaceAnimation(eFaceCode eFaceAniID)
     {
         if (m_pFaceObject == null || m_pFaceObject.Length == 0)
         {

@@ -186,7 +186,7 @@ class BrotherObjectTest : FCBaseMonoBehaviour
                                 // Bones are re-sorted against the part's base skinning info before
                                 // the mesh is assigned.
                                 bTestee = SMRendererToGameObjectCopier.BoneReSorting
-                                    (ref m_pBrotherObject.m_BasicSMFInfo[(int)eBroEquipPart.eBEP_Hair], m_pBrotherObject.m_DummyObject[(int)eBroEquipPart.eBEP_Hair], ref ogTemp);
+                                    (ref m_pBrotherObject.m_BasicSMFInfo[(int)EquipPos.HAIR], m_pBrotherObject.m_DummyObject[(int)EquipPos.HAIR], ref ogTemp);
                             }
                             if (!bEquip)
                             {
@@ -245,7 +245,7 @@ class BrotherObjectTest : FCBaseMonoBehaviour
                             if (m_pBrotherObject != null)
                             {
                                 bool bTestee = SMRendererToGameObjectCopier.BoneReSorting
-                                                        (ref m_pBrotherObject.m_BasicSMFInfo[(int)eBroEquipPart.eBEP_Body], m_pBrotherObject.m_DummyObject[(int)eBroEquipPart.eBEP_Body], ref ogTemp);
+                                                        (ref m_pBrotherObject.m_BasicSMFInfo[(int)EquipPos.BODY], m_pBrotherObject.m_DummyObject[(int)EquipPos.BODY], ref ogTemp);
                             }
                             if (!bEquip)
                             {
@@ -295,7 +295,7 @@ class BrotherObjectTest : FCBaseMonoBehaviour
                             if (m_pBrotherObject != null)
                             {
                                 bTestee = SMRendererToGameObjectCopier.BoneReSorting
-                                    (ref m_pBrotherObject.m_BasicSMFInfo[(int)eBroEquipPart.eBEP_BodyIn], m_pBrotherObject.m_DummyObject[(int)eBroEquipPart.eBEP_BodyIn], ref ogTemp);
+                                    (ref m_pBrotherObject.m_BasicSMFInfo[(int)EquipPos.BODYIN], m_pBrotherObject.m_DummyObject[(int)EquipPos.BODYIN], ref ogTemp);
                             }
                             if (!bEquip)
                             {
@@ -348,7 +348,7 @@ class BrotherObjectTest : FCBaseMonoBehaviour
                             if (m_pBrotherObject != null)
                             {
                                 bTestee = SMRendererToGameObjectCopier.BoneReSorting
-                                    (ref m_pBrotherObject.m_BasicSMFInfo[(int)eBroEquipPart.eBEP_BackPack], m_pBrotherObject.m_DummyObject[(int)eBroEquipPart.eBEP_BackPack], ref ogTemp);
+                                    (ref m_pBrotherObject.m_BasicSMFInfo[(int)EquipPos.BACKPACK], m_pBrotherObject.m_DummyObject[(int)EquipPos.BACKPACK], ref ogTemp);
                             }
                             if (!bEquip)
                             {
@@ -410,8 +410,8 @@ class BrotherObjectTest : FCBaseMonoBehaviour
 
                             // The target components are looked up on the weapon dummy, and each
                             // copy is skipped when either side lacks the component.
-                            MeshFilter dMeshFilter = m_pBrotherObject.m_DummyObject[(int)eBroEquipPart.eBEP_Weapon].GetComponent<MeshFilter>();
-                            MeshRenderer dMeshRenderer = m_pBrotherObject.m_DummyObject[(int)eBroEquipPart.eBEP_Weapon].GetComponent<MeshRenderer>();
+                            MeshFilter dMeshFilter = m_pBrotherObject.m_DummyObject[(int)EquipPos.WEAPON_R].GetComponent<MeshFilter>();
+                            MeshRenderer dMeshRenderer = m_pBrotherObject.m_DummyObject[(int)EquipPos.WEAPON_R].GetComponent<MeshRenderer>();
                             if (dMeshFilter != null && sMeshFilter != null && dMeshFilter.sharedMesh != sMeshFilter.sharedMesh)
                             {
                                 dMeshFilter.sharedMesh = sMeshFilter.sharedMesh;

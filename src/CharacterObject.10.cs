@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using STLNETServer;
 
 //=============================================================
 //캐릭터 정보 적용
@@ -550,7 +549,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
             {
                 //상대방 정보가 이상하다고 보고
                 //현재 진행중이던 리벤지 연승 종료
-                SendCS_BT_REVENGERESULT_REQ((char)(BRotherDefaultInfo.eBattleMode.eBM_LoseContinueKill), (uint)(ObjectID), (uint)(FS2Define.eBT_ResultCode.eBRC_InvalidBrotherObjectID), 0);
+                SendCS_BT_REVENGERESULT_REQ((byte)(BRotherDefaultInfo.eBattleMode.eBM_LoseContinueKill), (uint)(ObjectID), (byte)(FS2Define.eBT_ResultCode.eBRC_InvalidBrotherObjectID), 0);
                 return;
             }
             EGameMainType = eGameMainType.eGMT_Revenge;

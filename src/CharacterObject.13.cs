@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Text;
 using System.Threading;
-using RSDefine;
-using RSPacket;
 
 
 public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface

@@ -3,10 +3,7 @@ using System.Threading;
 
 using UnityEngine;
 
-using Rsg2;  // GiftSelecitonUI에서 사용
 
-using Notifications;
-using DarkTonic.MasterAudio;
 
 public partial class CharacterObject : MonoBehaviour , FCNGUICreateEventInterface
 {
@@ -628,7 +625,7 @@ public partial class CharacterObject : MonoBehaviour , FCNGUICreateEventInterfac
                 if (Obj != null)
                 {
                     m_popUp = Obj.GetComponent<RSGuiPopUp>();
-                    m_popUp.SetUpInfo((short)RSG_ID.RSG_PENDING, acceptObj, message);
+                    m_popUp.SetUpInfo((short)RSG_ID.RSG_PENDING, acceptObj, message, false);
 
                     m_pLoginMain.OnRSGuiResume();
                 }
@@ -636,7 +633,7 @@ public partial class CharacterObject : MonoBehaviour , FCNGUICreateEventInterfac
                 {
                     Obj = new GameObject("LoginPopUp");
                     m_popUp = Obj.AddComponent<RSGuiPopUp>();
-                    m_popUp.SetUpInfo((short)RSG_ID.RSG_PENDING, acceptObj, message);
+                    m_popUp.SetUpInfo((short)RSG_ID.RSG_PENDING, acceptObj, message, false);
 
                     m_pLoginMain.OnRSGuiResume();
                 }
@@ -763,7 +760,7 @@ public partial class CharacterObject : MonoBehaviour , FCNGUICreateEventInterfac
             // This pending popup is kept open while the character list is requested again.
             GameObject Obj = new GameObject("LoginPopUp");
             RSGuiPopUp popup = Obj.AddComponent<RSGuiPopUp>();
-            popup.SetUpInfo((short)RSG_ID.RSG_PENDING, gameObject, StringData.GetStringData(StringData.CharacterObject_21));
+            popup.SetUpInfo((short)RSG_ID.RSG_PENDING, gameObject, StringData.GetStringData(StringData.CharacterObject_21), false);
             popup.SetKeep(true);
             popup.SetHeight(50.0f);
 

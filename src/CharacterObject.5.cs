@@ -31,7 +31,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 
 
 
-		Achievement pAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement((uint)wID);
+		Achievement pAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement(wID);
 
 
 
@@ -66,7 +66,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 
 
 
-		Achievement pAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement((uint)wID);
+		Achievement pAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement(wID);
 
 
 
@@ -89,7 +89,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 
 
 
-		Achievement pNextAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement((uint)wID);
+		Achievement pNextAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement(wID);
 
 
 
@@ -147,7 +147,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 
 
 
-		Achievement pAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement((uint)wID);
+		Achievement pAchievement	= SingleTon.MyChar.m_AchievementList.AddAchievement(wID);
 
 
 

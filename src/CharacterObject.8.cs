@@ -237,14 +237,14 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
                         if (IsBrotherInventory(srcInvenID))
                         {
                             // Equip에서 Sack로... 즉 unequip 상황
-                            SingleTon.Brother.m_pBrotherObject.OnUnEquip((Int16)iSrc.m_pItemTemplate.m_bPos);
+                            SingleTon.Brother.m_pBrotherObject.OnUnEquip(iSrc.m_pItemTemplate.m_bPos);
 
                             // 탈착 하는 아이템이 외피나 모자일 경우 Default 올라가 있는 외피, 모자 올려주어야 함. 2012-07-04
-                            if (iSrc.m_pItemTemplate.m_bPos == (byte)FCEquipHeader.EquipPosition.HAT)
+                            if (iSrc.m_pItemTemplate.m_bPos == (byte)EquipItemType.HAT)
                             {
                                 SingleTon.Brother.m_pBrotherObject.InitEquipItem(EquipItemType.HAT);
                             }
-                            if (iSrc.m_pItemTemplate.m_bPos == (byte)FCEquipHeader.EquipPosition.PANTS)
+                            if (iSrc.m_pItemTemplate.m_bPos == (byte)EquipItemType.PROTECTOR)
                             {
                                 SingleTon.Brother.m_pBrotherObject.InitEquipItem(EquipItemType.PROTECTOR);
                             }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Wall comment read from the server, plus screen rectangles set when drawn in a list.
 /// </summary>
-public class Comment
+public partial class Comment
 {
 	public uint 		m_dwID;
 	public byte 		m_bType;

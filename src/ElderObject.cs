@@ -1093,7 +1093,7 @@ public class ElderObject : MonoBehaviour
             m_pEffectMgr.RemoveAll();
         }
         // The elder object is removed from the map after a 1.0 s delay.
-        GlobalData.g_Map.RemoveMapObject((ushort)MapObjectType.eMOT_Elder, gameObject, 1.0f);
+        GlobalData.g_Map.RemoveMapObject((byte)MapObjectType.ELDER, gameObject, 1.0f);
 
         switch (m_bAttackerType)
         {
@@ -1489,7 +1489,7 @@ public class ElderObject : MonoBehaviour
                 Item pItem = (Item)pArrayList[i];
                 // When several items sit in the weapon slot, the last one wins. In tutorial mode
                 // template 167 takes its place.
-                if (pItem.GetItemPos() == (byte)eEquipType.eEquipType_Weapon)
+                if (pItem.GetItemPos() == (byte)EquipItemType.WEAPON)
                 {
                     m_pWeaponItem = pItem;
                     m_pWeaponItemTemplate = pItem.m_pItemTemplate;
@@ -1631,7 +1631,7 @@ public class ElderObject : MonoBehaviour
                                 }
 
                                 Vector3 pDisplayPos = new Vector3(-1.7f, 1.4f, 0.5f);
-                                SingleTon.MyChar.m_NumberCountDisplay.Display((byte)eDisplayEffectIndex.eDEI_Danwei, (short)m_bHitCount, pDisplayPos);
+                                SingleTon.MyChar.m_NumberCountDisplay.Display((byte)eDisplayEffectIndex.eDEI_Danwei, (short)m_bHitCount, pDisplayPos, true);
                                 // The fifth landed hit ends the combo: finish sound and banner,
                                 // then the count and the 1.0 s interval are reset below.
                                 if (m_bHitCount == 5)
@@ -1697,7 +1697,7 @@ public class ElderObject : MonoBehaviour
                                 }
 
                                 Vector3 pDisplayPos = new Vector3(-1.7f, 1.4f, 0.5f);
-                                SingleTon.MyChar.m_NumberCountDisplay.Display((byte)eDisplayEffectIndex.eDEI_Danwei, (short)m_bHitCount, pDisplayPos);
+                                SingleTon.MyChar.m_NumberCountDisplay.Display((byte)eDisplayEffectIndex.eDEI_Danwei, (short)m_bHitCount, pDisplayPos, true);
                                 if (m_bHitCount == 5)
                                 {
                                     pDisplayPos.x += 0.5f;

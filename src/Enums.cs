@@ -383,7 +383,7 @@ internal enum eUIMM_Mode : byte
 	/// NONE is the last member, so its value equals the number of modes in front of it, and the
 	/// enum is stored as a byte.
 	/// </summary>
-	NONE
+	NONE, SELECTING_BROTHER
 
 };
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// One escort listing. Three packet shapes fill it with different fields, and each needs its exact
 /// read order.
 /// </summary>
-public class Escort
+public partial class Escort
 {
 	public uint 		m_dwID;
 	public byte 		m_bType;

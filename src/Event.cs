@@ -5,7 +5,7 @@ using System.Collections;
 /// Quest event record filled from one packet entry; name and description come from the matching
 /// EventTemplate.
 /// </summary>
-public class Event
+public partial class Event
 {
 	public UInt32 m_dwID = 0;
 	public UInt16 m_wEventID;

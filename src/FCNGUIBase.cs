@@ -11,13 +11,6 @@ internal class FCBasedManager<T>
 	}
 };
 
-public interface FCNGUICreateEventInterface
-{
-	void NGUIEventAwake(GameObject pObject);
-	void NGUIEventStart(GameObject pObject);
-	void NGUIEventDestroy(GameObject pObject);
-};
-
 /// <summary>
 /// Base of these NGUI screens: it registers with FCNGUIManager and tracks whether this instance has
 /// added to the character's NGUI count.

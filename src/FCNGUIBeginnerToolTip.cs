@@ -130,7 +130,7 @@ class FCNGUIBeginnerToolTip : MonoBehaviour
 
     public void OnClose()
     {
-        if (GlobalData.gGameMode == GameMode.GAME_MODE_SHOP)
+        if (GlobalData.gGameMode == (int)GameMode.GAME_MODE_SHOP)
         {
             FCNGUIBase pFCNGUIUI = FCNGUIManager.Instance.getUI(FCNGUIFactory.eUIType.eUI_TopMenuUI);
             if (pFCNGUIUI != null)

@@ -791,11 +791,11 @@ public class FCNGUIMission : FCNGUIBase
 
 		// The angel/devil confirmation hides the opposite choice only after the brother's matching
 		// value goes above 130.
-		if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)EADT.EADT_ANGEL && SingleTon.Brother.m_BrotherInfo.m_wAngel > 130)
+		if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)eAngelDevilType.eADT_Angel && SingleTon.Brother.m_BrotherInfo.m_wAngel > 130)
 		{
 			NGUITools.SetActive(m_pDevilContent.gameObject, false);
 		}
-		else if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)EADT.EADT_DEVIL && SingleTon.Brother.m_BrotherInfo.m_wDevil > 130)
+		else if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)eAngelDevilType.eADT_Devil && SingleTon.Brother.m_BrotherInfo.m_wDevil > 130)
 		{
 			NGUITools.SetActive(m_pAngelContent.gameObject, false);
 		}
@@ -1174,13 +1174,13 @@ public class FCNGUIMission : FCNGUIBase
 
 					// Only a normal-type brother gets the extra confirmation, and only when the
 					// mission's alignment matches a value above 130.
-					if((int)SingleTon.Brother.m_BrotherInfo.EADT == (int)EADT.EADT_NORMAL)
+					if((int)SingleTon.Brother.m_BrotherInfo.EADT == (int)eAngelDevilType.eADT_None)
 					{
-						if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)EADT.EADT_ANGEL && SingleTon.Brother.m_BrotherInfo.m_wAngel > 130)
+						if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)eAngelDevilType.eADT_Angel && SingleTon.Brother.m_BrotherInfo.m_wAngel > 130)
 						{
 							View_LastPopUp();
 						}
-						else if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)EADT.EADT_DEVIL && SingleTon.Brother.m_BrotherInfo.m_wDevil > 130)
+						else if(m_pSelectMissionSlot.m_uiData.m_pMission.m_pMissionTemplate.m_bAngelDevilType == (byte)eAngelDevilType.eADT_Devil && SingleTon.Brother.m_BrotherInfo.m_wDevil > 130)
 						{
 							View_LastPopUp();
 						}

@@ -745,7 +745,7 @@ public class FCNGUISchedule : FCNGUIBase
         if (szCourseID == string.Empty) // 코스가 없을 때
         {
             ScheduleSetting();
-            SingleTon.MyChar.SendCS_MY_MAKESCHEDULE_REQ(); // 서버로 보냄
+            SingleTon.MyChar.SendCS_MY_MAKESCHEDULE_REQ(0); // 서버로 보냄
 
             if (SingleTon.MyChar.m_flagTutorialMode && SingleTon.MyChar.TutorialStep == 6 && m_bScheduleTutorialStep == 2)
             {

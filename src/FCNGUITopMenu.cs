@@ -92,7 +92,7 @@ public class FCNGUITopMenu : FCNGUIBase
 		base.LateUpdate();
 
 		// 버튼에 뜰 새로운 정보들 업데이트
-		if(GlobalData.gGameMode == GameMode.INFO
+		if(GlobalData.gGameMode == (int)GameMode.INFO
 			&& FCNGUITopMenu.ETMS == eTopMenuState.eTMS_Menu)
 		{
 			// With no inventory or sack, m_flagNewItem keeps its last value instead of being
@@ -439,7 +439,7 @@ public class FCNGUITopMenu : FCNGUIBase
 	{
 		SingleTon.MyChar.m_pInfoMain.m_pUI.OnView(InfoMain.INFO_TYPE.INFO_TYPE_SCHEDULE);
 
-		SingleTon.MyChar.m_pInfoMain.m_pUI.m_pBrotherDisplay.SetButtonEffect(1, 33);
+		SingleTon.MyChar.m_pInfoMain.m_pUI.m_pBrotherDisplay.SetButtonEffect(1, 33, false);
 	}
 
 	// 미션 버튼 클릭

@@ -37,7 +37,7 @@ public class FCNGUITopStatus : FCNGUIBase
 	{
 		base.LateUpdate();
 
-		if(GlobalData.gGameMode == GameMode.INFO		
+		if(GlobalData.gGameMode == (int)GameMode.INFO		
 			&& FCNGUITopMenu.ETMS == FCNGUITopMenu.eTopMenuState.eTMS_Status)
 		{
 			// 이름 갱신

@@ -160,6 +160,8 @@ enum GameMode
     DEFENSE			= 6,
     EVENT			= 7,
     LOGOUT			= 8,
+    INFO			= HOUSE,
+    GAME_MODE_SHOP	= HOUSE,
 }
 
 enum GameStatus
@@ -242,12 +244,14 @@ public enum UIMissionMode
     GENERAL = 0,
     REVENGE,
     SURVIVAL,
+    MissionList = GENERAL,
 }
 public enum UIRevengeListMode
 {
     REVENGELIST = 0,
     WANTED,
     LOG,
+    UIRevengeListMode_General = REVENGELIST, MISSION = REVENGELIST, TARGET = WANTED,
 }
 public enum UICommunityMode
 {
@@ -255,6 +259,7 @@ public enum UICommunityMode
     HOSTILE,
     HONOR,
     WALL,
+    WANTED,
 }
 public enum UISideTwoTab
 {

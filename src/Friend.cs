@@ -6,7 +6,7 @@ using UnityEngine;
 /// Friend row: packet data, detail info loaded later, and the screen rectangles for the friend and
 /// request lists.
 /// </summary>
-public class Friend
+public partial class Friend
 {
     public uint m_dwObjectID = 0;
     public string m_szName;

@@ -3,6 +3,8 @@ using UnityEngine;
 
 internal class RSGPlusBinding : GPlusBinding
 {
+	static bool _bGPlusInit = false;
+
 	public RSGPlusBinding()
 	{
 	}

@@ -246,7 +246,7 @@ public class GameMain : MonoBehaviour {
         GlobalData.g_Map.LoadMapData();
         // 맵 정보 생성        
         GameObject pMapObject   = (GameObject)Instantiate(GlobalData.g_Map.m_Prefab);
-        GlobalData.g_Map.AddMapObject((int)Map.eMapObjectType.eMapObject_Type_Background, pMapObject);
+        GlobalData.g_Map.AddMapObject((int)MapObjectType.MAPOBJECT, pMapObject);
         // 이펙트 프리로드
         PrevEffectLoad();
 

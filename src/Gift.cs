@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// Sent or received gift entry with display-ready status and date strings.
 /// </summary>
-public class Gift
+public partial class Gift
 {
     public uint m_dwID = 0;
 

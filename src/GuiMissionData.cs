@@ -100,7 +100,7 @@ public class GuiMissionData  {
 				npc = GlobalData.g_NpcTemplateMgr.GetNpcTemplate((ushort)500);
 				
 				m_CharTexture     = npc.m_pTexture;
-                m_szName          = StringData.GetStringData( (int)(StringData.UIMission_1) );
+                m_szName          = StringData.GetStringData( StringData.UIMission_1 );
 				m_szLevel         = " [Lv." + m_pMission.m_wLevel + "]";
 				m_szInfoArt       = StringData.GetStringData(StringData.UIMission_0);
 				m_szInfoText[0]   = ((int)(m_pMission.m_pMissionTemplate.m_wUseAp)).ToString();
@@ -171,7 +171,7 @@ public class GuiMissionData  {
 
 				if( npc != null ) {
 					m_CharTexture     = npc.m_pTexture;
-					m_szName          = StringData.GetStringData((int)(StringData.UIMission_1));
+					m_szName          = StringData.GetStringData(StringData.UIMission_1);
 					m_szLevel         = " [Lv." + m_pMission.m_wLevel + "]";
 					m_szInfoArt       = StringData.GetStringData(StringData.UIMission_0);
 					m_szInfoText[0]   = ((int)(m_pMission.m_pMissionTemplate.m_wUseAp)).ToString();

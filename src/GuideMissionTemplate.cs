@@ -31,6 +31,7 @@ public class GuideMissionTemplate : CLoadXmlDataInterface<GuideMissionTemplate>
         eGMCT_GuildMission,
         eGMCT_GuildChallenge,
         eGMCT_GuildBattleMember,
+        guideMissinoClearType_MapMove,
         /// <summary>
         /// Set far apart from the other clear types so new sequential members never collide with
         /// it.

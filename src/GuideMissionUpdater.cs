@@ -76,15 +76,15 @@ public class GuideMissionUpdater
 			Debug.Log("Mission ID : " + m_pCurrentGuideMission.m_wRefID +", eClearType : " + eClearType + ", nData1 : " + nData1) ;
 
 			if(m_pCurrentGuideMission.m_wMissionClearType == (short)eClearType){
-				switch((GuideMissionTemplate.eMissinoClearMethodType)m_pCurrentGuideMission.m_dwMissionClearData1){
-				case GuideMissionTemplate.eMissinoClearMethodType.guideMissinoClearMethod_InputValue:
+				switch((GuideMissionTemplate.eMissionClearData1)m_pCurrentGuideMission.m_dwMissionClearData1){
+				case GuideMissionTemplate.eMissionClearData1.eMCD1_Once:
 
 					if(m_pCurrentGuideMission.m_dwMissionClearData2 == nData1){
 						ClearValue = nData1;
 					}
 
 					break;
-				case GuideMissionTemplate.eMissinoClearMethodType.guideMissinoClearMethod_CountClear:
+				case GuideMissionTemplate.eMissionClearData1.eMCD2_Count:
 
 					ClearValue++;
 
@@ -318,8 +318,8 @@ public class GuideMissionUpdater
 
 			// && binds tighter than ||, so each method type is paired with its own comparison. For
 			// example, CountClear with target 3 clears at 3 or more.
-			if(ClearValue == m_pCurrentGuideMission.m_dwMissionClearData2 && m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissinoClearMethodType.guideMissinoClearMethod_InputValue ||
-				ClearValue >= m_pCurrentGuideMission.m_dwMissionClearData2  && m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissinoClearMethodType.guideMissinoClearMethod_CountClear){
+			if(ClearValue == m_pCurrentGuideMission.m_dwMissionClearData2 && m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissionClearData1.eMCD1_Once ||
+				ClearValue >= m_pCurrentGuideMission.m_dwMissionClearData2  && m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissionClearData1.eMCD2_Count){
 				bClear = true;
 
 				if(m_pCurrentGuideMission.m_wNeedData2 != 0)
@@ -472,7 +472,7 @@ public class GuideMissionUpdater
 
 				// The progress text is shown only for counted missions with a target other than 1.
 				// For example, 2 of 5 uses the not-yet-cleared string with "2" and "5".
-				if(m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissinoClearMethodType.guideMissinoClearMethod_CountClear && m_pCurrentGuideMission.m_dwMissionClearData2 != 1){
+				if(m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissionClearData1.eMCD2_Count && m_pCurrentGuideMission.m_dwMissionClearData2 != 1){
 					if(IsClearMission()){
 						sisterUI.CountMissionText = StringData.GetStringData(StringData.GuideMissionUpdater_0, ClearValue.ToString(), m_pCurrentGuideMission.m_dwMissionClearData2.ToString());
 					}
@@ -498,7 +498,7 @@ public class GuideMissionUpdater
 					sisterUI.ClearEffect = true;
 				}
 				
-				if(m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissinoClearMethodType.guideMissinoClearMethod_CountClear && m_pCurrentGuideMission.m_dwMissionClearData2 != 1){
+				if(m_pCurrentGuideMission.m_dwMissionClearData1 == (int)GuideMissionTemplate.eMissionClearData1.eMCD2_Count && m_pCurrentGuideMission.m_dwMissionClearData2 != 1){
 					if(IsClearMission()){
 						sisterUI.CountMissionText = StringData.GetStringData(StringData.GuideMissionUpdater_0, ClearValue.ToString(), m_pCurrentGuideMission.m_dwMissionClearData2.ToString());
 					}

@@ -221,7 +221,7 @@ public class GuildCommentMgr
     }
 }
 //////////////////////////////////////////////////////////
-public class GuildChallenge
+public partial class GuildChallenge
 {
     public uint m_dwObjectID;
     public ushort m_wNpcTemplateID;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class GuildMission
+public partial class GuildMission
 {
 	public uint m_dwMissionID;
 	public byte m_bGuildMissionType;
@@ -360,7 +360,7 @@ public class GuildInfoMgr
 #endregion
 
 #region Hostile
-public class Hostile
+public partial class Hostile
 {
 	public uint m_dwObjectID;
 	public string m_szName;

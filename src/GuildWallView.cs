@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using RED;
 using UnityEngine;
 
 internal class GuildWallView

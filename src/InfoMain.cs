@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
-public class InfoMain : MonoBehaviour
+public partial class InfoMain : MonoBehaviour
 {
 	private const float m_pOftenUpdateConst = 10.0f;
 

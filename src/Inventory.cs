@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-public class Inventory
+public partial class Inventory
 {
 	public enum eItemListType
 	{

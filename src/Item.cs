@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class Item
+public partial class Item
 {
     public enum eSpecialUsedType
     {

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 /// Item data built from one table row: SetUpInfo parses the columns, AfterLoadXml or SetUpInfo
 /// builds the info-window text, and the icon and prefab load later and only once.
 /// </summary>
-public class ItemTemplate : CLoadXmlDataInterface<ItemTemplate>
+public partial class ItemTemplate : CLoadXmlDataInterface<ItemTemplate>
 {
 	public ushort			m_wRefID;					// 아이템 ID.
 	public byte				m_bType;					// 아이템 타입.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 // 레벨업을 알려준다.
 internal class LevelUpUI : FCPopUpUI

@@ -4,7 +4,7 @@ using UnityEngine;
 /// One mail entry: raw fields read from a packet, display strings built from them, and screen rects
 /// for its row in the mailbox list.
 /// </summary>
-public class Message
+public partial class Message
 {
 	public uint		m_dwID;
 	public byte		m_bType;

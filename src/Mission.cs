@@ -4,7 +4,7 @@ using UnityEngine;
 /// One mission entry read from a packet, with its reward fields, target and a countdown used for
 /// delayed removal.
 /// </summary>
-public class Mission
+public partial class Mission
 {
 	public uint					m_dwID;
 	public ushort				m_wMissionID;

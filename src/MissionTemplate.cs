@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 /// <summary>
 ///단발성 미션 템플릿
 /// </summary>
-public class MissionTemplate : CLoadXmlDataInterface<MissionTemplate>
+public partial class MissionTemplate : CLoadXmlDataInterface<MissionTemplate>
 {
 
 	//----------------------------------------------------------------------------

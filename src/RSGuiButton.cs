@@ -1,15 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Values match the ButtonTextures slot numbers 0 to 3.
-/// </summary>
-public enum ButtonState {
-    Normal   = 0,
-    Hover    = 1,
-    Armed    = 2,
-    Disabled = 3
-}
-
 [System.Serializable]
 public class ButtonTextures
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using FCUserDefine;
 
 
 public class RSGuiPopUp : FCPopUpUI

@@ -135,7 +135,7 @@ public class RSGuiPopupChat : MonoBehaviour
     /// <summary>
     /// 윈도우에 필요한 정보를 셋팅하는 함수.
     /// </summary>
-    public void SetUpInfo(GameObject pGameObject, string szText, Texture pTexture, bool flagOk)
+    public void SetUpInfo(GameObject pGameObject, string szText, Texture pTexture = null, bool flagOk = true)
     {
         // m_szText must be set before SetWidthHeight, which reads it; an empty or null text yields
         // zero lines and an empty display.

@@ -87,7 +87,7 @@ public class RSGuiText : FCRSUIBaseUI
         m_pGuiText.gameObject.layer = LayerMask.NameToLayer("RSGUI");
     }
 
-    public void SetUpInfo(short wID, GameObject pGameObject, string szText, GUIText pGuiText, TextAnchor pAnchor, Color pColor)
+    public void SetUpInfo(short wID, GameObject pGameObject, string szText, GUIText pGuiText, TextAnchor pAnchor, Color pColor = default(Color))
     {
         m_wID = wID;
         m_pOwner = pGameObject;

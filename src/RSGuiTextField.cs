@@ -52,7 +52,7 @@ public class RSGuiTextField : FCRSUIBaseUI
     /// <param name="pGameObject">오너 게임 오브젝트</param>
     /// <param name="szText">셋팅할 텍스트</param>
     /// <param name="pTexture">기본 버튼 텍스쳐</param>
-    public void SetUpInfo(short wID, byte bType, GameObject pGameObject, string szText, float fWidth, float fHeight, Texture pTexture)
+    public void SetUpInfo(short wID, byte bType, GameObject pGameObject, string szText, float fWidth, float fHeight, Texture pTexture = null)
 	{
         // system 셋팅
         m_wID = wID;

@@ -1,6 +1,4 @@
 using System;
-using GameFramework;
-using Network;
 
 /// <summary>
 /// Six unsigned 16-bit fields, always read and written in year, month, day, hour, minute, second

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public class Praise
+public partial class Praise
 {
 	public	uint	m_dwID;
 	public	uint	m_dwObjectID;

@@ -245,11 +245,11 @@ public static class StringManager
                 {
                     switch (pItem.m_bData[0])
                     {
-                    case (byte)eITEM_GRADE.MAGIC:
+                    case (byte)eItemGrade.eItemGrade_Green:
                         pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text21); break;
-                    case (byte)eITEM_GRADE.CRAFT:
+                    case (byte)eItemGrade.eItemGrade_Blue:
                         pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text4); break;
-                    case (byte)eITEM_GRADE.ANCIENT:
+                    case (byte)eItemGrade.eItemGrade_Purple:
                         pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text42); break;
                     default:
                         pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text20); break;
@@ -281,11 +281,11 @@ public static class StringManager
                 {
                     switch (pItem.m_bData[0])
                     {
-                        case (byte)eITEM_GRADE.MAGIC:
+                        case (byte)eItemGrade.eItemGrade_Green:
                             pStyleName = "Text21"; break;
-                        case (byte)eITEM_GRADE.CRAFT:
+                        case (byte)eItemGrade.eItemGrade_Blue:
                             pStyleName = "Text4"; break;
-						case (byte)eITEM_GRADE.ANCIENT:
+						case (byte)eItemGrade.eItemGrade_Purple:
 							pStyleName = "Text42"; break;
                         default:
                             pStyleName = "Text20"; break;
@@ -310,11 +310,11 @@ public static class StringManager
             {
                 switch (pItem.m_bData[0])
                 {
-                case (byte)eITEM_GRADE.MAGIC:
+                case (byte)eItemGrade.eItemGrade_Green:
                     pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text8); break;
-                case (byte)eITEM_GRADE.CRAFT:
+                case (byte)eItemGrade.eItemGrade_Blue:
                     pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text37); break;
-                case (byte)eITEM_GRADE.ANCIENT:
+                case (byte)eItemGrade.eItemGrade_Purple:
                     pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text41); break;
                 default:
                     pStyle = GlobalData.GetGUIStyle(eGUIStyle.Text3); break;

@@ -489,7 +489,7 @@ public class RSSocket
 	/// </summary>
 	public RSSocket()
 	{
-		m_szIpAddress = "203.0.113.10";
+		m_szIpAddress = ClientVersionClass.SZ_SERVER_IP;
 		m_dwPort = 9410;
 		
 		SocketInit();
@@ -552,7 +552,7 @@ public class RSSocket
 		m_nSendDataSize			= 0;
 		
 
-		m_szIpAddress		= "203.0.113.10";
+		m_szIpAddress		= ClientVersionClass.SZ_SERVER_IP;
 		m_dwPort			= 9410;
 		
 		m_Sock = new Socket( AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp );

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Tutorial notice with a single close button. It closes itself once tutorial mode is turned off.

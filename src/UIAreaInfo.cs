@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GalveLin.Game.iPhone;
-using message;
-using DataTemplates;
 
 public class UIAreaInfo
 {

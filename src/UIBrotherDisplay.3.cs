@@ -218,7 +218,7 @@ public partial class UIBrotherDisplay
         // The guide-mission button is hidden during the tutorial and while the mission state is
         // none. Its blink timer only advances while the button is visible.
         if (!SingleTon.MyChar.m_flagTutorialMode && SingleTon.MyChar.m_pGuideMissionUpdater != null
-                && SingleTon.MyChar.m_pGuideMissionUpdater.EGuideMissionState != eGuideMissionState.eGM_none)
+                && SingleTon.MyChar.m_pGuideMissionUpdater.EGuideMissionState != GuideMissionUpdater.eGuideMissionState.eGMS_None)
         {
             if (m_fNotifyIconEffectTime4 < 0.5f)
             {
@@ -379,7 +379,7 @@ public partial class UIBrotherDisplay
             GameObject HudButton = m_pMenuListRSGuiMgr.CreateGuiObject((byte)eRSGui.eObjectName_HudButton, "RightButtonEvent", new Vector3(0f, 0f, 1f));
             RSGuiButton HudButtonB = HudButton.AddComponent<RSGuiButton>();
 
-            HudButtonB.SetUpInfo((byte)eRSGui.eObjectName_HudButton, m_pGameObject, "OnBrotherDisplayMouseUpEvent", "OnBrotherDisplayMouseUpEvent");
+            HudButtonB.SetUpInfo((byte)eRSGui.eObjectName_HudButton, m_pGameObject, "OnBrotherDisplayMouseUpEvent", "OnBrotherDisplayMouseUpEvent", null);
             HudButtonB.SetGuitextureSizeRect(GlobalData.CalScreenWidth(540), GlobalData.CalScreenHeight(340), GlobalData.CalScreenWidth(218), GlobalData.CalScreenHeight(64));
 
             m_pTextureButtonOut = AssetBundleModule.Load("UI/Main_UI/main_button_mission", typeof(Texture2D)) as Texture2D;

@@ -7,7 +7,7 @@ public partial class UIBrotherDisplay
 	{
 		// The panel is built only while the remembered UI scene is the schedule. In any other
 		// scene this returns without creating or showing anything.
-		if( SingleTon.MyChar.UIModeMemoriedScene != Scene.Schedule ) return;
+		if( SingleTon.MyChar.UIModeMemoriedScene != (byte)eUIMM_Mode.SCHEDULE ) return;
 		//////////////////GUI띄우기///////////////////
 		if (m_pResultRSGuiMgr.GetCount() > 0)
 		{
@@ -194,7 +194,7 @@ public partial class UIBrotherDisplay
 	{
 		// This has the same scene guard as the caller, because it is also called on its own to
 		// refresh the gauge.
-		if( SingleTon.MyChar.UIModeMemoriedScene != Scene.Schedule ) return;
+		if( SingleTon.MyChar.UIModeMemoriedScene != (byte)eUIMM_Mode.SCHEDULE ) return;
 		
 		ushort BrotherAngel = SingleTon.m_Brother.m_BrotherInfo.m_wAngel;		//0~200
 		ushort BrotherDevil = SingleTon.m_Brother.m_BrotherInfo.m_wDevil;		//0~200

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using TsBundle;
 
 public partial class UIBrotherDisplay
 {
@@ -28,9 +27,9 @@ public partial class UIBrotherDisplay
     /// These managers are created with the object, so they are never null before any other code
     /// runs. The CRect fields below start as null and must be assigned before use.
     /// </summary>
-    public RSGuiManager m_pMenuListRSGuiMgr = new RSGuiManager();
-    public RSGuiManager m_pButtonDownRsGuiMgr = new RSGuiManager();
-    public RSGuiManager m_pResultRSGuiMgr = new RSGuiManager();
+    public RSGuiManager m_pMenuListRSGuiMgr = new RSGuiManager(null);
+    public RSGuiManager m_pButtonDownRsGuiMgr = new RSGuiManager(null);
+    public RSGuiManager m_pResultRSGuiMgr = new RSGuiManager(null);
 
     #region _Rect
     protected RectManager m_pRectManager = null;
@@ -347,13 +346,8 @@ public partial class UIBrotherDisplay
     Rect m_RectMiniNoticeImg = new Rect(21, 157, 81, 82);
     Rect m_RectMiniNoticeText = new Rect(125, 157, 503, 82);
 
-    public enum eMiniNoticeStatus
-    {
-        CldMiniNoticeEnough,
-        CldMiniNoticeMoneyEnough
-    }
     /// <summary>
-    /// new on an enum yields its zero value, so the mini notice starts as CldMiniNoticeEnough. The
+    /// new on an enum yields its zero value, so the mini notice starts as STOP. The
     /// first member must stay at zero, or this default changes.
     /// </summary>
     eMiniNoticeStatus m_eShowMiniNotice = new eMiniNoticeStatus();

@@ -39,11 +39,11 @@ public partial class UIBrotherStatus
 				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
 				this.m_pCurEnhanceItem = null;
 			}
-			GUI.Label(this.m_RectEnhanceItem1Text, StringData.GetStringData(StringData.UIBrotherStatus_11), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text8));
+			GUI.Label(this.m_RectEnhanceItem1Text, StringData.GetStringData(StringData.UIBrotherStatus_11), GlobalData.GetGUIStyle(eGUIStyle.Text8));
 		}
 		else
 		{
-			GUI.Label(this.m_RectEnhanceItem1Text, StringData.GetStringData(StringData.UIBrotherStatus_11), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text50));
+			GUI.Label(this.m_RectEnhanceItem1Text, StringData.GetStringData(StringData.UIBrotherStatus_11), GlobalData.GetGUIStyle(eGUIStyle.Text50));
 		}
 		if (this.m_pCurInvenItem.m_pItemTemplate.m_sptIconTexture == null)
 		{
@@ -52,9 +52,9 @@ public partial class UIBrotherStatus
 		FCGUIExtendStatic.DrawTexture(this.m_RectEnhanceItem2, this.m_pCurInvenItem.m_pItemTemplate.m_sptIconTexture);
 		if (this.m_pCurInvenItem.m_nEnhanceGrade > 0)
 		{
-			GUI.Label(this.m_RectEnhanceItem2Grade, "+" + this.m_pCurInvenItem.m_nEnhanceGrade.ToString(), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text36));
+			GUI.Label(this.m_RectEnhanceItem2Grade, "+" + this.m_pCurInvenItem.m_nEnhanceGrade.ToString(), GlobalData.GetGUIStyle(eGUIStyle.Text36));
 		}
-		GUI.Label(this.m_RectEnhanceItem2Text, StringData.GetStringData(StringData.UIBrotherStatus_12), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text1));
+		GUI.Label(this.m_RectEnhanceItem2Text, StringData.GetStringData(StringData.UIBrotherStatus_12), GlobalData.GetGUIStyle(eGUIStyle.Text1));
 		if (this.m_pCurSubEnhanceItem != null)
 		{
 			if (this.m_pCurSubEnhanceItem.m_pItemTemplate.m_sptIconTexture == null)
@@ -67,13 +67,13 @@ public partial class UIBrotherStatus
 				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
 				this.m_pCurSubEnhanceItem = null;
 			}
-			GUI.Label(this.m_RectEnhanceItem3Text, StringData.GetStringData(StringData.UIBrotherStatus_13), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text8));
+			GUI.Label(this.m_RectEnhanceItem3Text, StringData.GetStringData(StringData.UIBrotherStatus_13), GlobalData.GetGUIStyle(eGUIStyle.Text8));
 		}
 		else
 		{
-			GUI.Label(this.m_RectEnhanceItem3Text, StringData.GetStringData(StringData.UIBrotherStatus_13), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text33));
+			GUI.Label(this.m_RectEnhanceItem3Text, StringData.GetStringData(StringData.UIBrotherStatus_13), GlobalData.GetGUIStyle(eGUIStyle.Text33));
 		}
-		GUI.Label(this.m_RectEnhanceGoldText, StringData.GetStringData(StringData.UIBrotherStatus_14), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text31));
+		GUI.Label(this.m_RectEnhanceGoldText, StringData.GetStringData(StringData.UIBrotherStatus_14), GlobalData.GetGUIStyle(eGUIStyle.Text31));
 		if (this.m_pCurInvenItem != null)
 		{
 			// The reset and reroll items replace the whole info block with a single explanation
@@ -90,54 +90,54 @@ public partial class UIBrotherStatus
 			{
 				if (this.m_pCurInvenItem.m_pItemTemplate.m_bType == 1)
 				{
-					GUI.Label(this.m_RectEnhanceInfoClause1, StringData.GetStringData(StringData.UIBrotherStatus_15), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text23));
+					GUI.Label(this.m_RectEnhanceInfoClause1, StringData.GetStringData(StringData.UIBrotherStatus_15), GlobalData.GetGUIStyle(eGUIStyle.Text23));
 				}
 				else if (this.m_pCurInvenItem.m_pItemTemplate.m_bType == 2 || this.m_pCurInvenItem.m_pItemTemplate.m_bType == 4 || this.m_pCurInvenItem.m_pItemTemplate.m_bType == 5)
 				{
-					GUI.Label(this.m_RectEnhanceInfoClause1, StringData.GetStringData(StringData.UIBrotherStatus_16), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text23));
+					GUI.Label(this.m_RectEnhanceInfoClause1, StringData.GetStringData(StringData.UIBrotherStatus_16), GlobalData.GetGUIStyle(eGUIStyle.Text23));
 				}
 				else if (this.m_pCurInvenItem.m_pItemTemplate.m_bType == 10 || this.m_pCurInvenItem.m_pItemTemplate.m_bType == 11)
 				{
-					GUI.Label(this.m_RectEnhanceInfoClause1, StringData.GetStringData(StringData.UIBrotherStatus_17), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text23));
+					GUI.Label(this.m_RectEnhanceInfoClause1, StringData.GetStringData(StringData.UIBrotherStatus_17), GlobalData.GetGUIStyle(eGUIStyle.Text23));
 				}
-				GUI.Label(this.m_RectEnhanceInfoContent1, StringData.GetStringData(StringData.UIBrotherStatus_18), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text21));
-				GUI.Label(this.m_RectEnhanceInfoClause2, StringData.GetStringData(StringData.UIBrotherStatus_19), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text23));
+				GUI.Label(this.m_RectEnhanceInfoContent1, StringData.GetStringData(StringData.UIBrotherStatus_18), GlobalData.GetGUIStyle(eGUIStyle.Text21));
+				GUI.Label(this.m_RectEnhanceInfoClause2, StringData.GetStringData(StringData.UIBrotherStatus_19), GlobalData.GetGUIStyle(eGUIStyle.Text23));
 				// The remaining-count text switches style once the current count reaches the
 				// maximum.
 				if (this.m_pCurInvenItem.m_wEnhanceCurCount < this.m_pCurInvenItem.m_wEnhanceMaxCount)
 				{
-					GUI.Label(this.m_RectEnhanceInfoContent2, this.m_pCurInvenItem.m_szEnhanceCount, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text49));
+					GUI.Label(this.m_RectEnhanceInfoContent2, this.m_pCurInvenItem.m_szEnhanceCount, GlobalData.GetGUIStyle(eGUIStyle.Text49));
 				}
 				else
 				{
-					GUI.Label(this.m_RectEnhanceInfoContent2, this.m_pCurInvenItem.m_szEnhanceCount, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text9));
+					GUI.Label(this.m_RectEnhanceInfoContent2, this.m_pCurInvenItem.m_szEnhanceCount, GlobalData.GetGUIStyle(eGUIStyle.Text9));
 				}
-				GUI.Label(this.m_RectEnhanceInfoClause3, StringData.GetStringData(StringData.UIBrotherStatus_20), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text23));
+				GUI.Label(this.m_RectEnhanceInfoClause3, StringData.GetStringData(StringData.UIBrotherStatus_20), GlobalData.GetGUIStyle(eGUIStyle.Text23));
 				if (this.m_pCurSubEnhanceItem != null)
 				{
 					if (this.m_pCurSubEnhanceItem.m_nGrade == 1)
 					{
-						GUI.Label(this.m_RectEnhanceInfoContent3, StringData.GetStringData(StringData.UIBrotherStatus_21), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text49));
+						GUI.Label(this.m_RectEnhanceInfoContent3, StringData.GetStringData(StringData.UIBrotherStatus_21), GlobalData.GetGUIStyle(eGUIStyle.Text49));
 					}
 					else if (this.m_pCurSubEnhanceItem.m_nGrade == 2)
 					{
-						GUI.Label(this.m_RectEnhanceInfoContent3, StringData.GetStringData(StringData.UIBrotherStatus_22), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text4));
+						GUI.Label(this.m_RectEnhanceInfoContent3, StringData.GetStringData(StringData.UIBrotherStatus_22), GlobalData.GetGUIStyle(eGUIStyle.Text4));
 					}
 					else if (this.m_pCurSubEnhanceItem.m_nGrade == 3)
 					{
-						GUI.Label(this.m_RectEnhanceInfoContent3, StringData.GetStringData(StringData.UIBrotherStatus_23), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text42));
+						GUI.Label(this.m_RectEnhanceInfoContent3, StringData.GetStringData(StringData.UIBrotherStatus_23), GlobalData.GetGUIStyle(eGUIStyle.Text42));
 					}
 				}
-				GUI.Label(this.m_RectEnhanceInfoClause4, StringData.GetStringData(StringData.UIBrotherStatus_24), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text23));
+				GUI.Label(this.m_RectEnhanceInfoClause4, StringData.GetStringData(StringData.UIBrotherStatus_24), GlobalData.GetGUIStyle(eGUIStyle.Text23));
 				// The gated line shows only for items of level 25 or higher with grade 2 or
 				// higher, and never for types 10 and 11.
 				if (this.m_pCurInvenItem.m_pItemTemplate.m_wLevel >= 25 && this.m_pCurInvenItem.m_nEnhanceGrade >= 2 && this.m_pCurInvenItem.m_pItemTemplate.m_bType != 10 && this.m_pCurInvenItem.m_pItemTemplate.m_bType != 11)
 				{
-					GUI.Label(this.m_RectEnhanceInfoContent4, StringData.GetStringData(StringData.World_1), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text49));
+					GUI.Label(this.m_RectEnhanceInfoContent4, StringData.GetStringData(StringData.World_1), GlobalData.GetGUIStyle(eGUIStyle.Text49));
 				}
 				else
 				{
-					GUI.Label(this.m_RectEnhanceInfoContent4, StringData.GetStringData(StringData.UIBrotherStatus_25), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text9));
+					GUI.Label(this.m_RectEnhanceInfoContent4, StringData.GetStringData(StringData.UIBrotherStatus_25), GlobalData.GetGUIStyle(eGUIStyle.Text9));
 				}
 			}
 		}
@@ -229,11 +229,11 @@ public partial class UIBrotherStatus
 					this.m_nPopupStatus = 2;
 				}
 			}
-			GUI.Label(this.m_RectEnhanceGold, "0", GlobalData.GetGUIStyle(GlobalData.eGUIStyle.TextField2));
+			GUI.Label(this.m_RectEnhanceGold, "0", GlobalData.GetGUIStyle(eGUIStyle.TextField2));
 		}
 		else
 		{
-			GUI.Label(this.m_RectEnhanceGold, GlobalData.CalGoldComma(this.m_pCurInvenItem.m_dwCost), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.TextField2));
+			GUI.Label(this.m_RectEnhanceGold, GlobalData.CalGoldComma(this.m_pCurInvenItem.m_dwCost), GlobalData.GetGUIStyle(eGUIStyle.TextField2));
 			if (FCGUIExtendStatic.Button(this.m_RectEnhanceBtn2, this._UseItemPopUp_type0_btn0, StringData.GetStringData(StringData.UIBrotherStatus_30)))
 			{
 				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
@@ -299,14 +299,14 @@ public partial class UIBrotherStatus
 				item.m_pItemTemplate.OnIconLoad(item.m_pItemTemplate.m_szIconName);
 			}
 			FCGUIExtendStatic.DrawTexture(item.m_RectItemPopupIcon, item.m_pItemTemplate.m_sptIconTexture);
-			GUI.Label(item.m_RectItemPopupLevel, "Lv." + item.m_pItemTemplate.m_wLevel.ToString(), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text10));
+			GUI.Label(item.m_RectItemPopupLevel, "Lv." + item.m_pItemTemplate.m_wLevel.ToString(), GlobalData.GetGUIStyle(eGUIStyle.Text10));
 			// Items that do not stack report an amount of 0, which is shown as 1.
 			ushort num = item.m_wAmount;
 			if (num == 0)
 			{
 				num = 1;
 			}
-			GUI.Label(item.m_RectItemAmount, num.ToString(), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text16));
+			GUI.Label(item.m_RectItemAmount, num.ToString(), GlobalData.GetGUIStyle(eGUIStyle.Text16));
 			string text;
 			if (item.m_nEnhanceGrade == 0)
 			{
@@ -320,19 +320,19 @@ public partial class UIBrotherStatus
 			// anything else uses the default.
 			if (item.m_bData[0] == 1)
 			{
-				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text22));
+				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(eGUIStyle.Text22));
 			}
 			else if (item.m_bData[0] == 2)
 			{
-				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.TEXT_BLUE_ML));
+				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(eGUIStyle.TEXT_BLUE_ML));
 			}
 			else if (item.m_bData[0] == 3)
 			{
-				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.TEXT_PURPLE_ML));
+				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(eGUIStyle.TEXT_PURPLE_ML));
 			}
 			else
 			{
-				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text7));
+				GUI.Label(item.m_RectItemPopupName, text, GlobalData.GetGUIStyle(eGUIStyle.Text7));
 			}
 		}
 		FCGUIExtendStatic.EndScrollView();
@@ -343,40 +343,40 @@ public partial class UIBrotherStatus
 			{
 				if (this.m_pCurSubEnhanceItem.m_bData[0] == 1)
 				{
-					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text21));
+					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(eGUIStyle.Text21));
 				}
 				else if (this.m_pCurSubEnhanceItem.m_bData[0] == 2)
 				{
-					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text4));
+					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(eGUIStyle.Text4));
 				}
 				else if (this.m_pCurSubEnhanceItem.m_bData[0] == 3)
 				{
-					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text42));
+					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(eGUIStyle.Text42));
 				}
 				else
 				{
-					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
+					GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName + this.m_pCurSubEnhanceItem.m_szEnhanceGrade, GlobalData.GetGUIStyle(eGUIStyle.Text20));
 				}
 			}
 			else if (this.m_pCurSubEnhanceItem.m_bData[0] == 1)
 			{
-				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text21));
+				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text21));
 			}
 			else if (this.m_pCurSubEnhanceItem.m_bData[0] == 2)
 			{
-				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text4));
+				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text4));
 			}
 			else if (this.m_pCurSubEnhanceItem.m_bData[0] == 3)
 			{
-				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text42));
+				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text42));
 			}
 			else
 			{
-				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
+				GUI.Label(this.m_RectEnhanceItemName, this.m_pCurSubEnhanceItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text20));
 			}
-			GUI.Label(this.m_RectEnhanceItemLevel, "\nLv. " + this.m_pCurSubEnhanceItem.m_pItemTemplate.m_wLevel, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
-			GUI.Label(this.m_RectEnhanceItemStat1, "\n\n" + this.m_pCurSubEnhanceItem.m_szItemPowerInfo, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
-			GUI.Label(this.m_RectEnhanceItemStat2, this.m_pCurSubEnhanceItem.m_szItemStatInfo, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text4));
+			GUI.Label(this.m_RectEnhanceItemLevel, "\nLv. " + this.m_pCurSubEnhanceItem.m_pItemTemplate.m_wLevel, GlobalData.GetGUIStyle(eGUIStyle.Text20));
+			GUI.Label(this.m_RectEnhanceItemStat1, "\n\n" + this.m_pCurSubEnhanceItem.m_szItemPowerInfo, GlobalData.GetGUIStyle(eGUIStyle.Text20));
+			GUI.Label(this.m_RectEnhanceItemStat2, this.m_pCurSubEnhanceItem.m_szItemStatInfo, GlobalData.GetGUIStyle(eGUIStyle.Text4));
 			FCGUIExtendStatic.EndScrollView();
 		}
 		FCGUIExtendStatic.EndGroup();
@@ -479,22 +479,22 @@ public partial class UIBrotherStatus
 					FCGUIExtendStatic.DrawTexture(this.m_RectEnhancePopup2ItemIcon, this.m_pCurInvenItem.m_pItemTemplate.m_sptIconTexture);
 					if (this.m_pCurInvenItem.m_bData[0] == 1)
 					{
-						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text21));
+						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text21));
 					}
 					else if (this.m_pCurInvenItem.m_bData[0] == 2)
 					{
-						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text4));
+						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text4));
 					}
 					else if (this.m_pCurInvenItem.m_bData[0] == 3)
 					{
-						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text42));
+						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text42));
 					}
 					else
 					{
-						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
+						GUI.Label(this.m_RectEnhancePopup2ItemInfo1, this.m_pCurInvenItem.m_szName, GlobalData.GetGUIStyle(eGUIStyle.Text20));
 					}
-					GUI.Label(this.m_RectEnhancePopup2ItemInfo2, "Lv." + this.m_pCurInvenItem.m_pItemTemplate.m_wLevel, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
-					GUI.Label(this.m_RectEnhancePopup2ItemInfo3, this.m_pCurInvenItem.m_szItemPowerInfo, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
+					GUI.Label(this.m_RectEnhancePopup2ItemInfo2, "Lv." + this.m_pCurInvenItem.m_pItemTemplate.m_wLevel, GlobalData.GetGUIStyle(eGUIStyle.Text20));
+					GUI.Label(this.m_RectEnhancePopup2ItemInfo3, this.m_pCurInvenItem.m_szItemPowerInfo, GlobalData.GetGUIStyle(eGUIStyle.Text20));
 					string text = string.Empty;
 					// One line is built per stored gain. Each ends in a newline so the entries
 					// stack in one label.
@@ -503,14 +503,14 @@ public partial class UIBrotherStatus
 						string str = text;
 						text = str + "(+" + this.m_nEnhanceResultList[i] + ")\n";
 					}
-					GUI.Label(this.m_RectEnhancePopup2ItemInfo4, text, GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text32));
-					GUI.Label(this.m_RectEnhancePopup2ItemInfo5, StringData.GetStringData(StringData.UIBrotherStatus_31), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
-					GUI.Label(this.m_RectEnhancePopup2ItemInfo6, StringData.GetStringData(StringData.UIBrotherStatus_32), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text21));
+					GUI.Label(this.m_RectEnhancePopup2ItemInfo4, text, GlobalData.GetGUIStyle(eGUIStyle.Text32));
+					GUI.Label(this.m_RectEnhancePopup2ItemInfo5, StringData.GetStringData(StringData.UIBrotherStatus_31), GlobalData.GetGUIStyle(eGUIStyle.Text20));
+					GUI.Label(this.m_RectEnhancePopup2ItemInfo6, StringData.GetStringData(StringData.UIBrotherStatus_32), GlobalData.GetGUIStyle(eGUIStyle.Text21));
 				}
 				else
 				{
-					GUI.Label(this.m_RectEnhancePopup2FailText1, StringData.GetStringData(StringData.UIBrotherStatus_31), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text20));
-					GUI.Label(this.m_RectEnhancePopup2FailText2, StringData.GetStringData(StringData.UIBrotherStatus_33), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text9));
+					GUI.Label(this.m_RectEnhancePopup2FailText1, StringData.GetStringData(StringData.UIBrotherStatus_31), GlobalData.GetGUIStyle(eGUIStyle.Text20));
+					GUI.Label(this.m_RectEnhancePopup2FailText2, StringData.GetStringData(StringData.UIBrotherStatus_33), GlobalData.GetGUIStyle(eGUIStyle.Text9));
 				}
 				if (FCGUIExtendStatic.Button(this.m_RectEnhancePopup2Btn1, this._UseItemPopUp_type0_btn0, StringData.GetStringData(StringData.LoginMain_17)))
 				{
@@ -521,7 +521,7 @@ public partial class UIBrotherStatus
 		}
 		else if (this.m_nEnhanceType == 1)
 		{
-			GUI.Label(this.m_RectEnhancePopup2FailText1, StringData.GetStringData(StringData.UIBrotherStatus_34), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text1));
+			GUI.Label(this.m_RectEnhancePopup2FailText1, StringData.GetStringData(StringData.UIBrotherStatus_34), GlobalData.GetGUIStyle(eGUIStyle.Text1));
 			if (FCGUIExtendStatic.Button(this.m_RectEnhancePopup2Btn2, this._UseItemPopUp_type0_btn0, StringData.GetStringData(StringData.LoginMain_17)))
 			{
 				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
@@ -537,7 +537,7 @@ public partial class UIBrotherStatus
 		}
 		else if (this.m_nEnhanceType == 2)
 		{
-			GUI.Label(this.m_RectEnhancePopup2FailText1, StringData.GetStringData(StringData.UIBrotherStatus_63), GlobalData.GetGUIStyle(GlobalData.eGUIStyle.Text1));
+			GUI.Label(this.m_RectEnhancePopup2FailText1, StringData.GetStringData(StringData.UIBrotherStatus_63), GlobalData.GetGUIStyle(eGUIStyle.Text1));
 			if (FCGUIExtendStatic.Button(this.m_RectEnhancePopup2Btn2, this._UseItemPopUp_type0_btn0, StringData.GetStringData(StringData.LoginMain_17)))
 			{
 				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
@@ -593,7 +593,7 @@ public partial class UIBrotherStatus
 		byte itemPos = this.m_pSackInventory.GetItemPos(this.m_pCurInvenItem.m_dwID);
 		byte bTargetType = 1;
 		uint dwID = SingleTon.MyChar.m_dwObjectID;
-		if (this.UILeftTab == UIBrotherStatus.UISideTwoTab.Brother)
+		if (this.UILeftTab == UISideTwoTab.Brother)
 		{
 			bTargetType = 2;
 			dwID = SingleTon.m_Brother.m_BrotherInfo.m_dwObjectID;

@@ -10,7 +10,7 @@ public partial class UIBrotherStatus
         eUPT_NoticeToAllOnlineUser,
         eUPT_ChangeNickName,
         eUPT_INcraseInventpry,
-        eUPT_ReallyEnchantPurpleSubItem
+        eUPT_ReallyEnchantPurpleSubItem, eUPT_NULL = eUPT_None
     };
 
     public enum eMoveVisivle

@@ -260,7 +260,7 @@ public class UICashItemList : FCNGUIBase
     /// Shows the list for one area. bPrePositiveEffectClear drops the remembered area, so the
     /// recharge button cannot switch back to it.
     /// </summary>
-    public static void PopUp(eType popUpType, byte bPositiveEffectType, bool bPrePositiveEffectClear)
+    public static void PopUp(eType popUpType, byte bPositiveEffectType = 0, bool bPrePositiveEffectClear = true)
     {
         // TopMenuUI 가 표시중이면, 가려야 함.
         FCNGUIBase TopMenuUI = (FCNGUIBase)FCNGUIManager.Instance.getUI(FCNGUIFactory.eUIType.eUI_TopMenuUI);
@@ -596,5 +596,6 @@ public class UICashItemList : FCNGUIBase
     {
         BUFFLIST = 0,   // 버프류(시작 옵션)
         NARAMLIST = 1,  // 나락 충전
+        SHOP = BUFFLIST,
     }
 }

@@ -1,8 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Health;
-using Item;
-using XPowerLib;
 
 public partial class UICommunity {
 #region SET GUI

@@ -108,7 +108,7 @@ public partial class UICommunity
             m_flagSecondPopup = true;
             m_szSendMessage = string.Empty;
 
-            SetPopupType(UICommunityMode.HOSTILE);
+            SetPopupType((byte)UICommunityMode.HOSTILE);
         }
         if (FCGUIExtendStatic.Button(m_RectFirstPopupBtn4, m_ButtonStyle, StringData.GetStringData(StringData.LoginMain_20)))
         {
@@ -377,7 +377,7 @@ public partial class UICommunity
 
         for (int i = m_nStartList; i < m_nEndList; ++i)
         {
-            Item pItem = m_pPostItemList[i];
+            Item pItem = (Item)m_pPostItemList[i];
             ItemTemplate pItemTemplate = pItem.m_pItemTemplate;
 
             if (FCGUIExtendStatic.Button(pItem.m_RectItemPopupList, m_LongButtonStyle, null))
@@ -435,7 +435,7 @@ public partial class UICommunity
         for (int i = m_nStartList; i < m_nEndList; ++i)
         {
             ushort wItemAmount;
-            Item pItem = m_pPostItemList[i];
+            Item pItem = (Item)m_pPostItemList[i];
             ItemTemplate pItemTemplate = pItem.m_pItemTemplate;
 
             // 아이콘이 로드되지 않았으면 여기서 로드
@@ -480,15 +480,15 @@ public partial class UICommunity
             GUIStyle itemStyle = new GUIStyle();
             if (m_pCurItem.m_bData != null)
             {
-                if (m_pCurItem.m_bData[0] == (byte)ITEM_CLASS.ITEM_CLASS_NPC)
+                if (m_pCurItem.m_bData[0] == (byte)eItemGrade.eItemGrade_Green)
                 {
                     itemStyle = GlobalData.GetGUIStyle(eGUIStyle.Text21);
                 }
-                else if (m_pCurItem.m_bData[0] == (byte)ITEM_CLASS.ITEM_CLASS_LEGEND)
+                else if (m_pCurItem.m_bData[0] == (byte)eItemGrade.eItemGrade_Blue)
                 {
                     itemStyle = GlobalData.GetGUIStyle(eGUIStyle.Text4);
                 }
-                else if (m_pCurItem.m_bData[0] == (byte)ITEM_CLASS.ITEM_CLASS_UNIQUE)
+                else if (m_pCurItem.m_bData[0] == (byte)eItemGrade.eItemGrade_Purple)
                 {
                     itemStyle = GlobalData.GetGUIStyle(eGUIStyle.Text42);
                 }

@@ -4,12 +4,6 @@ using UnityEngine;
 
 public partial class UICommunity
 {
-	public enum eCommuntyPopUp
-	{
-		eCPU_None = 0,
-		eCPU_ReallyDeleteHostile = 1
-	}
-
 	/// <summary>
 	/// Runs every frame. It moves three popups through states 0 (sliding in), 1 (open) and 2
 	/// (sliding out). While a popup's flag is set, the rest of the GUI is disabled and the display

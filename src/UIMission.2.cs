@@ -1,7 +1,4 @@
 using UnityEngine;
-using Define;
-using Module.Log;
-using Common;
 
 public partial class UIMission{
 

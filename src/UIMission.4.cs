@@ -34,9 +34,9 @@ public partial class UIMission
 			// The list is refreshed before the tutorial check, so it reloads even when the
 			// tutorial blocks the switch into revenge mode.
 			RefreshMissionList();
-			if (SingleTon<MyChar>.Instance.m_flagTutorialMode)
+			if (SingleTon.MyChar.m_flagTutorialMode)
 			{
-				SingleTon<MyChar>.Instance.OnPopupMessage(StringData.GetStringData(StringData.InfoMain_2));
+				SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.InfoMain_2));
 			}
 			else
 			{
@@ -56,11 +56,11 @@ public partial class UIMission
 			// The ranking request goes out before the tutorial check, so it is sent even when the
 			// tutorial blocks the mode switch. _vSurvivalRankList stays null until that data is
 			// filled in, and the ranking block skips drawing while it is null.
-			SingleTon<MyChar>.Instance.SendCS_IF_SURVIVALRANKLIST_REQ();
+			SingleTon.MyChar.SendCS_IF_SURVIVALRANKLIST_REQ();
 			UIPopUpTooltip.OnTooltipPopUp(StringData.GetStringData(StringData.UIMission_44));
-			if (SingleTon<MyChar>.Instance.m_flagTutorialMode)
+			if (SingleTon.MyChar.m_flagTutorialMode)
 			{
-				SingleTon<MyChar>.Instance.OnPopupMessage(StringData.GetStringData(StringData.InfoMain_2));
+				SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.InfoMain_2));
 			}
 			else
 			{
@@ -174,7 +174,7 @@ public partial class UIMission
 					m_pCurRevengeLog = null;
 					m_nWantedCount = -1;
 					m_UIRevengeListMode = UIRevengeListMode.WANTED;
-					SingleTon<MyChar>.Instance.SendCS_IF_WANTEDLIST_REQ(1);
+					SingleTon.MyChar.SendCS_IF_WANTEDLIST_REQ(1);
 				}
 			}
 			m_GUIStyle2.normal.background = m_TexRevengeTab3;
@@ -189,9 +189,9 @@ public partial class UIMission
 					m_nRevengeLogCount = -1;
 					// The log is requested only when the log manager says so. The count is still
 					// reset to -1, so the scroll view gets resized either way.
-					if (SingleTon<MyChar>.Instance.m_RevengeLogMgr.IsReqSendData())
+					if (SingleTon.MyChar.m_RevengeLogMgr.IsReqSendData())
 					{
-						SingleTon<MyChar>.Instance.SendCS_IF_REVENGELOGLIST_REQ();
+						SingleTon.MyChar.SendCS_IF_REVENGELOGLIST_REQ();
 					}
 					m_UIRevengeListMode = UIRevengeListMode.LOG;
 				}
@@ -208,12 +208,12 @@ public partial class UIMission
 					GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
 					if (m_pCurGuiMissionData.m_pMission.m_bStatus == 6)
 					{
-						SingleTon<MyChar>.Instance.OnPopupMessage(StringData.GetStringData(StringData.UIMission_3));
+						SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UIMission_3));
 					}
 					else
 					{
 						m_flagRequestPopup = true;
-						ArrayList list = SingleTon<MyChar>.Instance.m_FriendMgr.GetList();
+						ArrayList list = SingleTon.MyChar.m_FriendMgr.GetList();
 						float popupHeight = 0f;
 						// Each friend row takes a 54 px slot in popup coordinates. Example: 3
 						// friends give offsets 0, 54 and 108 and a total height of 162 before
@@ -242,7 +242,7 @@ public partial class UIMission
 						// The own list is requested with the player's level as the argument, while
 						// the paging calls pass a page number. The first opening of the wanted tab
 						// passes 1.
-						SingleTon<MyChar>.Instance.SendCS_IF_WANTEDLIST_REQ(SingleTon<MyChar>.Instance.m_ObjectInfo.m_wLevel);
+						SingleTon.MyChar.SendCS_IF_WANTEDLIST_REQ(SingleTon.MyChar.m_ObjectInfo.m_wLevel);
 						m_flagMyWantedList = true;
 					}
 					if (GUI.Button(m_RectWantedLeftArrow, string.Empty, GlobalData.GetGUIStyle(eGUIStyle.ScheduleLeftArrow)))
@@ -258,7 +258,7 @@ public partial class UIMission
 						}
 						else
 						{
-							SingleTon<MyChar>.Instance.SendCS_IF_WANTEDLIST_REQ((byte)m_nWantedPage);
+							SingleTon.MyChar.SendCS_IF_WANTEDLIST_REQ((byte)m_nWantedPage);
 						}
 					}
 					GUI.Label(m_RectWantedPageNumber, m_nWantedPage.ToString() + "/" + m_nWantedMaxPage, GlobalData.GetGUIStyle(eGUIStyle.Text12));
@@ -272,7 +272,7 @@ public partial class UIMission
 						}
 						else
 						{
-							SingleTon<MyChar>.Instance.SendCS_IF_WANTEDLIST_REQ((byte)m_nWantedPage);
+							SingleTon.MyChar.SendCS_IF_WANTEDLIST_REQ((byte)m_nWantedPage);
 						}
 					}
 					break;
@@ -280,7 +280,7 @@ public partial class UIMission
 				if (GUI.Button(m_RectWantedListBtn, StringData.GetStringData(StringData.UIMission_5), GlobalData.GetGUIStyle(eGUIStyle.Btn1)))
 				{
 					GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
-					SingleTon<MyChar>.Instance.SendCS_IF_WANTEDLIST_REQ(1);
+					SingleTon.MyChar.SendCS_IF_WANTEDLIST_REQ(1);
 					m_flagMyWantedList = false;
 				}
 				break;
@@ -336,7 +336,7 @@ public partial class UIMission
 					// missions and 1 for revenge ones.
 					if (m_pCurGuiMissionData.m_pMission.m_bStatus == 0)
 					{
-						SingleTon<MyChar>.Instance.SendCS_IF_UPDATEMISSION_REQ(m_pCurGuiMissionData.m_pMission.m_dwID, 0);
+						SingleTon.MyChar.SendCS_IF_UPDATEMISSION_REQ(m_pCurGuiMissionData.m_pMission.m_dwID, 0);
 					}
 					ushort wEventID = missionData.m_pMission.m_pMissionTemplate.m_wEventID;
 					EventTemplate eventTemplate = GlobalData.GetEventTemplate(wEventID);
@@ -379,7 +379,7 @@ public partial class UIMission
 				// The gap is the mission level minus the player level, clamped into five icons:
 				// ≤−2, −1, 0, 1, ≥2. Example: a level 12 mission for a level 10 player gives 2,
 				// icon 4.
-				int levelGap = missionData.m_pMission.m_wLevel - SingleTon<MyChar>.Instance.m_ObjectInfo.m_wLevel;
+				int levelGap = missionData.m_pMission.m_wLevel - SingleTon.MyChar.m_ObjectInfo.m_wLevel;
 				if (levelGap <= -2)
 				{
 					GUI.DrawTexture(missionData.m_RectLevelGapIcon, m_TexLevelGapIcon[0]);
@@ -501,7 +501,7 @@ public partial class UIMission
 						m_InfoScrollPos = new Vector2(0f, 0f);
 						if (m_pCurGuiMissionData.m_pMission.m_bStatus == 0)
 						{
-							SingleTon<MyChar>.Instance.SendCS_IF_UPDATEMISSION_REQ(m_pCurGuiMissionData.m_pMission.m_dwID, 1);
+							SingleTon.MyChar.SendCS_IF_UPDATEMISSION_REQ(m_pCurGuiMissionData.m_pMission.m_dwID, 1);
 						}
 					}
 					if (missionData.m_pMission.m_bStatus == 10 || missionData.m_pMission.m_bStatus == 9)
@@ -551,7 +551,7 @@ public partial class UIMission
 						label += StringData.GetStringData(StringData.UIMission_8);
 					}
 					GUI.Label(missionData.m_RectName, label, GlobalData.GetGUIStyle(eGUIStyle.Text7));
-					int levelGap = displayLevel - SingleTon<MyChar>.Instance.m_ObjectInfo.m_wLevel;
+					int levelGap = displayLevel - SingleTon.MyChar.m_ObjectInfo.m_wLevel;
 					if (levelGap <= -2)
 					{
 						GUI.DrawTexture(missionData.m_RectLevelGapIcon, m_TexLevelGapIcon[0]);
@@ -625,7 +625,7 @@ public partial class UIMission
 					{
 						GUI.DrawTexture(m_pCurWanted.m_RectList, m_TexCursor);
 					}
-					int levelGap = wanted.m_pBrotherInfo.m_wLevel - SingleTon<MyChar>.Instance.m_ObjectInfo.m_wLevel;
+					int levelGap = wanted.m_pBrotherInfo.m_wLevel - SingleTon.MyChar.m_ObjectInfo.m_wLevel;
 					if (levelGap <= -2)
 					{
 						GUI.DrawTexture(wanted.m_RectLevelGapIcon, m_TexLevelGapIcon[0]);

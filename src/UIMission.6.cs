@@ -716,7 +716,7 @@ public partial class UIMission
 					//해당 GUI발동 미션 포기...
 					SingleTon.MyChar.SendCS_IF_DELMISSION_REQ(pCurGMission.m_pMission.m_dwID);
 					//-----------
-					pCurGMission.m_pMission.m_bStatus = (byte)eMissionStatus.MISSION_STATUS_DEL;
+					pCurGMission.m_pMission.m_bStatus = (byte)eMISSION_STATE.eMISSION_STATE_GIVE_UP;
                 }
                 
 				m_nPopupStatus = 2;

@@ -84,7 +84,7 @@ public partial class UIMission
 			itemTemplate = GlobalData.g_ItemTemplateMgr.GetItemTemplate( pMissionData.m_wRefItemID ); 
 			if ( itemTemplate != null )
 			{
-				m_RectPopupDes6.DrawTexture( itemTemplate.m_sptIconTexture );
+				FCGUIExtendStatic.DrawTexture( m_RectPopupDes6, itemTemplate.m_sptIconTexture );
 				GUI.Label( m_RectPopupDes7, itemTemplate.m_szName, GlobalData.GetGUIStyle( eGUIStyle.Text1 ) );
 			}
 		}

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Network;
-using ClientCommon;
 using System.Collections.Generic;
 
 public partial class UIMission

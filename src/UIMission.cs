@@ -6,12 +6,6 @@ using System.Collections.Generic;
  * 미션
  */
 
-public enum UIMissionMode
-{
-    MissionList,
-    WantedList,
-};
-
 public partial class UIMission
 {
     /// <summary>
@@ -394,12 +388,6 @@ public partial class UIMission
     /// <summary>
     /// Survival popup state: none, the wanted popup open, or that popup closing.
     /// </summary>
-    enum eSurvivalPopUp
-    {
-        eSPU_None,
-        eSPU_WantedPopUp,
-        eSPU_WantedPopUpClose,
-    }
     eSurvivalPopUp _eSPU = eSurvivalPopUp.eSPU_None;
 
     UIComponent _NormalPopUp_img_background;

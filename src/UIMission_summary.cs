@@ -550,7 +550,7 @@ public partial class UIMission
 				}// End Of  if(m_pCurGuiMissionData.m_pMission.m_bStatus < 9)
 				
 	            // 현상 수배에서 자신의 일이 나오는 경우
-				if(m_UIMode == UIMissionMode.REVENGE && m_UIRevengeListMode == eUIRevengeListMode.EUIRLM_MYREVENGE)
+				if(m_UIMode == UIMissionMode.REVENGE && m_UIRevengeListMode == UIRevengeListMode.REVENGELIST)
 				{
 					// On the player's own revenge list, status 9 and status other than LIMIT each
 					// show the same wanted button for target type 1, in different rectangles. The

@@ -122,7 +122,7 @@ public class UIPopUpNew
         }        
     }
 
-    public void SetButton2(string strButtonText, UIEventListener.VoidDelegate delegateClick, object parameter)
+    public void SetButton2(string strButtonText, UIEventListener.VoidDelegate delegateClick, object parameter = null)
     {
         if (m_objRoot == null ||
             m_uiData.m_btn2 == null || 
@@ -143,7 +143,7 @@ public class UIPopUpNew
         }
     }
 
-    public void SetButton3(string strButtonText, UIEventListener.VoidDelegate delegateClick, object parameter)
+    public void SetButton3(string strButtonText, UIEventListener.VoidDelegate delegateClick, object parameter = null)
     {
         if (m_objRoot == null ||
 			m_uiData.m_btn3 == null ||

@@ -863,7 +863,7 @@ public partial class UISchedule
 				// 튜토리얼 버튼
 				GuideMissionTemplate pGuideMission = SingleTon.MyChar.m_pGuideMissionUpdater.CurrentGuideMission;
 				if (pGuideMission != null && SingleTon.MyChar.m_pGuideMissionUpdater.EGuideMissionState == GuideMissionUpdater.eGuideMissionState.eGMS_Possible
-					&& pGuideMission.m_wMissionClearType == (byte)eMISSION_CLEAR_TYPE.eMCT_Finish_Schedule)
+					&& pGuideMission.m_wMissionClearType == (byte)GuideMissionTemplate.eGuideMissinoClearType.eGMCT_Schedule)
 				{
 					if (m_fTutorialBtnDelay < 0.5f)
 					{
@@ -2285,7 +2285,7 @@ public partial class UISchedule
 
             pSchedule.m_dwID = m_pSendScheduleTemplateList[i].m_wRefID;
             pSchedule.m_wScheduleID = m_pSendScheduleTemplateList[i].m_wRefID;
-            pSchedule.m_bStatus = (byte)eSCHEDULE_STATE.eSS_READY;
+            pSchedule.m_bStatus = (byte)eScheduleState.eSCHEDULE_READY;
             // The remaining value is stored as ushort, so any value of m_wMinute above 1092 would
             // wrap.
             pSchedule.m_wRemainSecond = (ushort)(m_pSendScheduleTemplateList[i].m_wMinute * 60);
@@ -2348,7 +2348,7 @@ public partial class UISchedule
 		// 리셋
 		case 2:
 		{
-			if (SingleTon.Brother.m_BrotherInfo.m_wStatus == (byte)eBROTHER_STATUS.eBS_IDLE)
+			if (SingleTon.Brother.m_BrotherInfo.m_wStatus == (byte)eRing.eR_NormalMode)
 			{
 				{
                     ArrayList arr = SingleTon.m_Brother.m_ScheduleMgr.GetList();

@@ -2,67 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 public partial class UIShop
 {
-	public UIShopIndividual m_UIShopIndividual;
-	private VALRERENSprite m_TexFrame;
-	private VALRERENSprite m_TexInfoFrame;
-	private VALRERENSprite m_TexTopSelectTab1;
-	private VALRERENSprite m_TexTopSelectTab2;
-	private VALRERENSprite m_TexTopSelectTab3;
-	private VALRERENSprite m_TexTopSelectTab4;
-	private VALRERENSprite m_TexTopSelectTab1_GUILD;
-	private VALRERENSprite m_TexTopSelectTab2_GUILD;
-	private VALRERENSprite m_TexTopSelectTab3_GUILD;
-	private VALRERENStyle _TexTopTab1_GUILD;
-	private VALRERENStyle _TexTopTab2_GUILD;
-	private VALRERENStyle _TexTopTab3_GUILD;
-	private VALRERENSprite m_TexEmptySlot;
-	private VALRERENSprite m_TexItemInfoCursor;
-	private VALRERENSprite m_TexLeftArrow;
-	private VALRERENSprite m_TexRightArrow;
-	public VALRERENSprite m_TexLeftSelectTab_GENERAL;
-	public VALRERENSprite m_TexLeftSelectTab_INDIVIDUAL;
-	public VALRERENSprite m_TexLeftSelect_GUILD;
-	public VALRERENSprite m_TexLeftSelectTab_NARAM;
-	public VALRERENSprite m_TexGoldImg;
-	public VALRERENSprite m_TexCheck;
-	public VALRERENSprite m_TexShopInnerFrame;
-	public VALRERENSprite m_TexItemSlotCursor;
-	public Vector2 m_ShopScrollPos;
-	public Item m_pCurShopItem;
-	private Vector2 m_InvenScrollPos;
-	public int m_nStartList;
-	public int m_nEndList;
-	public int m_nStartList2;
-	public int m_nEndList2;
-	public int m_nStartList3;
-	public int m_nEndList3;
-	public int m_nStartList4;
-	public int m_nEndList4;
-	private VALRERENSprite m_TexPopup;
-	private VALRERENSprite m_TexSellOptionPopupTitle;
-	private VALRERENSprite m_TexRadioBoxOn;
-	private VALRERENSprite m_TexRadioBoxOff;
-	private bool m_flagSellOptionPopup;
-	private VALRERENSprite m_TexLineUpPopupTitle;
-	private VALRERENSprite m_TexCheckBoxOn;
-	private VALRERENSprite m_TexCheckBoxOff;
-	private bool m_flagLineUpPopup;
-	private VALRERENSprite m_TexMyItemPopup;
-	private VALRERENSprite m_TexMyItemPopupTitle;
-	private Vector2 m_PosMyItemPopupScroll;
-	public bool m_flagMyItemPopup;
-	private VALRERENSprite m_TexItemInfoPopup;
-	public bool m_flagItemInfoPopup;
-	public bool m_flagCheckPopup;
-	private eShopPopUp _eSPU;
-	private VALRERENComponent _NormalPopUp_img_background;
-	private VALRERENComponent _NormalPopUp_img_backgroundInner;
-	private VALRERENComponent _NormalPopUp_txt_title;
-	private VALRERENComponent _NormalPopUp_txt_expression;
-	private VALRERENComponent _NormalPopUp_btn0;
-	private VALRERENComponent _NormalPopUp_btn1;
-	private List<Item> m_pGeneralItem;
-	private List<Item> m_pCashlItem;
 	/// <summary>
 	/// Releases sprite, style and popup references when the screen closes. The item lists are
 	/// cleared before their references are dropped. m_UIShopIndividual and both item lists must be
@@ -177,8 +116,8 @@ public partial class UIShop
 		{
 		case eShopPopUp.eSPU_NotEnoughNaramChargeNaram:
 		{
-			_NormalPopUp_img_background.rect().DrawTexture(_NormalPopUp_img_background.Normal);
-			_NormalPopUp_img_backgroundInner.rect().DrawTexture(_NormalPopUp_img_backgroundInner.Normal);
+			FCGUIExtendStatic.DrawTexture(_NormalPopUp_img_background.rect(), _NormalPopUp_img_background.Normal);
+			FCGUIExtendStatic.DrawTexture(_NormalPopUp_img_backgroundInner.rect(), _NormalPopUp_img_backgroundInner.Normal);
 			_NormalPopUp_txt_title.Label(StringData.GetStringData(StringData.Notice_0));
 			// The recharge text and buttons appear only when a version option is present and
 			// DISABLE_CASH_RECHARGEUI is off. In any other case the popup shows only its

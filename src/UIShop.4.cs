@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using nsGlobalGameData;
 
 /// <summary>
 /// Date		: 2008.07
@@ -981,7 +980,7 @@ public partial class UIShop
 
                             if (iCashItemListUI != null)
                             {
-                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                             }
                             else
                             {
@@ -992,7 +991,7 @@ public partial class UIShop
                                 {
                                     var camera = FCNGUIFactory.Instance.M_2DUI.GetComponentInChildren<Camera>();
                                     UICashItemList.Init(camera.gameObject);
-                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                                 }
                             }
                         }
@@ -1155,7 +1154,7 @@ public partial class UIShop
                             var iCashItemListUI = FCNGUIManager.Instance.getUI(FCNGUIFactory.eUIType.eUI_CashItemList);
                             if (iCashItemListUI != null)
                             {
-                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                             }
                             else
                             {
@@ -1163,7 +1162,7 @@ public partial class UIShop
                                 {
                                     var camera = FCNGUIFactory.Instance.M_2DUI.GetComponentInChildren<Camera>();
                                     UICashItemList.Init(camera.gameObject);
-                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                                 }
                             }
                         }
@@ -1316,7 +1315,7 @@ public partial class UIShop
                             var iCashItemListUI = FCNGUIManager.Instance.getUI(FCNGUIFactory.eUIType.eUI_CashItemList);
                             if (iCashItemListUI != null)
                             {
-                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                             }
                             else
                             {
@@ -1324,7 +1323,7 @@ public partial class UIShop
                                 {
                                     var camera = FCNGUIFactory.Instance.M_2DUI.GetComponentInChildren<Camera>();
                                     UICashItemList.Init(camera.gameObject);
-                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                                 }
                             }
                         }
@@ -1482,7 +1481,7 @@ public partial class UIShop
                             var iCashItemListUI = FCNGUIManager.Instance.getUI(FCNGUIFactory.eUIType.eUI_CashItemList);
                             if (iCashItemListUI != null)
                             {
-                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                             }
                             else
                             {
@@ -1490,7 +1489,7 @@ public partial class UIShop
                                 {
                                     var camera = FCNGUIFactory.Instance.M_2DUI.GetComponentInChildren<Camera>();
                                     UICashItemList.Init(camera.gameObject);
-                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, cashType: 0, Check: true);
+                                    UICashItemList.PopUp(UICashItemList.eType.NARAMLIST, 0, true);
                                 }
                             }
                         }

@@ -3,9 +3,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 
 using UnityEngine.SceneManagement;
-using GameDefine;
-using PROTOCOL;
-using PROTOCOL.GAME;
 
 
 public partial class UIShop
@@ -359,13 +356,6 @@ public partial class UIShop
     /// Tracks which shop popup is open; eSPU_None means no popup is showing, and the constructor
     /// resets to it.
     /// </summary>
-    enum eShopPopUp {
-        eSPU_None,
-        eSPU_NormalItemBuy,
-        eSPU_IndividualRanking,
-        eSPU_IndividualPopUp,
-    };
-
     eShopPopUp _eSPU = eShopPopUp.eSPU_None;
 
 	VALRERENComponent _NormalPopUp_img_background;

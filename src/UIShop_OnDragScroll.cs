@@ -1,68 +1,6 @@
 using UnityEngine;
 public partial class UIShop
 {
-	public eUILeftTab m_UILeftTab;
-	public Item m_pCurItem;
-	public Rect m_RectShopScroll;
-	public Rect m_RectShopScrollView;
-	public Vector2 m_ShopScrollPos = default(Vector2);
-	private Rect m_RectShopInfoScroll;
-	private Vector2 m_ShopInfoScrollPos = default(Vector2);
-	private Rect m_RectInvenScroll;
-	private Vector2 m_InvenScrollPos = default(Vector2);
-	private Rect m_RectInvenInfoScroll;
-	private Vector2 m_InvenInfoScrollPos = default(Vector2);
-	private Item m_pCurInvenItem;
-	private VALRERENSprite m_TexPopup;
-	private VALRERENSprite m_TexRadioBoxOn;
-	private VALRERENSprite m_TexRadioBoxOff;
-	private VALRERENStyle m_GUIStyle1;
-	private VALRERENStyle m_GUIStyle2;
-	private VALRERENSprite m_TexLineUpPopupTitle;
-	private VALRERENSprite m_TexCheckBoxOn;
-	private VALRERENSprite m_TexCheckBoxOff;
-	private Rect m_RectLineUpPopupArea;
-	private Rect m_RectLineUpPopupTitle;
-	private Rect m_RectLineUpPopup;
-	private Rect m_RectLineUpPopupOkBtn;
-	private Rect m_RectLineUpPopupNoBtn;
-	private Rect m_RectLineUpPopupHighCostText;
-	private Rect m_RectLineUpPopupLowCostText;
-	private Rect m_RectLineUpPopupHighLevelText;
-	private Rect m_RectLineUpPopupLowLevelText;
-	private Rect m_RectLineUpPopupElderUsableText;
-	private Rect m_RectLineUpPopupBrotherUsableText;
-	private Rect m_RectLineUpPopupHighCost;
-	private Rect m_RectLineUpPopupLowCost;
-	private Rect m_RectLineUpPopupHighLevel;
-	private Rect m_RectLineUpPopupLowLevel;
-	private Rect m_RectLineUpPopupElderUsable;
-	private Rect m_RectLineUpPopupBrotherUsable;
-	private bool m_flagElderUseable;
-	private bool m_flagBrotherUseable;
-	private int m_nLineUpType;
-	private int m_nPopupStatus2;
-	private Rect m_RectMyItemPopupScroll;
-	private Vector2 m_PosMyItemPopupScroll = default(Vector2);
-	public bool m_flagMyItemPopup;
-	private VALRERENSprite m_TexItemInfoPopup;
-	public Rect m_RectItemInfoArea;
-	public Rect m_RectItemInfoBg;
-	public Rect m_RectItemInfoName;
-	public Rect m_RectItemInfoLevel;
-	public Rect m_RectItemInfoClass;
-	public Rect m_RectItemInfoStat1;
-	public Rect m_RectItemInfoStat2;
-	public float m_nStartX;
-	public float m_nStartY;
-	public bool m_flagItemInfoPopup;
-	public bool m_flagItemInfoPopupAni1;
-	public bool m_flagItemInfoPopupAni2;
-	public bool m_flagItemInfoPopupClickOnce1;
-	public bool m_flagItemInfoPopupClickOnce2;
-	private ItemSlotTextUI m_pShopIndividualPopUpSlotTextUI;
-	private eShopPopUp _eSPU;
-	private VALRERENComponent _NormalPopUp_btn0;
 	/// <summary>
 	/// Draws the sort and filter popup. The four sort choices share one value, m_nLineUpType, so
 	/// they act as radio buttons, while the two usable-by filters toggle on their own. The buttons
@@ -263,7 +201,7 @@ public partial class UIShop
 	/// an fValue scaling to 84 and nV1 = 1, num is 2 and the first row shown is 1. The start is
 	/// held at 0 or more, but the end is not checked against the list size.
 	/// </summary>
-	public void SetShowList(ref int nStartList,ref int nEndList,Vector2 vecPos,int nV1,int nV2,int nV3,float fValue,bool flagHeight) {
+	public void SetShowList(ref int nStartList,ref int nEndList,Vector2 vecPos,int nV1,int nV2,int nV3,float fValue,bool flagHeight = false) {
 		int num;
 		if(flagHeight==true) {
 			num = (int)(vecPos.y/(float)GlobalData.CalScreenHeight(fValue));
@@ -432,7 +370,6 @@ public partial class UIShop
 	{
 		this._eSPU = eSPU;
 	}
-	public System.Collections.Generic.List<Item> m_pShowShopItemList;
 	public enum eShopPopUp
 	{
 		eSPU_None,

@@ -503,6 +503,7 @@ public class VALRERENAtlasManager
         /// Must stay last; it sizes the prefab path array and bounds UnLoadAllAtlas.
         /// </summary>
         eFNAN_Max,
+        eS_Unknown = eFNAN_None,
     }
     #endregion
 }

@@ -65,7 +65,7 @@ public class VALRERENSisterTalkUI : FCNGUIBase
                 Debug.Log("GlobalData.gGameMode : "+GlobalData.gGameMode);
                 // Outside shop mode the overlay is hidden and the template stays queued without
                 // being shown until a later set in shop mode.
-                if (GlobalData.gGameMode == GameMode.GAME_MODE_SHOP)
+                if (GlobalData.gGameMode == (int)GameMode.GAME_MODE_SHOP)
                 {
                 	SetActive( true );
                 }
@@ -76,7 +76,7 @@ public class VALRERENSisterTalkUI : FCNGUIBase
                 }
                 NGUITools.SetActive(lbCountText.gameObject, false);
             }
-            else if (GlobalData.gGameMode == GameMode.GAME_MODE_SHOP && !gameObject.active)
+            else if (GlobalData.gGameMode == (int)GameMode.GAME_MODE_SHOP && !gameObject.active)
             {   
 				if( value != null )
             	{
@@ -204,7 +204,7 @@ public class VALRERENSisterTalkUI : FCNGUIBase
 
         // This is the only place a queued NextTemplate is applied; outside shop mode the queue is
         // never shown.
-        if (GlobalData.gGameMode == GameMode.GAME_MODE_SHOP && CurrentTemplate != NextTemplate)
+        if (GlobalData.gGameMode == (int)GameMode.GAME_MODE_SHOP && CurrentTemplate != NextTemplate)
         {
             CurrentTemplate = NextTemplate;
         }

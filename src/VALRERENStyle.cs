@@ -62,7 +62,7 @@ public class VALRERENStyle
     /// <summary>
     /// A null szText keeps any label that was already set.
     /// </summary>
-    public VALRERENStyle(VALRERENAtlasManager.eVALRERENAtlasName eAtlasName, string szNormal, string szHover, string szText = null)
+    public VALRERENStyle(VALRERENAtlasManager.eVALRERENAtlasName eAtlasName, string szNormal = null, string szHover = null, string szText = null)
     {
         Init(eAtlasName, szNormal, szHover);
         if (szText != null)

@@ -1,0 +1,98 @@
+// The start: does the host's part of the Unity player for the game (scene table, first scene, frame loop, scripted input).
+// usage: start [--server 127.0.0.1] [--auth-port 9310] [--account NAME] [--data DIR] [--script FILE]
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		var opt = new Dictionary<string, string> { ["--server"] = "127.0.0.1", ["--account"] = "player1" };
+		for (int i = 0; i + 1 < args.Length; i += 2) opt[args[i]] = args[i + 1];
+
+		// Settings: the server address the game dials, and the account the sign-in stand-in signs in.
+		Scenes.SetStatic("ClientVersionClass", "SZ_SERVER_IP", opt["--server"]);
+		if (opt.TryGetValue("--auth-port", out var port)) Scenes.SetStatic("ClientVersionClass", "AUTHPORT", uint.Parse(port));
+		GPlusSettings.Account = opt["--account"];
+		StandIn.PersistentDataPath = opt.TryGetValue("--data", out var data) ? data : Path.Combine(Path.GetTempPath(), "game-data");
+		Directory.CreateDirectory(StandIn.PersistentDataPath);
+
+		Scenes.Register();
+		var seen = new List<string>();
+		StandIn.LogWritten += line => { lock (seen) seen.Add(line); };
+		Console.WriteLine("[start] loading scene " + Scenes.First);
+		StandIn.LoadScene(Scenes.First);
+
+		TextReader script = opt.TryGetValue("--script", out var file) ? new StreamReader(file) : Console.In;
+		string line;
+		while ((line = script.ReadLine()) != null && !StandIn.QuitRequested)
+		{
+			var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#")) continue;
+			string rest = words.Length > 1 ? words[1] : "";
+			switch (words[0])
+			{
+				case "frames":
+					for (int n = int.Parse(rest); n > 0 && !StandIn.QuitRequested; n--) StandIn.RunFrame();
+					break;
+				case "click":
+					var xy = rest.Split(' ');
+					StandIn.Click(float.Parse(xy[0]), float.Parse(xy[1]));
+					StandIn.RunFrame();
+					break;
+				case "tap":
+					Tap(rest);
+					StandIn.RunFrame();
+					break;
+				case "type":
+					StandIn.Type(rest);
+					break;
+				case "key":
+					StandIn.Key((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
+					StandIn.RunFrame();
+					break;
+				case "screen":
+					foreach (var c in StandIn.LastFrameControls) Console.WriteLine("  " + c);
+					break;
+				case "until":
+					Until(rest, seen);
+					break;
+				default:
+					Console.WriteLine("[start] unknown command: " + line);
+					break;
+			}
+		}
+		Console.WriteLine("[start] end in scene " + StandIn.LoadedLevelName + " after " + StandIn.FrameCount + " frames");
+		return 0;
+	}
+
+	// NGUI: a tap calls UIEventListener.onClick of the active object of that name.
+	static void Tap(string name)
+	{
+		var go = GameObject.Find(name);
+		var listener = go == null ? null : go.GetComponent<UIEventListener>();
+		if (listener == null || listener.onClick == null) { Console.WriteLine("[start] tap: no active object with onClick named " + name); return; }
+		listener.onClick(go);
+	}
+
+	static void Until(string rest, List<string> seen)
+	{
+		int max = 3000;
+		var parts = rest.Split(' ');
+		if (parts.Length > 1 && int.TryParse(parts[^1], out var n)) { max = n; rest = string.Join(" ", parts.Take(parts.Length - 1)); }
+		int start;
+		lock (seen) start = seen.Count;
+		for (int f = 1; f <= max && !StandIn.QuitRequested; f++)
+		{
+			StandIn.RunFrame();
+			bool found;
+			lock (seen) found = seen.Skip(start).Any(l => l.Contains(rest));
+			found = found || StandIn.LastFrameControls.Any(c => (c.Text ?? "").Contains(rest));
+			if (found) { Console.WriteLine("[start] until: \"" + rest + "\" after " + f + " frames"); return; }
+		}
+		Console.WriteLine("[start] until: \"" + rest + "\" not seen in " + max + " frames");
+	}
+}

@@ -1,0 +1,310 @@
+// Stand-in for the game's auth and session servers: friends, messages, gifts, posts, community, guild, area.
+using System;
+using System.Linq;
+
+namespace GameServer
+{
+	sealed partial class Game
+	{
+		static W MsgRec(W w, Msg m)
+		{
+			w.U32(m.Id).U8(m.Type).U32(m.Ref).U32(m.From?.Id ?? 0).Str(m.From?.Elder ?? "").Str(m.Text).U8(m.Status).T7(m.Time);
+			if (m.Type == 10) w.U16(m.Item).U16(m.Amount);
+			return m.Type == 18 || m.Type == 21 ? w.U32(0) : w;
+		}
+
+		static W FriendRec(W w, Account f)
+		{
+			w.U32(f.Id).Str(f.Elder).U16(0).U8(0).U8(f.Online ? 1 : 0).U16(1);
+			if (!f.Online) w.T6(f.Seen);
+			w.U32(f.Guild?.Id ?? 0);
+			return f.Guild != null ? w.Str(f.Guild.Name) : w;
+		}
+
+		static W GiftRec(W w, Gift g) => w.U32(g.Id).U32(g.From.Id).Str(g.From.Elder).U8(0).U8(g.Status).U16(g.Ref).U16(1).T7(g.Time);
+
+		// Post.GetInfoPacket: id, other party, message, money, status, T7, u8 count, count x {u16 ref, ITEM}.
+		static W PostRec(W w, Post p, bool sent)
+		{
+			var o = sent ? p.To : p.From;
+			w.U32(p.Id).U32(o.Id).Str(o.Elder).Str(p.Text).U32(p.Money).U8(p.Status).T7(p.Time).U8(p.Items.Count);
+			p.Items.ForEach(it => ItemRec(w.U16(it.Ref), it));
+			return w;
+		}
+
+		static W CmtRec(W w, Cmt c) => w.U32(c.Id).U8(c.Type).U32(c.From.Id).Str(c.From.Elder).Str(c.Text).U32(c.Ref).U8(0).T7(c.Time);
+		static W GCmtRec(W w, Cmt c) => w.U32(c.Id).U8(c.Type).U32(c.From.Id).Str(c.From.Elder).Str(c.Text).T7(c.Time);
+
+		static W Member(W w, Guild g, Account a) =>
+			w.U8(a == g.Master ? 1 : 4).U32(a.Id).Str(a.Elder).U16(1).U32(a.Bro?.Id ?? 0).Str(a.Bro?.Name ?? "").U16(1).U8(a.Online ? 1 : 0);
+
+		static W MemberShort(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(1).U8(a.Online ? 1 : 0);
+
+		static W GuildRec(W w, Guild g) =>
+			Member(w.U32(g.Id).Str(g.Name).U32(g.Master.Id).U32(0).U16(0).U16(1).U32(0).U32(0).U32(1).U16(30).U16(g.Members.Count)
+				.Str(g.Notice).Str(g.Desc).T7(g.Created), g, g.Master);
+
+		static W GuildShort(W w, Guild g) =>
+			Member(w.U32(g.Id).Str(g.Name).U32(g.Master.Id).U32(0).U16(0).U16(1).U32(0).U32(0).U32(1).U16(30).U16(g.Members.Count), g, g.Master).Str(g.Desc);
+
+		static W GuildRank(W w, Guild g, int rank) =>
+			w.U32(g.Id).Str(g.Name).U32(g.Master.Id).Str(g.Master.Elder).U16(1).U16(1).U32(0).U32(0).U16(30).U16(g.Members.Count).U32(rank);
+
+		// search / match record: id, name, level, close, distance, (skipped), connected, rank, title
+		static W Found(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(1).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(0).U16(a.Title);
+
+		void Users(Ctx x, bool wide)
+		{
+			var list = accounts.Where(a => a.Bro != null).ToList();
+			if (wide) x.W.U8(0).U32(list.Count).U16(list.Count); else x.W.U8(0).U8(x.R.U8()).U8(list.Count);
+			for (int i = 0; i < list.Count; i++) User(x.W, list[i], i + 1);
+		}
+
+		void Social()
+		{
+			// community: object info, search, rankings, walls, visits
+			H["IF_OBJECTINFO"] = x =>
+			{
+				x.R.U8(); uint id = x.R.U32();
+				var a = Find(id);
+				if (a == null) { x.W.U8(1).U8(0).U8(0).U32(id); return; }
+				BoiShort(GoiShort(x.W.U8(0).U8(1).U8(1), a), a).U8(0);
+			};
+			H["IF_OBJECTEQUIPINFO"] = x => x.W.U8(1).U32(x.R.U32()).U8(0).U16(50).U16(0).U16(10).U16(0).U16(0).U8(0).U16(0);
+			H["IF_SEARCHFRIEND"] = x =>
+			{
+				x.R.U8(); string name = x.R.Str();
+				var hits = accounts.Where(a => a != x.A && a.Bro != null && (a.Bro.Name == name || a.Elder == name)).ToList();
+				if (hits.Count == 0) { x.W.U8(NotFound); return; }
+				x.W.U8(0).U8(hits.Count); hits.ForEach(a => Found(x.W, a));
+			};
+			H["IF_MATCHFRIEND"] = x =>
+			{
+				var hits = accounts.Where(a => a != x.A && a.Bro != null && !x.A.Friends.Contains(a)).Take(x.R.U8()).ToList();
+				x.W.U8(0).U8(hits.Count); hits.ForEach(a => Found(x.W, a));
+			};
+			H["MY_RANKLIST"] = x => Users(x, true);
+			H["MY_HONORLIST"] = x => Users(x, true);
+			H["MY_NOTORIOUSLIST"] = x => Users(x, true);
+			H["IF_RANKLIST"] = x => Users(x, false);
+			H["IF_HONORLIST"] = x => Users(x, false);
+			H["IF_NOTORIOUSLIST"] = x => Users(x, false);
+			H["IF_HOSTILELIST"] = x => x.W.U16(0);
+			H["IF_COMMENTLIST"] = x =>
+			{
+				uint id = x.R.U32(); var a = Find(id) ?? x.A;
+				x.W.U32(id).U16(a.Wall.Count); a.Wall.ForEach(c => CmtRec(x.W, c)); x.W.U8(0);
+			};
+			H["RL_MAKECOMMENT"] = x =>
+			{
+				byte type = x.R.U8(); var a = Find(x.R.U32()); uint re = x.R.U32(); string text = x.R.Str();
+				if (a == null) { x.W.U8(NotFound); return; }
+				var c = new Cmt { Id = Next(), Type = type, Ref = re, From = x.A, Text = text };
+				a.Wall.Add(c); CmtRec(x.W.U8(0), c);
+			};
+			H["RL_ADDMYCOMMENT"] = x => { var c = new Cmt { Id = Next(), From = x.A, Text = x.R.Str() }; x.A.Wall.Add(c); CmtRec(x.W.U8(0), c); };
+			H["RL_DELETECOMMENT"] = x => { uint id = x.R.U32(); x.W.U8(x.A.Wall.RemoveAll(c => c.Id == id) > 0 ? 0 : 1).U32(id); };
+			H["RL_VISITOTHERHOME"] = x => { uint id = x.R.U32(); var a = Find(id) ?? x.A; a.Today++; a.Total++; x.W.U32(id).U32(a.Today).U32(a.Total); };
+			H["RL_NEWPRAISE"] = x => x.W.U8(0).U8(1).U32(0);
+			H["RL_CHAT"] = x => x.W.U8(0).U8(1).Str(x.A.Elder).U32(x.A.Id).Str(DateTime.Now.ToString("HH:mm"));
+			H["RL_MAKEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
+			H["RL_UPDATEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
+
+			// friends and messages: a request from one account is listed for the other
+			H["IF_MESSAGELIST"] = x => { x.W.U16(x.A.Msgs.Count); x.A.Msgs.ForEach(m => MsgRec(x.W, m)); };
+			H["IF_FRIENDLIST"] = x => { x.W.U16(x.A.Friends.Count); x.A.Friends.ForEach(f => FriendRec(x.W, f)); };
+			H["RL_NEWMESSAGE"] = x =>
+			{
+				uint id = x.R.U32(); string name = x.R.Str(); byte type = x.R.U8(); uint re = x.R.U32(); string text = x.R.Str();
+				var to = Find(id, name);
+				var m = new Msg { Id = Next(), Type = type, Ref = re, From = x.A, Text = text };
+				to?.Msgs.Add(m);
+				x.W.U8(to == null ? NotFound : 0).U8(1).U32(to?.Id ?? 0).U8(type).U32(to == null ? 0 : m.Id);	// type 1: not SeqType.ST_FRIEND
+			};
+			H["RL_UPDATEMESSAGE"] = x =>
+			{
+				uint id = x.R.U32(); byte st = x.R.U8(); var m = x.A.Msgs.Find(p => p.Id == id);
+				if (m != null) m.Status = st;
+				x.W.U8(m != null ? 0 : MsgNotExist).U32(id).U8(st);
+			};
+			H["RL_REQUESTFRIEND"] = x =>
+			{
+				uint id = x.R.U32(); string name = x.R.Str(), text = x.R.Str();
+				var to = Find(id, name);
+				byte r = to == null || to == x.A ? NotFound : x.A.Friends.Contains(to) ? AlreadyAdd : (byte)0;
+				if (r == 0) to.Msgs.Add(new Msg { Id = Next(), Type = 6, Ref = x.A.Id, From = x.A, Text = text });	// 6: friend request (UIMessage)
+				x.W.U8(r).U32(to?.Id ?? id);
+			};
+			H["RL_REPLYFRIEND"] = x =>
+			{
+				uint id = x.R.U32(); byte st = x.R.U8(); var m = x.A.Msgs.Find(p => p.Id == id && p.Type == 6);
+				if (m == null) { x.W.U8(MsgNotExist).U32(id).U8(st); return; }
+				m.Status = st;
+				if (st == 2 && !x.A.Friends.Contains(m.From))	// 2 accepts, 9 declines
+				{
+					x.A.Friends.Add(m.From); m.From.Friends.Add(x.A);
+					FriendRec(x.Also(Ids.MAKEFRIEND).U8(0), m.From);
+				}
+				x.W.U8(0).U32(id).U8(st);
+			};
+			H["RL_UPDATEFRIEND"] = x =>
+			{
+				var f = Find(x.R.U32()); byte st = x.R.U8();
+				if (f == null || !x.A.Friends.Contains(f)) { x.W.U8(NotFriend); return; }
+				if (st == 9) { x.A.Friends.Remove(f); f.Friends.Remove(x.A); }
+				x.W.U8(0).U32(f.Id).U8(st).U16(0);
+			};
+
+			// gifts: listed for the receiver, who takes the item with RL_UPDATEGIFT status 2
+			H["IF_RECVGIFTLIST"] = x => { var l = gifts.Where(g => g.To == x.A).ToList(); x.W.U16(l.Count); l.ForEach(g => GiftRec(x.W, g)); };
+			H["RL_SENDGIFT"] = x =>
+			{
+				uint id = x.R.U32(); string name = x.R.Str(); ushort r = x.R.U16();
+				var to = Find(id, name);
+				if (to == null || to == x.A) { x.W.U8(NotFound).U32(0).Str(name).U16(0); return; }
+				var g = new Gift { Id = Next(), From = x.A, To = to, Ref = r };
+				gifts.Add(g);
+				to.Msgs.Add(new Msg { Id = Next(), Type = 10, Ref = g.Id, From = x.A, Text = "", Item = r, Amount = 1 });
+				x.W.U8(0).U32(0).Str(to.Elder).U16(0);
+			};
+			H["RL_UPDATEGIFT"] = x =>
+			{
+				uint id = x.R.U32(); byte st = x.R.U8(); var g = gifts.Find(p => p.Id == id && p.To == x.A);
+				if (g == null) { x.W.U8(MsgNotExist).U32(id).U8(st); return; }
+				if (st == 2 && g.Status != 2) { var it = Add(x.A.Sack, g.Ref, 1); if (it != null) NewItemPush(x, x.A.Sack, it); }
+				g.Status = st;
+				x.W.U8(0).U32(id).U8(st);
+			};
+
+			// posts: listed for the sender (sent list) and the receiver (received list)
+			H["IF_SENDPOSTLIST"] = x => { var l = posts.Where(p => p.From == x.A).ToList(); x.W.U16(l.Count); l.ForEach(p => PostRec(x.W, p, true)); };
+			H["IF_RECVPOSTLIST"] = x => { var l = posts.Where(p => p.To == x.A).ToList(); x.W.U16(l.Count); l.ForEach(p => PostRec(x.W, p, false)); };
+			H["RL_SENDPOST"] = x =>
+			{
+				uint id = x.R.U32(); string name = x.R.Str(); uint money = x.R.U32();
+				uint[] ids = { x.R.U32(), x.R.U32(), x.R.U32() }; string text = x.R.Str();
+				var to = Find(id, name);
+				byte r = to == null || to == x.A ? NotFound : x.A.Gold < money ? NotEnoughMoney : (byte)0;
+				if (r != 0) { x.W.U8(r).U32(to?.Id ?? id).Str(text).U32(0).U32(0).U32(0).U32(x.A.Cash).U32(0); return; }
+				var p = new Post { Id = Next(), From = x.A, To = to, Money = money, Text = text };
+				foreach (uint i in ids.Where(i => i != 0))
+					foreach (var inv in x.A.Invs)
+						foreach (var kv in inv.Items.Where(kv => kv.Value.Id == i).ToList()) { inv.Items.Remove(kv.Key); p.Items.Add(kv.Value); }
+				if (money > 0) { x.A.Gold -= money; MoneyPush(x, money); }
+				posts.Add(p);
+				PostRec(x.W.U8(0), p, true);
+			};
+			H["RL_UPDATEPOST"] = x =>
+			{
+				uint id = x.R.U32(); byte side = x.R.U8(), st = x.R.U8(); var p = posts.Find(q => q.Id == id && (q.To == x.A || q.From == x.A));
+				if (p == null) { x.W.U8(MsgNotExist).U8(side).U32(id).U8(st); return; }
+				p.Status = st;
+				// Post.POST_STATUS: 2 the receiver collects, 10 the sender recalls, 9 deletes
+				if (!p.Taken && (st == 2 && p.To == x.A || st == 10 && p.From == x.A))
+				{
+					p.Taken = true;
+					if (p.Money > 0) { x.A.Gold += p.Money; MoneyPush(x, p.Money); }
+					foreach (var it in p.Items) { var n = Add(x.A.Sack, it.Ref, it.Amount); if (n != null) NewItemPush(x, x.A.Sack, n); }
+				}
+				if (st == 9 || st == 10) posts.Remove(p);
+				x.W.U8(0).U8(side).U32(id).U8(st).U8(0);
+			};
+
+			// guild
+			H["MY_MYGUILDINFO"] = x => { if (x.A.Guild == null) x.W.U8(1); else GuildRec(x.W.U8(0), x.A.Guild); };
+			H["MY_MYGUILDMEMBERLIST"] = x =>
+			{
+				var g = x.A.Guild; if (g == null) { x.W.U8(1); return; }
+				x.W.U8(0).U16(g.Members.Count); g.Members.ForEach(a => Member(x.W, g, a));
+				x.W.U16(g.Entries.Count); g.Entries.ForEach(a => MemberShort(x.W, a));
+			};
+			H["MY_MYGUILDRANK"] = x => { uint id = x.R.U32(); var g = guilds.Find(p => p.Id == id); if (g == null) x.W.U8(1); else GuildRank(x.W.U8(0), g, guilds.IndexOf(g) + 1); };
+			H["IF_GUILDRANKLIST"] = x => { x.R.U8(); x.W.U8(0).U8(1).U8(guilds.Count); for (int i = 0; i < guilds.Count; i++) GuildRank(x.W, guilds[i], i + 1); };
+			H["IF_GUILDINFOLIST"] = x => { x.W.U8(0).U16(guilds.Count).U8(x.R.U8()).U8(guilds.Count); guilds.ForEach(g => GuildShort(x.W, g)); };
+			H["IF_GUILDINFO"] = x => { uint id = x.R.U32(); var g = guilds.Find(p => p.Id == id); if (g == null) x.W.U8(1); else GuildRec(x.W.U8(0).U32(id), g); };
+			H["RL_MAKEGUILD"] = x =>
+			{
+				string name = x.R.Str().Trim(), desc = x.R.Str();
+				byte r = x.A.Guild != null ? IsGuild : name == "" || guilds.Exists(g => g.Name == name) ? SameName : (byte)0;
+				if (r != 0) { x.W.U8(r); return; }
+				var ng = new Guild { Id = Next(), Name = name, Desc = desc, Master = x.A };
+				ng.Members.Add(x.A); x.A.Guild = ng; guilds.Add(ng);
+				GuildRec(x.W.U8(0), ng);
+			};
+			H["RL_REMOVEGUILD"] = x =>
+			{
+				var g = x.A.Guild; if (g == null || g.Master != x.A) { x.W.U8(1); return; }
+				g.Members.ForEach(a => a.Guild = null); guilds.Remove(g);
+				foreach (var k in maps.Where(kv => kv.Value == g).Select(kv => kv.Key).ToList()) maps.Remove(k);
+				x.W.U8(0).U32(x.A.Id);
+			};
+			H["RL_REMVOEGUILDMEMBER"] = x =>
+			{
+				byte type = x.R.U8(); var a = Find(x.R.U32()); var g = x.A.Guild;
+				if (g == null || a == null || a == g.Master) { x.W.U8(1).U8(type).U32(a?.Id ?? 0); return; }
+				if (g.Members.Remove(a)) a.Guild = null;
+				g.Entries.Remove(a);
+				x.W.U8(0).U8(type).U32(a.Id);
+			};
+			H["RL_INVITEGUILD"] = x => { string n = x.R.Str(); x.W.U8(Find(0, n) == null ? NotFound : 0).Str(n); };
+			H["RL_ENTERGUILD"] = x =>
+			{
+				uint id = x.R.U32(); var g = guilds.Find(p => p.Id == id);
+				if (g == null || x.A.Guild != null) { x.W.U8(g == null ? 1 : 2); return; }
+				if (!g.Entries.Contains(x.A)) g.Entries.Add(x.A);
+				MemberShort(x.W.U8(0).U32(g.Master.Id), x.A);
+			};
+			H["RL_ACCEPTGUILD"] = x =>
+			{
+				var a = Find(x.R.U32()); var g = x.A.Guild;
+				if (g == null || a == null || !g.Entries.Remove(a) || a.Guild != null) { x.W.U8(1); return; }
+				g.Members.Add(a); a.Guild = g;
+				MemberShort(x.W.U8(0).U32(g.Master.Id), a);
+			};
+			H["RL_ACCEPTOKGUILD"] = x =>
+			{
+				x.R.U32(); uint id = x.R.U32(); var g = guilds.Find(p => p.Id == id);
+				if (g == null || x.A.Guild != null) { x.W.U8(1); return; }
+				g.Members.Add(x.A); g.Entries.Remove(x.A); x.A.Guild = g;
+				MemberShort(x.W.U8(0).U32(g.Master.Id), x.A);
+			};
+			H["RL_GUILDNOTICE"] = x => { string s = x.R.Str(); if (x.A.Guild != null) x.A.Guild.Notice = s; x.W.U8(x.A.Guild != null ? 0 : 1).Str(s); };
+			H["RL_CHANGEGUILDDESCRIPTION"] = x => { string s = x.R.Str(); if (x.A.Guild == null) x.W.U8(1); else x.W.U8(0).Str(x.A.Guild.Desc = s); };
+			H["RL_ENTERGUILDROOM"] = x => x.W.U8(0).U32(x.A.Id);
+			H["RL_LEAVEGUILDROOM"] = x => x.W.U8(0).U32(x.A.Id);
+			H["RL_CHANGEGUILDMEMBERLEVEL"] = x => x.W.U8(0).U32(x.R.U32()).U8(x.R.U8());
+			H["RL_GUILDCOMMENTLIST"] = x =>
+			{
+				var w = x.A.Guild?.Wall; x.W.U8(0).U16(x.R.U8()).U8(1).U16(w?.Count ?? 0); w?.ForEach(c => GCmtRec(x.W, c));
+			};
+			H["RL_ADDGUILDCOMMENT"] = x =>
+			{
+				var c = new Cmt { Id = Next(), From = x.A, Text = x.R.Str() };
+				if (x.A.Guild == null) { x.W.U8(1); return; }
+				x.A.Guild.Wall.Add(c); GCmtRec(x.W.U8(0), c);
+			};
+			H["RL_GUILDMISSIONLIST"] = x => x.W.U8(0).U16(0).U8(0).U16(0);
+
+			// area: maps held by guilds
+			H["IF_MAPOCCUPATIONLIST"] = x => { x.W.U16(maps.Count); foreach (var kv in maps) x.W.U16(kv.Key).U32(kv.Value.Id).U8(0).U32(0); };
+			H["IF_MAPOCCUPATIONINFO"] = x =>
+			{
+				ushort map = x.R.U16(); x.W.U16(map);
+				if (!maps.TryGetValue(map, out var g)) { x.W.U32(0); return; }
+				x.W.U32(g.Id).U32(0).Str(g.Name).U32(g.Master.Id).Str(g.Master.Elder).U16(1).U32(guilds.IndexOf(g) + 1)
+					.U16(g.Members.Count).U16(maps.Count(kv => kv.Value == g)).U8(0).T6(g.Created);
+			};
+			H["EC_BUYMAP"] = x =>
+			{
+				ushort map = x.R.U16(); bool ok = x.A.Guild != null && !maps.ContainsKey(map);
+				if (ok) maps[map] = x.A.Guild;
+				x.W.U8(ok ? 0 : 1).U16(map);
+			};
+			H["RL_GIVEUPMAPOCCUPATION"] = x =>
+			{
+				ushort map = x.R.U16(); bool ok = maps.TryGetValue(map, out var g) && g == x.A.Guild && maps.Remove(map);
+				x.W.U8(ok ? 0 : 1).U16(map);
+			};
+		}
+	}
+}

@@ -1,0 +1,124 @@
+// Stand-in for the game's auth and session servers (not the real servers): two loopback listeners; each
+// connection sends the 13-byte client-info blob, then framed requests (u16 id, u16 size, payload).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace GameServer
+{
+	public sealed class StandInServer : IDisposable
+	{
+		readonly TcpListener auth, session;
+		readonly List<ushort> received = new List<ushort>();
+		readonly List<Conn> conns = new List<Conn>();
+		internal readonly Game Game;
+		volatile bool stopped;
+		int count;
+
+		public StandInServer(int authPort = 0, int sessionPort = 0)
+		{
+			auth = new TcpListener(IPAddress.Loopback, authPort);
+			session = new TcpListener(IPAddress.Loopback, sessionPort);
+			auth.Start();
+			session.Start();
+			Game = new Game(this);
+		}
+
+		public int AuthPort => ((IPEndPoint)auth.LocalEndpoint).Port;
+		public int SessionPort => ((IPEndPoint)session.LocalEndpoint).Port;
+		public IReadOnlyList<ushort> Received { get { lock (received) return received.ToArray(); } }
+		public event Action<string> Log;
+
+		public void Start()
+		{
+			Accept(auth, "auth");
+			Accept(session, "session");
+		}
+
+		void Accept(TcpListener l, string kind)
+		{
+			new Thread(() =>
+			{
+				while (!stopped)
+				{
+					Socket s;
+					try { s = l.AcceptSocket(); } catch (Exception) { return; }
+					var c = new Conn(this, s, kind + "#" + Interlocked.Increment(ref count));
+					lock (conns) conns.Add(c);
+					new Thread(c.Run) { IsBackground = true }.Start();
+				}
+			}) { IsBackground = true }.Start();
+		}
+
+		public void Dispose()
+		{
+			stopped = true;
+			auth.Stop();
+			session.Stop();
+			lock (conns) foreach (var c in conns) c.Close();
+		}
+
+		internal void Say(string s) => Log?.Invoke(s);
+		internal void Got(ushort id) { lock (received) received.Add(id); }
+	}
+
+	sealed class Conn
+	{
+		readonly StandInServer srv;
+		readonly Socket s;
+		public readonly string Name;
+		public Account Acc;
+
+		public Conn(StandInServer srv, Socket s, string name) { this.srv = srv; this.s = s; Name = name; }
+
+		public void Run()
+		{
+			try
+			{
+				byte[] info = Read(13);
+				if (info == null) return;
+				srv.Say($"{Name} connected, client info \"{Encoding.ASCII.GetString(info).TrimEnd('\0')}\"");
+				for (byte[] h; (h = Read(4)) != null;)
+				{
+					ushort id = (ushort)(h[0] | h[1] << 8);
+					byte[] p = Read(h[2] | h[3] << 8);
+					if (p == null) break;
+					srv.Got(id);
+					srv.Say($"{Name} <- {id} {Ids.Name(id)} ({p.Length} bytes)");
+					if (!srv.Game.Handle(this, id, new R(p))) break;
+				}
+			}
+			catch (Exception e) when (e is SocketException || e is IOException || e is ObjectDisposedException) { }
+			finally
+			{
+				Close();
+				srv.Game.Gone(this);
+				srv.Say($"{Name} closed");
+			}
+		}
+
+		byte[] Read(int n)
+		{
+			var b = new byte[n];
+			for (int got = 0, r; got < n; got += r)
+				if ((r = s.Receive(b, got, n - got, SocketFlags.None)) == 0) return null;
+			return b;
+		}
+
+		public void Send(ushort id, W w)
+		{
+			lock (this) s.Send(w.Frame(id));
+			srv.Say($"{Name} -> {id} {Ids.Name(id)} ({w.B.Count} bytes)");
+		}
+
+		public void Close()
+		{
+			try { s.Shutdown(SocketShutdown.Both); } catch (Exception) { }
+			s.Close();
+		}
+	}
+}
