@@ -3,8 +3,6 @@ using UnityEngine;
 
 internal class RSGPlusBinding : GPlusBinding
 {
-	static bool _bGPlusInit = false;
-
 	public RSGPlusBinding()
 	{
 	}

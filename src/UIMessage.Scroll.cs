@@ -40,7 +40,7 @@ public partial class UIMessage
 	}
 
 	/// <summary>
-	/// The same for the post lists, with the row columns of the message list.
+	/// The same for the post lists.
 	/// </summary>
 	void OnCheckPostChangeCount(ref int nCount, Rect rectScroll, ref Rect rectScrollView, int nListCount)
 	{
@@ -49,18 +49,7 @@ public partial class UIMessage
 
 		nCount = nListCount;
 		for (int i = 0; i < m_pList.Count; i++)
-		{
-			Post pPost = (Post)m_pList[i];
-			float fY = i * 67;
-			pPost.m_RectList = new Rect(GlobalData.CalScreenWidth(0), GlobalData.CalScreenHeight(fY), GlobalData.CalScreenWidth(669), GlobalData.CalScreenHeight(56));
-			pPost.m_RectTime = new Rect(GlobalData.CalScreenWidth(0), GlobalData.CalScreenHeight(fY), GlobalData.CalScreenWidth(97), GlobalData.CalScreenHeight(56));
-			pPost.m_RectDiv1 = new Rect(GlobalData.CalScreenWidth(97), GlobalData.CalScreenHeight(fY), GlobalData.CalScreenWidth(1), GlobalData.CalScreenHeight(56));
-			pPost.m_RectName = new Rect(GlobalData.CalScreenWidth(98), GlobalData.CalScreenHeight(fY), GlobalData.CalScreenWidth(100), GlobalData.CalScreenHeight(56));
-			pPost.m_RectDiv2 = new Rect(GlobalData.CalScreenWidth(198), GlobalData.CalScreenHeight(fY), GlobalData.CalScreenWidth(1), GlobalData.CalScreenHeight(56));
-			pPost.m_RectItemIcon = new Rect(GlobalData.CalScreenWidth(205), GlobalData.CalScreenHeight(fY + 8), GlobalData.CalScreenWidth(40), GlobalData.CalScreenHeight(40));
-			pPost.m_RectMessage1 = new Rect(GlobalData.CalScreenWidth(250), GlobalData.CalScreenHeight(fY), GlobalData.CalScreenWidth(410), GlobalData.CalScreenHeight(56));
-			pPost.m_RectMessage2 = new Rect(GlobalData.CalScreenWidth(205), GlobalData.CalScreenHeight(fY), GlobalData.CalScreenWidth(455), GlobalData.CalScreenHeight(56));
-		}
+			((Post)m_pList[i]).SetUIData(i * 67);
 		rectScrollView = new Rect(0, 0, rectScroll.width, GlobalData.CalScreenHeight(67 * nListCount));
 	}
 }

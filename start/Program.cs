@@ -14,8 +14,8 @@ public static class Program
 		for (int i = 0; i + 1 < args.Length; i += 2) opt[args[i]] = args[i + 1];
 
 		// Settings: the server address the game dials, and the account the sign-in stand-in signs in.
-		Scenes.SetStatic("ClientVersionClass", "SZ_SERVER_IP", opt["--server"]);
-		if (opt.TryGetValue("--auth-port", out var port)) Scenes.SetStatic("ClientVersionClass", "AUTHPORT", uint.Parse(port));
+		ClientVersionClass.SZ_SERVER_IP = opt["--server"];
+		if (opt.TryGetValue("--auth-port", out var port)) ClientVersionClass.AUTHPORT = uint.Parse(port);
 		GPlusSettings.Account = opt["--account"];
 		StandIn.PersistentDataPath = opt.TryGetValue("--data", out var data) ? data : Path.Combine(Path.GetTempPath(), "game-data");
 		Directory.CreateDirectory(StandIn.PersistentDataPath);

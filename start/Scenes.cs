@@ -1,6 +1,4 @@
 // The scene table: what each scene of the game holds (the game ships no scene files), as ../shared/ref/scenes.md reads it off the code.
-using System;
-using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -16,6 +14,31 @@ public static class Scenes
 		StandIn.RegisterScene("InfoMode", () => { Camera(); new GameObject("InfoModeUI").AddComponent("InfoMain"); });
 		StandIn.RegisterScene("FriendInfoMode", () => { Camera(); new GameObject("FriendInfoUI").AddComponent("FriendInfoMain"); });
 		StandIn.RegisterScene("BattleMode", () => { Camera(); new GameObject("GameMain").AddComponent("GameMain"); });
+
+		// The additive scenes' loader scripts are not in src/: these do what their callers expect of them.
+		StandIn.RegisterScene("LoadBrother", () =>
+		{
+			SingleTon.Brother.OnShowBrotherObject(SingleTon.Brother.m_flagEquipWeapon);
+			SingleTon.MyChar.OnClosePopupMessage();
+		});
+		StandIn.RegisterScene("LoadElderObject", () =>
+		{
+			var me = SingleTon.MyChar;
+			GlobalData.g_Map.OnInstallElderObject(me.m_bBattleModeType, me.m_wBattleRefID, me.m_wBattleLevel);
+		});
+		StandIn.RegisterScene("LoadBattleObject", () =>
+		{
+			var me = SingleTon.MyChar;
+			GlobalData.g_Map.OnInstallMapObject(me.m_bBattleModeType, me.m_wBattleRefID, me.m_wBattleLevel);
+			me.m_pGameMain.SetBattleObject();
+		});
+		StandIn.RegisterScene("LoadOtherBrother", () =>
+		{
+			CharTemplate brother = GlobalData.LoadCharTemplate(1, StringData.GetStringData(StringData.GlobalData_7));
+			var go = (GameObject)UnityEngine.Object.Instantiate(brother.m_Prefab);
+			go.name = "OtherBrother";
+			SingleTon.MyChar.m_pFriendInfoMain.SetBrotherObject(go);
+		});
 	}
 
 	// Every scene that draws the legacy GUI has a "Main Camera" tagged MainCamera with a GUILayer.
@@ -28,11 +51,4 @@ public static class Scenes
 		return go;
 	}
 
-	public static void SetStatic(string type, string field, object value)
-	{
-		var t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(type)).FirstOrDefault(x => x != null)
-			?? System.Reflection.Assembly.Load("Game").GetType(type);
-		var f = t?.GetField(field);
-		if (f != null) f.SetValue(null, value);
-	}
 }

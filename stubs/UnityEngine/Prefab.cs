@@ -114,6 +114,7 @@ namespace UnityEngine
 
 		internal static Object Clone(Object o)
 		{
+			if (o == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			if (o is GameObject g) return Hierarchy(g, null);
 			if (o is Component c)
 			{
@@ -121,7 +122,7 @@ namespace UnityEngine
 				Hierarchy(c.gameObject, map);
 				return map[c];
 			}
-			return o?.CloneAsset();
+			return o.CloneAsset();
 		}
 
 		static GameObject Hierarchy(GameObject src, Dictionary<Object, Object> map)
