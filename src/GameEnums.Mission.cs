@@ -64,7 +64,7 @@ public enum eTARGET_TYPE
 {
 	ETT_BROTHER		= 2,
 	TT_CHARACTER	= 2,
-	ETT_MONSTER		= 3,
+	ETT_MONSTER		= 4,	// not MISSION_TARGET.NPC: FCNGUIMission leaves these out of the mission list
 }
 
 // MissionTemplate.m_bBattleType.

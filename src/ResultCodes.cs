@@ -166,7 +166,8 @@ public static class CONST
 	// Kept apart from the literal results of CS_IF_UPDATEMISSION_ACK (up to 51, 103, 240, 241).
 	public enum eMISSION_ACK_RESULT : byte { MISSION_ERROR_MONSTER_STRONGHOLD_TOOFAR = 52, MISSION_ERROR_TARGET_NOTFOUND = 53 }
 	public enum eITEM_USE_RESULT : byte { IUR_NOT_ENOUGH_BAG = 101, IUR_COOL_TIME = 102 }
-	public enum eMISISON_TARGETTYPE : byte { MTT_MONSTER = 1, MTT_OBJECT01, MTT_OBJECT02 }
+	// As MISSION_TARGET: the player objects (1 elder, 2 brother) get IF_OBJECTINFO; an NPC monster (3) loads a PvE battle.
+	public enum eMISISON_TARGETTYPE : byte { MTT_OBJECT01 = 1, MTT_OBJECT02, MTT_MONSTER }
 	// As the literal CS_IF_OBJECTINFO_REQ(..., 1, 1) for a mission target (CharacterObject.5.cs).
 	public enum eOBJECTINFO_INFOTYPE : byte { OIT_BASIC = 1 }
 	public enum eOBJECTINFO_OBJTYPE : byte { OOT_MONSTER = 1 }

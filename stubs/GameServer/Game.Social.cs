@@ -89,7 +89,6 @@ namespace GameServer
 			H["IF_RANKLIST"] = x => Users(x, false);
 			H["IF_HONORLIST"] = x => Users(x, false);
 			H["IF_NOTORIOUSLIST"] = x => Users(x, false);
-			H["IF_HOSTILELIST"] = x => x.W.U16(0);
 			H["IF_COMMENTLIST"] = x =>
 			{
 				uint id = x.R.U32(); var a = Find(id) ?? x.A;

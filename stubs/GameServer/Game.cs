@@ -15,25 +15,28 @@ namespace GameServer
 		{
 			(1001, 1, 100), (1002, 2, 120), (1003, 4, 110), (1004, 10, 5000), (1005, 50, 20),
 			(1006, 11, 300), (1007, 5, 800), (1008, 51, 10), (1009, 100, 50), (1010, 50, 40),
+			(1013, 120, 50), (1014, 100, 100), (1015, 150, 200), (1016, 150, 30),
+			(1011, 1, 500), (1012, 56, 30), (1020, 50, 15), (1021, 56, 20), (1022, 50, 30),
 		};
-		static readonly (ushort Ref, ushort Amount)[] StartSack = { (1001, 1), (1002, 1), (1005, 5), (1010, 3) };
-		static readonly ushort[] StartMissions = { 1, 2 };	// mission template ids; their target is NPC template MissionNpc
-		const ushort MissionNpc = 1;
-		// Mission.m_bTargetType: 1 = CONST.eMISISON_TARGETTYPE.MTT_MONSTER (a battle loads for it); every type but
-		// MISSION_TARGET.NPC (3) carries the target name on the wire.
-		const byte MissionTarget = 1;
+		// 1003 armour, 1013 costume (look socket), 1014 weapon stone, 1015 enhance reset, 1016 rename ticket: the status screen's items
+		static readonly (ushort Ref, ushort Amount)[] StartSack = { (1001, 1), (1002, 1), (1005, 5), (1010, 3), (1003, 1), (1013, 1), (1014, 2), (1015, 1), (1016, 1) };
+		// Warehouse slots by grade (IM_UPGRADEWAREHOUSE); grades 1-2 cost gold (cost 30001), 3-4 cash (cost 30003).
+		static readonly byte[] WareRows = { 1, 2, 3, 6, 9 };
+		static readonly (ushort Id, byte Money, uint Cost)[] Costs = { (30001, 0, 500), (30003, 1, 10) };
+		const byte MaxEnhance = 5;
+		static readonly ushort[] StartMissions = { 1, 2, 3 };	// mission template ids; the target is the NPC template of that id
 		const uint StartGold = 1000, StartCash = 0;
 		const byte TutorialDone = 10;	// MY_MYINFO: a step under 10 starts the tutorial
 		// Failure codes sent (the client shows a popup for any non-zero code).
 		const byte NoGold = 2, BagFull = 3, NotFound = 3, BadName = 3, NameTaken = 11, HasChar = 21,
-			MsgNotExist = 14, AlreadyAdd = 7, NotFriend = 26, NotEnoughMoney = 34, SameName = 49, IsGuild = 50, StoreFail = 4;
+			NoCash = 3, CashBagFull = 5, MsgNotExist = 14, AlreadyAdd = 7, NotFriend = 26, NotEnoughMoney = 34, SameName = 49, IsGuild = 50, StoreFail = 4;
 	}
 
-	sealed class Item { public uint Id; public ushort Ref, Amount; }
+	sealed class Item { public uint Id; public ushort Ref, Amount, Look; public byte Enh; public uint LookId; }
 	sealed class Inv { public uint Id, Data1; public byte Type, W, H; public SortedDictionary<byte, Item> Items = new SortedDictionary<byte, Item>(); }
 	sealed class Bro { public uint Id; public string Name; public byte Type; public ushort Hp = 100, HpMax = 100, Status; }
-	sealed class Sched { public uint Id; public ushort Tpl; public byte Status; public DateTime Start; }
-	sealed class Mis { public uint Id; public ushort Tpl; public byte Status; }
+	sealed class Sched { public uint Id; public ushort Tpl, Remain = Game.SchedTime; public byte Status; public DateTime Start; }
+	sealed class Mis { public uint Id, Target; public ushort Tpl; public byte Status, Type = Game.NpcTarget; public string Name = ""; }
 	sealed class Msg { public uint Id, Ref; public byte Type, Status; public Account From; public string Text; public DateTime Time = DateTime.Now; public ushort Item, Amount; }
 	sealed class Gift { public uint Id; public Account From, To; public ushort Ref; public byte Status; public DateTime Time = DateTime.Now; }
 	sealed class Post { public uint Id, Money; public Account From, To; public string Text; public byte Status; public bool Taken; public List<Item> Items = new List<Item>(); public DateTime Time = DateTime.Now; }
@@ -49,17 +52,22 @@ namespace GameServer
 		public uint Id, Key, Today, Total; public string Login, Elder; public Bro Bro;
 		public long Gold; public uint Cash; public ushort Hp = 100, HpMax = 100, Course, Guide, Title; public byte Tutorial;
 		public byte[] Opt = { 1, 1, 80, 1, 80, 1, 0 };
+		// achievement id -> progress; id 0 holds the total points (UIAchievement)
+		public Dictionary<ushort, (ulong Value, bool Done, DateTime At)> Achieve = new Dictionary<ushort, (ulong, bool, DateTime)>
+			{ [0] = (10, false, DateTime.Now), [1] = (1, true, DateTime.Now), [2] = (3, false, DateTime.Now) };
 		public List<Inv> Invs = new List<Inv>(); public List<Sched> Scheds = new List<Sched>(); public List<Mis> Missions = new List<Mis>();
 		public List<Msg> Msgs = new List<Msg>(); public List<Account> Friends = new List<Account>(); public List<Cmt> Wall = new List<Cmt>();
 		public Guild Guild; public bool Online; public DateTime Seen = DateTime.Now;
+		public ushort Ap = Game.ApMax, Stage, Wins; public DateTime WinDate = DateTime.Now; public Fight Fight;	// Game.Battle.cs
+		public List<Account> Foes = new List<Account>(); public List<RevLog> RevLogs = new List<RevLog>(); public List<Evt> Events = new List<Evt>();
 		public Inv Sack => Invs[1];
 	}
 
-	// One request being answered: W is the ACK payload; Push frames go out before the ACK.
+	// One request being answered: W is the ACK payload; Push frames go out before the ACK, After frames after it.
 	sealed class Ctx
 	{
 		public Conn C; public R R; public W W = new W(); public bool Close;
-		public readonly List<(ushort, W)> Push = new List<(ushort, W)>();
+		public readonly List<(ushort, W)> Push = new List<(ushort, W)>(), After = new List<(ushort, W)>();
 		public Account A => C.Acc;
 		public W Also(ushort id) { var w = new W(); Push.Add((id, w)); return w; }
 	}
@@ -90,11 +98,12 @@ namespace GameServer
 				catch (Exception e)
 				{
 					srv.Say($"{c.Name}: {name} failed ({e.GetType().Name}: {e.Message}), answering result 1");
-					x.W = new W().U8(1); x.Push.Clear();
+					x.W = new W().U8(1); x.Push.Clear(); x.After.Clear();
 				}
 			}
 			foreach (var (pid, pw) in x.Push) c.Send(pid, pw);
 			c.Send((ushort)(id + 1), x.W);
+			foreach (var (pid, pw) in x.After) c.Send(pid, pw);
 			return !x.Close;
 		}
 
@@ -108,9 +117,9 @@ namespace GameServer
 			var a = accounts.Find(p => p.Login == name);
 			if (a != null) return a;
 			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = StartCash, Tutorial = TutorialDone };
-			a.Invs.Add(NewInv(1, 10, 1, 0));	// elder equipment
+			a.Invs.Add(NewInv(1, 12, 1, 0));	// elder equipment (slot = template m_bPos, up to 11)
 			a.Invs.Add(NewInv(2, 6, 6, 0));	// sack
-			a.Invs.Add(NewInv(3, 6, 4, 0));	// warehouse (Data1 = grade)
+			a.Invs.Add(NewInv(3, 3, WareRows[0], 0));	// warehouse (Data1 = grade)
 			foreach (var (r, n) in StartSack) Add(a.Sack, r, n);
 			accounts.Add(a);
 			return a;
@@ -147,10 +156,10 @@ namespace GameServer
 			if (t.Type == 0) return w.U8(0);
 			w.U8(1).U8(0).U32(t.Price);
 			if (t.Type > 11) return w;
-			w.U8(0).U16(0).U32(0);	// sockets
-			w.U8(0).U8(0).U16(5);	// grade, enhance, power
+			w.U8(0).U16(it.Look).U32(it.LookId);	// sockets: count, look socket
+			w.U8(0).U8(it.Enh).U16(5 + 2 * it.Enh);	// grade, enhance, power
 			for (int i = 0; i < 6; i++) w.U16(0);
-			w.U16(100).U16(100);	// durability
+			w.U16(it.Enh).U16(MaxEnhance);	// enhance count / maximum
 			return t.Type == 1 || t.Type == 2 || t.Type == 4 || t.Type == 5 ? w.U16(0) : w;
 		}
 
@@ -160,11 +169,11 @@ namespace GameServer
 		static void MoneyPush(Ctx x, long paid) => x.Also(Ids.MONEYNEW).U8(1).U32(0).U8(100).U32(Math.Abs(paid)).U64((ulong)x.A.Gold);
 
 		static W Goi(W w, Account a) =>
-			w.U32(a.Id).U8(1).Str(a.Elder).U16(1).U16(10).U16(10).U16(10).U16(10).U16(10).U16(a.Hp).U16(a.HpMax).U16(50).U16(50)
-			 .U32(a.Gold).U64(0).U16(10).U16(10).U16(0).U16(0).U16(0).U16(0).U64(0).U64(100).U16(0).U16(0).U16(0).U32(0);
+			w.U32(a.Id).U8(1).Str(a.Elder).U16(ElderLevel).U16(10).U16(10).U16(10).U16(10).U16(10).U16(a.Hp).U16(a.HpMax).U16(a.Ap).U16(ApMax)
+			 .U32(a.Gold).U64(0).U16(30).U16(10).U16(0).U16(0).U16(0).U16(0).U64(0).U64(100).U16(0).U16(0).U16(0).U32(0);
 
 		static W GoiShort(W w, Account a) =>
-			w.U32(a.Id).U8(1).Str(a.Elder).U16(1).U16(a.Hp).U16(a.HpMax).U16(10).U16(10).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U32(0);
+			w.U32(a.Id).U8(1).Str(a.Elder).U16(ElderLevel).U16(a.Hp).U16(a.HpMax).U16(10).U16(10).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U32(0);
 
 		static W Boi(W w, Account a)
 		{
@@ -182,13 +191,6 @@ namespace GameServer
 		}
 
 		static W InvRec(W w, Inv i) => w.U32(i.Id).U8(i.Type).U8(0).U8(i.W).U8(i.H).U8(0).U32(i.Data1);
-
-		static W MisRec(W w, Mis m)
-		{
-			w.U32(m.Id).U16(m.Tpl).U8(MissionTarget).U32(MissionNpc);
-			if (MissionTarget != 3) w.Str("Bandit");
-			return w.U16(1).U8(m.Status).U16(5).U16(0).U32(10).U32(50);
-		}
 
 		W User(W w, Account a, int rank) =>
 			w.U32(a.Id).Str(a.Elder).U16(1).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(rank).U16(a.Title);
@@ -226,8 +228,7 @@ namespace GameServer
 					x.C.Acc = a; a.Online = true; x.W.U8(0);
 				},
 				["MY_LOGOUT"] = x => x.Close = true,
-				["MY_PING"] = x => x.W.U32(x.R.U32()),
-				["MY_MYINFO"] = x => Goi(x.W.U8(0), x.A).U8(1).U8(0).U8(x.A.Opt[5]).U8(1).U32(x.A.Cash).U8(x.A.Tutorial),
+				["MY_MYINFO"] = x => { x.A.Ap = ApMax; Goi(x.W.U8(0), x.A).U8(1).U8(0).U8(x.A.Opt[5]).U8(1).U32(x.A.Cash).U8(x.A.Tutorial); },	// AP full again at each login
 				["MY_NEWMYINFO"] = x => x.W.U8(0).Str(x.A.Login),
 				["MY_NEWOPTIONINFO"] = x => { x.W.U8(0); foreach (byte b in x.A.Opt) x.W.U8(b); },
 				["MY_UPDATENEWOPTION"] = x => { x.W.U8(0); for (int i = 0; i < 7; i++) x.W.U8(x.A.Opt[i] = x.R.U8()); },
@@ -244,22 +245,28 @@ namespace GameServer
 					x.W.U8(0).U32(id).U16(inv.Items.Count);
 					foreach (var kv in inv.Items) ItemRec(x.W.U8(kv.Key).U16(kv.Value.Ref), kv.Value);
 				},
-				["IF_EVENTLIST"] = x => x.W.U16(0).U16(0),
 				["IF_POSITIVEEFFECTLIST"] = x => x.W.U16(0).U16(0),
-				["IF_COSTINFOLIST"] = x => x.W.U16(0),
+				["IF_COSTINFOLIST"] = x => { x.W.U16(Costs.Length); foreach (var c in Costs) x.W.U16(c.Id).U8(c.Money).U32(c.Cost); },
 				["MY_DATALOAD"] = x => x.W.U8(0),
 				["AU_STARTGAME"] = x => x.W.U8(0),
 				["IF_VERSIONOPTION"] = x => x.W.U32(x.R.U32()).U32(0),
 				["IF_GUIDEMISSION"] = x => x.W.U8(0).U16(x.A.Guide),
 				["IF_GUIDEMISSIONCOMPLETE"] = x => x.W.U8(0).U16(x.A.Guide = x.R.U16()),
-				["IF_LUCKYCARD"] = x => x.W.U8(0).U8(0),
-				["IF_GETLUCKYCARD"] = x => x.W.U8(1).U16(0),
 				["IF_SELECTANGELDEVIL"] = x => x.W.U8(0).U8(x.R.U8()),
 				["MY_UPDATETUTORIAL"] = Tutorial,
 				["MY_UPDATETUTORIALNEW"] = Tutorial,
-				["MY_UPDATETITLEINFO"] = x => x.W.U8(0).U16(x.A.Title = x.R.U16()),
-				["MY_ACHIEVEMENTLIST"] = x => x.W.U16(0),
-				["MY_ACHIEVEMENTDETAIL"] = x => x.W.U16(x.R.U16()).U64(0).U8(0).T6(DateTime.Now),
+				["MY_UPDATETITLEINFO"] = x =>
+				{
+					ushort t = x.R.U16();	// 0 takes the title off; only a completed achievement's title can be worn
+					bool ok = t == 0 || x.A.Achieve.TryGetValue(t, out var v) && v.Done;
+					x.W.U8(ok ? 0 : 1).U16(ok ? x.A.Title = t : x.A.Title);
+				},
+				["MY_ACHIEVEMENTLIST"] = x => { x.W.U16(x.A.Achieve.Count); foreach (var kv in x.A.Achieve) x.W.U16(kv.Key).U64(kv.Value.Value).U8(kv.Value.Done ? 1 : 0); },
+				["MY_ACHIEVEMENTDETAIL"] = x =>
+				{
+					ushort id = x.R.U16(); x.A.Achieve.TryGetValue(id, out var v);
+					x.W.U16(id).U64(v.Value).U8(v.Done ? 1 : 0).T6(v.At == default ? DateTime.Now : v.At);
+				},
 				["IF_OBJECTLIFE"] = x =>
 				{
 					byte type = x.R.U8(); uint id = x.R.U32(); ushort hp = x.R.U16();
@@ -268,7 +275,6 @@ namespace GameServer
 					else x.W.U8(type).U32(id).U16(hp).U16(Math.Max(hp, (ushort)1)).U8(0);
 				},
 				// billing stays unpaid
-				["IF_PREPARECASHRECHARGE"] = x => x.W.U8(1),
 				["EC_APPLEBUYITEM"] = x => x.W.U8(StoreFail),
 				["EC_TSTOREBUYITEM"] = x => x.W.U8(StoreFail),
 				["EC_OLLEHBUYITEM"] = x => x.W.U8(StoreFail),
@@ -277,6 +283,8 @@ namespace GameServer
 			Items();
 			Play();
 			Social();
+			Battle();
+			Shop();
 		}
 
 		void LoginAck(Ctx x, Account a) => x.W.U8(0).U32(a.Key).U32(a.Id).Str(a.Login);
@@ -291,9 +299,10 @@ namespace GameServer
 			var acc = x.A;
 			acc.Elder = elder;
 			acc.Bro = new Bro { Id = Next(), Name = name, Type = type };
-			acc.Invs.Add(NewInv(1, 10, 1, acc.Bro.Id));	// brother equipment
+			acc.Invs.Add(NewInv(1, 12, 1, acc.Bro.Id));	// brother equipment
 			acc.Invs.Add(NewInv(2, 6, 2, acc.Bro.Id));	// brother sack
-			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = Next(), Tpl = t });
+			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = Next(), Tpl = t, Target = t });
+			Rivals(acc);
 		}
 
 		void Tutorial(Ctx x)
@@ -344,14 +353,61 @@ namespace GameServer
 			};
 			H["IM_USEITEM"] = x => UseItem(x, false);
 			H["IM_USECASHITEM"] = x => UseItem(x, true);
-			H["IM_UPGRADEWAREHOUSE"] = x => x.W.U8(0).U8((byte)(x.A.Invs[2].Data1 = x.R.U8()));
+			H["IM_UPGRADEWAREHOUSE"] = x =>
+			{
+				var a = x.A; var ware = a.Invs.Find(i => i.Type == 3); byte g = x.R.U8();
+				if (ware == null || g != ware.Data1 + 1 || g >= WareRows.Length) { x.W.U8(1); return; }	// FAIL
+				bool cash = g > 2; uint cost = Costs[cash ? 1 : 0].Cost;
+				if (cash ? a.Cash < cost : a.Gold < cost) { x.W.U8(cash ? 6 : 5); return; }	// FAIL_CASHPOINT / FAIL_GOLD
+				if (cash) { a.Cash -= cost; x.Also(Ids.CASHINFO).U32(a.Cash); } else { a.Gold -= cost; MoneyPush(x, cost); }
+				ware.H = WareRows[g]; ware.Data1 = g;
+				InvRec(x.Also(Ids.INVENTORYINFO), ware);	// the client takes the new size from IF_INVENTORYINFO
+				x.W.U8(0).U8(g);
+			};
+			// enhance (IM_UPGRADEITEM, always succeeds) and its reset work on sack items; the materials are used up
+			H["IM_UPGRADEITEM"] = x =>
+			{
+				uint target = x.R.U32(), src = x.R.U32(); x.R.U8(); uint sub = x.R.U32();
+				var it = FindItem(x.A.Sack, target); var stone = FindItem(x.A.Sack, src);
+				if (it == null || stone == null || Tpl(stone.Ref).Type != 100) { x.W.U8(it == null ? 3 : 10).U8(0); return; }
+				if (it.Enh >= MaxEnhance) { x.W.U8(0x21).U8(0); return; }
+				UseUp(x, x.A.Sack, stone); if (sub != 0) UseUp(x, x.A.Sack, FindItem(x.A.Sack, sub));
+				it.Enh++;
+				ItemRec(x.W.U8(0).U8(1).U32(it.Id), it);
+			};
+			H["IM_UPGRADEITEMRESET"] = x =>
+			{
+				uint target = x.R.U32(), src = x.R.U32();
+				var it = FindItem(x.A.Sack, target); var scroll = FindItem(x.A.Sack, src);
+				if (it == null || scroll == null || Tpl(scroll.Ref).Type != 150) { x.W.U8(it == null ? 3 : 0x1d); return; }
+				UseUp(x, x.A.Sack, scroll);
+				it.Enh = 0;
+				ItemRec(x.W.U8(0).U32(it.Id), it);
+			};
+			// look sockets: a costume from the sack goes onto an item the brother wears
+			H["IM_ADDSOCKET"] = x =>
+			{
+				uint target = x.R.U32(), src = x.R.U32();
+				var eq = x.A.Invs.Find(i => i.Type == 1 && x.A.Bro != null && i.Data1 == x.A.Bro.Id);
+				var it = eq == null ? null : FindItem(eq, target); var costume = FindItem(x.A.Sack, src);
+				if (it == null || costume == null) { x.W.U8(2); return; }
+				if (it.LookId != 0) { x.W.U8(3); return; }
+				UseUp(x, x.A.Sack, costume);
+				it.Look = costume.Ref; it.LookId = costume.Id;
+				ItemRec(x.W.U8(0).U32(it.Id), it);
+			};
+			H["IM_RESETSOCKET"] = x =>
+			{
+				uint target = x.R.U32();
+				var it = x.A.Invs.Where(i => i.Type == 1).Select(i => FindItem(i, target)).FirstOrDefault(i => i != null);
+				if (it == null || it.LookId == 0) { x.W.U8(2); return; }
+				it.Look = 0; it.LookId = 0;
+				ItemRec(x.W.U8(0).U32(it.Id), it);
+			};
 			H["IM_OBJECTINVENTORYITEMLIST"] = x => { x.R.U8(); x.W.U8(0).U32(x.R.U32()).U32(0).U16(0); };
-			// not modelled: upgrade, sockets, stat change, player market -> failure codes the handlers show
-			foreach (string n in new[] { "IM_UPGRADEITEM", "IM_UPGRADEITEMRESET", "IM_ITEMSTATCHANGE", "IM_ADDSOCKET", "IM_RESETSOCKET", "EC_DELMARKETITEM" })
+			// not modelled: stat change -> a failure code the handler shows
+			foreach (string n in new[] { "IM_ITEMSTATCHANGE" })
 				H[n] = x => x.W.U8(1);
-			H["EC_ADDMARKETITEM"] = x => x.W.U8(1).U32(x.A.Cash);
-			H["EC_BUYMARKETITEM"] = x => x.W.U8(1).U32(0);
-			H["EC_SEARCHTRADEITEM"] = x => x.W.U8(x.R.U8()).U16(0).U16(0).U8(0).U16(0);
 			H["EC_SEARCHMARKETITEM"] = x => { byte t = x.R.U8(); x.W.U8(t).U8(t).U16(0).U16(0).U16(0).U8(0).U16(0); };
 		}
 
@@ -360,7 +416,7 @@ namespace GameServer
 			var a = x.A;
 			var inv = a.Invs.Find(i => i.Id == invId && i.Type != 1) ?? a.Sack;
 			long price = Tpl(r).Price * (long)amount;
-			byte res = (cash ? a.Cash : a.Gold) < price ? NoGold : inv.Items.Count >= inv.W * inv.H ? BagFull : (byte)0;
+			byte res = (cash ? a.Cash : a.Gold) < price ? (cash ? NoCash : NoGold) : inv.Items.Count >= inv.W * inv.H ? (cash ? CashBagFull : BagFull) : (byte)0;
 			if (res == 0)
 			{
 				var it = Add(inv, r, amount);
@@ -376,56 +432,36 @@ namespace GameServer
 			uint invId = x.R.U32(), itemId = x.R.U32(); x.R.U8();
 			var inv = x.A.Invs.Find(i => i.Id == invId);
 			var it = inv?.Items.Values.FirstOrDefault(i => i.Id == itemId);
-			if (it == null) { x.W.U8(1).U32(invId).U32(itemId).U16(0); return; }
-			if (--it.Amount == 0) inv.Items.Remove(PosOf(inv, it));
-			x.W.U8(0).U32(invId).U32(itemId).U16(it.Amount);
+			if (it == null) { x.W.U8(7).U32(invId).U32(itemId).U16(0); return; }
 			if (cash && x.R.Size > 9)
 			{
-				// MY_MYCHANGENAME rides on IM_USECASHITEM: u32, u32, u8, then elder and brother names.
-				string elder = x.R.Str(), bro = x.R.Str();
-				if (elder != "" && bro != "" && x.A.Bro != null) { x.A.Elder = elder; x.A.Bro.Name = bro; x.Also(Ids.MYCHANGENAME).U8(0).Str(elder).Str(bro); }
+				// MY_MYCHANGENAME rides on IM_USECASHITEM: u32, u32, u8, then elder and brother names; an empty name is refused
+				// and the ticket kept.
+				string elder = x.R.Str().Trim(), bro = x.R.Str().Trim();
+				if (elder == "" || bro == "" || x.A.Bro == null) { x.Also(Ids.MYCHANGENAME).U8(BadName); x.W.U8(0x1f).U32(invId).U32(itemId).U16(it.Amount); return; }
+				x.A.Elder = elder; x.A.Bro.Name = bro; x.Also(Ids.MYCHANGENAME).U8(0).Str(elder).Str(bro);
 			}
+			if (--it.Amount == 0) inv.Items.Remove(PosOf(inv, it));
+			x.W.U8(0).U32(invId).U32(itemId).U16(it.Amount);
+			OpenBox(x, inv, it);
 		}
 
-		// ---- schedules, missions, battle ----
+		static Item FindItem(Inv inv, uint id) => inv.Items.Values.FirstOrDefault(i => i.Id == id);
+
+		// A material used up: one off the stack (IM_ITEMAMOUNT) or the item gone (IM_DELITEM), pushed before the answer.
+		static void UseUp(Ctx x, Inv inv, Item it)
+		{
+			if (it == null) return;
+			if (--it.Amount > 0) { x.Also(Ids.ITEMAMOUNT).U32(inv.Id).U32(it.Id).U16(it.Amount); return; }
+			byte pos = PosOf(inv, it); inv.Items.Remove(pos);
+			x.Also(Ids.DELITEM).U8(0).U32(inv.Id).U32(it.Id).U8(pos).U32(0);
+		}
+
+		// ---- guild battle and level-up gifts: not modelled, failure codes the handlers show ----
 		void Play()
 		{
-			H["MY_MAKESCHEDULE"] = x =>
-			{
-				var a = x.A;
-				ushort course = x.R.U16(); int n = x.R.U8();
-				if (a.Bro == null || a.Bro.Status != 0) { x.W.U8(2); return; }
-				a.Course = course; a.Scheds.Clear();
-				for (int i = 0; i < n; i++) a.Scheds.Add(new Sched { Id = Next(), Tpl = x.R.U16(), Status = (byte)(i == 0 ? 1 : 0), Start = DateTime.Now });
-				a.Bro.Status = 16;
-				x.W.U8(0).U16(0);
-			};
-			H["MY_CANCELSCHEDULE"] = x => { x.A.Scheds.Clear(); x.A.Course = 0; if (x.A.Bro != null) x.A.Bro.Status = 0; x.W.U8(0); };
-			H["MY_DELSCHEDULE"] = x =>
-			{
-				uint id = x.R.U32(); var s = x.A.Scheds.Find(p => p.Id == id);
-				if (s != null) x.A.Scheds.Remove(s);
-				x.W.U8(s != null ? 0 : 1).U32(id).U16(s?.Tpl ?? 0);
-			};
-			H["IF_SCHEDULELIST"] = x =>
-			{
-				x.W.U16(x.A.Course).U16(x.A.Scheds.Count);
-				foreach (var s in x.A.Scheds) x.W.U32(s.Id).U16(s.Tpl).U8(s.Status).U16(600).T6(s.Start);
-			};
-			H["IF_MISSIONLIST"] = x => { x.W.U16(0).U16(x.A.Missions.Count); x.A.Missions.ForEach(m => MisRec(x.W, m)); };
-			H["IF_UPDATEMISSION"] = x =>
-			{
-				uint id = x.R.U32(); byte st = x.R.U8();
-				var m = x.A.Missions.Find(p => p.Id == id);
-				if (m != null) m.Status = st;
-				x.W.U8(m != null ? 0 : 1).U32(id).U8(st).U16(100);	// battle object hp, read for battle statuses
-			};
-			H["IF_DELMISSION"] = x => { uint id = x.R.U32(); x.W.U8(x.A.Missions.RemoveAll(p => p.Id == id) > 0 ? 0 : 1).U32(id); };
-			H["BT_REQUESTMISSION"] = x => { uint id = x.R.U32(); x.A.Missions.RemoveAll(p => p.Id == id); x.W.U8(0).U32(id).U32(x.R.U32()); };
-			H["BT_ATTACK"] = x => { x.R.U8(); uint id = x.R.U32(); x.W.U8(0).U8(x.R.U8()).U32(id).U8(0).U8(0).U16(0); };
-			foreach (string n in new[] { "BT_REVENGEATTACK", "BT_WANTEDATTACK", "BT_GUILDBATTLEATTACK" })
-				H[n] = x => { if (n != "BT_WANTEDATTACK") x.R.U8(); x.W.U8(1).U32(x.R.U32()).U32(0); };
-			foreach (string n in new[] { "BT_SURVIVALATTACK", "BT_SURVIVALRESULT", "RL_GUILDCHALLENGEMISSION", "RL_GUILDCHALLENGEMISSIONRESULT", "IF_LEVELUPGIFT", "IF_MAKEWANTED" })
+			H["BT_GUILDBATTLEATTACK"] = x => { x.R.U8(); x.W.U8(1).U32(x.R.U32()).U32(0); };
+			foreach (string n in new[] { "RL_GUILDCHALLENGEMISSION", "RL_GUILDCHALLENGEMISSIONRESULT", "IF_LEVELUPGIFT" })
 				H[n] = x => x.W.U8(1);
 		}
 	}

@@ -37,10 +37,16 @@ namespace UnityEngine
 				try { return Prefab.Build(File.ReadAllText(b + ".prefab.json")); }
 				catch (Exception e) { Debug.LogError("Prefab " + path + ": " + e.Message); return null; }
 			}
+			// A component type (e.g. UIAtlas) loads the prefab and answers its root's component, as Unity does.
+			if (typeof(Component).IsAssignableFrom(type) && File.Exists(b + ".prefab.json"))
+				return (Load(path, typeof(GameObject)) as GameObject)?.GetComponent(type);
 			if (type.IsAssignableFrom(typeof(TextAsset)))
 				foreach (string ext in new[] { ".txt", ".xml", ".bytes" })
 					if (File.Exists(b + ext)) return new TextAsset(Path.GetFileName(path), File.ReadAllBytes(b + ext));
 			if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D(2, 2) { name = path };
+			// Missing art: a material or font is a blank placeholder named by its path, as textures are.
+			if (type == typeof(Material)) return new Material((Shader)null) { name = path };
+			if (type == typeof(Font)) return new Font { name = path };
 			return null;
 		}
 		public static AsyncOperation UnloadUnusedAssets() { GC.Collect(); return new AsyncOperation { m_Done = true }; }
