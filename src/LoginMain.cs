@@ -1694,7 +1694,6 @@ public class LoginMain : FCBaseMonoBehaviour
 
     public void GplusLoginView()
     {
-        Debug.Log("DBG gplus login=" + gameplus.IsLogin() + " normal=" + (m_styGPlusButton.Normal != null) + " hover=" + (m_styGPlusButton.Hover != null));
         if( !gameplus.IsLogin() && FCGUIExtendStatic.Button( m_rectGplusLoginButton.rect, m_styGPlusButton, null ) )
         {
             RSGPlusBinding.gplus_launch();
