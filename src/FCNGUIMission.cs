@@ -2269,7 +2269,8 @@ public class FCNGUIMission : FCNGUIBase
 						// slot count get a new slot.
 						if(m_uimissionlist.Count <= m_nuiMissionCnt)
 						{
-
+							// The template is switched off after every step below; a clone of it must start active.
+							NGUITools.SetActive(m_objMissionSlotTemplate.gameObject, true);
 							MissionList = new UIMissionList(m_Grid_MissionList.gameObject, m_objMissionSlotTemplate);
 
 							MissionCreate(ref MissionList, ref pMission);

@@ -202,6 +202,7 @@ public class LoginMain : FCBaseMonoBehaviour
         m_rectGplusLoginButton = UIManager.CommonUIRectManager.RegisterRect("LoginMainUI", "m_rectGplusLoginButton", 0.0f, 0.0f, 0.0f, 0.0f);
         m_styGPlusButton = new VALRERENStyle(VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Ach_Are_Com_Cui_Mes_Sho_Bro_Opt, "glogin_Button_S", "glogin_Button_S_effect");
 
+        OnLoadWorldID();
         OnViewLoginForm();
         OnRSGuiResume();
 

@@ -32,7 +32,7 @@ public enum GuiObjectIndex
 	eGOI_EmemyStatusBg,
 	eGOI_ElderFaceBg,
 	eGOI_VSBg,
-	eGOI_FightNotice,
+	eGOI_FightNotice = 3000,	// RSGuiNotice starts the fight (map battle result 1) when the notice of this id ends
 	eGOI_ElderName,
 	eGOI_ElderLevel,
 	eGOI_ElderHpBar,

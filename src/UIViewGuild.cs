@@ -23,6 +23,7 @@ public class UIViewGuild
 		m_flagView = true;
         if (UIManager.m_UIGuild == null)
             UIManager.m_UIGuild = new UIGuild(null, SingleTon.MyChar.gameObject);
+        UIManager.m_UIGuild.BInGuild = GlobalData.BInGuild;
         UIManager.m_UIGuild.initGUI();
         UIManager.m_UIGuild.OnStart();
 	}

@@ -37,6 +37,7 @@ public static class Scenes
 			CharTemplate brother = GlobalData.LoadCharTemplate(1, StringData.GetStringData(StringData.GlobalData_7));
 			var go = (GameObject)UnityEngine.Object.Instantiate(brother.m_Prefab);
 			go.name = "OtherBrother";
+			go.GetComponent<BrotherObject>().OnSetupEquipItem(SingleTon.MyChar.m_pVisitFriend.m_pBrotherInfo);	// as Map.cs sets up another's brother
 			SingleTon.MyChar.m_pFriendInfoMain.SetBrotherObject(go);
 		});
 	}

@@ -14,13 +14,16 @@ namespace GameServer
 
 	sealed partial class Game
 	{
-		internal const ushort ApMax = 50, ElderLevel = 5;	// an elder of level 5 may choose schedule courses (FCNGUISchedule)
+		internal const ushort ApMax = 40, ElderLevel = 5;	// an elder of level 5 may choose schedule courses (FCNGUISchedule)
 		internal const byte NpcTarget = 3, BrotherTarget = 2;	// Mission.m_bTargetType: MISSION_TARGET.NPC / TROOPER
 		internal const ushort SchedTime = 600, SchedStep = 300, FoundEvent = 4;	// a place's time; what a ping takes off it; its event
 		// Pushed answers the client reads without asking.
 		const ushort SCHEDULELIST = 8741, SCHEDULETIME = 8769, UPDATESCHEDULE = 8473, SCHEDULERESULT = 8491, BROTHERSTATUS = 8489,
 			NEWEVENT = 8751, OBJECTLIFE = 8717, CHANGEAPINFO = 8481, MISSIONATTACK = 9487, SURVIVALRANKINFO = 8885;
 		readonly List<Bounty> bounties = new List<Bounty>();
+
+		// A player's missions are numbered 1, 2, ... (the mission screen names each slot by its id).
+		static uint MisId(Account a) => a.Missions.Count == 0 ? 1 : a.Missions.Max(m => m.Id) + 1;
 
 		static int FoeHp(int level) => 100 + 30 * level;	// the client's fallback for a foe of that level (balance table)
 
@@ -54,7 +57,7 @@ namespace GameServer
 		{
 			var r = accounts.LastOrDefault(p => p != a && p.Bro != null);
 			if (r == null) return;
-			a.Missions.Add(new Mis { Id = Next(), Tpl = 1, Type = BrotherTarget, Target = r.Bro.Id, Name = r.Bro.Name });
+			a.Missions.Add(new Mis { Id = MisId(a), Tpl = 1, Type = BrotherTarget, Target = r.Bro.Id, Name = r.Bro.Name });
 			Attacked(a, r);
 		}
 
@@ -151,9 +154,10 @@ namespace GameServer
 				if (type == 1) { if (a.Fight != null && (a.Fight.Foe -= dmg) <= 0) { dead = def; a.Fight = null; } }
 				else
 				{
+					bool alive = a.Hp > 0;
 					a.Hp = (ushort)Math.Max(0, a.Hp - dmg);
 					x.Also(OBJECTLIFE).U8(1).U32(a.Id).U16(a.Hp).U16(a.HpMax).U8(0);
-					if (a.Hp == 0) { elderDead = 1; a.Fight = null; }
+					if (alive && a.Hp == 0) { elderDead = 1; a.Fight = null; }	// the elder dies once
 				}
 				x.W.U8(0).U8(kind).U32(id).U8(dead).U8(elderDead).U16(0);
 			};
@@ -169,7 +173,9 @@ namespace GameServer
 				x.R.U8(); uint id = x.R.U32();
 				var r = Find(id);
 				if (r?.Bro == null || r.Bro.Id != id) { x.W.U8(2).U32(id).U32(0); return; }	// not a brother
-				UseAp(x, 40);	// CharacterObject.OnGetApForRevengeAttack: an elder four levels above the brother
+				const int cost = 40;	// CharacterObject.OnGetApForRevengeAttack: an elder four levels above the brother
+				if (x.A.Ap < cost) { x.W.U8(8).U32(id).U32(cost); return; }	// not enough AP; the field carries what is needed
+				UseAp(x, cost);
 				x.A.Fight = new Fight { Foe = r.Bro.Hp, Rival = r };
 				PowerRec(x.W.U8(0).U32(id).U32(10), r.Bro).U8(0);
 			};

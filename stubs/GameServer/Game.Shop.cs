@@ -13,6 +13,7 @@ namespace GameServer
 		const ushort MyMarketList = 8511, GetItem = 8895, GetRandomItem = 8929;
 		const ushort GiftBox = 1012, LuckyPouch = 1021;	// type 56 kind 1 (gift choice) and kind 2 (lotto card)
 		static readonly ushort[] Prizes = { 1010, 1005, 1002 };	// lucky card and box prizes, in turn
+		static readonly uint[] GuideRewards = { 100, 200, 300 };	// gold for guide missions 1-3 (XMLData/GuideMissionTemplate.txt)
 		const int MarketPage = 15;
 		const string CashShopPage = "http://127.0.0.1/naram";	// web shop the recharge opens; nothing is ever paid
 		readonly List<Listing> market = new List<Listing>();
@@ -95,6 +96,17 @@ namespace GameServer
 				NewItemPush(x, x.A.Sack, it);
 				x.W.U8(0).U16(r);
 			};
+			H["IF_GUIDEMISSIONCOMPLETE"] = x =>
+			{
+				ushort id = x.R.U16();
+				if (id == x.A.Guide + 1 && id <= GuideRewards.Length)
+				{
+					uint g = GuideRewards[id - 1];
+					x.A.Gold += g;
+					x.Also(Ids.MONEYNEW).U8(1).U32(0).U8(0).U32(g).U64((ulong)x.A.Gold);	// mode 0: a gold notice
+				}
+				x.W.U8(0).U16(x.A.Guide = Math.Max(x.A.Guide, id));
+			};
 			// the web-shop path: the client opens the page with these; no naram is credited
 			H["IF_PREPARECASHRECHARGE"] = x => x.W.U8(0).U32(x.A.Key).U8(1).U16(x.R.U16()).Str(CashShopPage).U16(1);
 		}
@@ -108,12 +120,11 @@ namespace GameServer
 			NewItemPush(x, sack, it);
 		}
 
-		// After IM_USEITEM of a box: the used-up box goes, a prize comes, then the gift-choice (IF_GETITEM) or lotto card
-		// (IF_GETRANDOMITEM) result; sent after the answer, which still finds the box.
+		// After IM_USEITEM of a box (and its IM_DELITEM when used up): a prize comes, then the gift-choice (IF_GETITEM) or
+		// lotto card (IF_GETRANDOMITEM) result.
 		void OpenBox(Ctx x, Inv inv, Item box)
 		{
 			if (box.Ref != GiftBox && box.Ref != LuckyPouch) return;
-			if (box.Amount == 0) After(x, Ids.DELITEM).U8(0).U32(inv.Id).U32(box.Id).U8(0).U32(0);
 			var won = Add(x.A.Sack, Prizes[prize++ % Prizes.Length], 1);
 			if (won == null) return;
 			ItemRec(After(x, Ids.NEWADDITEM).U8(0).U8(2).U32(0).U32(x.A.Sack.Id).U8(PosOf(x.A.Sack, won)).U16(won.Ref), won);

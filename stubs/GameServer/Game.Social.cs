@@ -1,11 +1,15 @@
 // Stand-in for the game's auth and session servers: friends, messages, gifts, posts, community, guild, area.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace GameServer
 {
 	sealed partial class Game
 	{
+		const ushort DELITEM = 9221, MYGUILDINFO = 8527;	// IM_DELITEM_ACK, MY_MYGUILDINFO_ACK, pushed
+		readonly Dictionary<Account, Cmt> greets = new Dictionary<Account, Cmt>();	// the greeting (title comment) on one's own wall
+
 		static W MsgRec(W w, Msg m)
 		{
 			w.U32(m.Id).U8(m.Type).U32(m.Ref).U32(m.From?.Id ?? 0).Str(m.From?.Elder ?? "").Str(m.Text).U8(m.Status).T7(m.Time);
@@ -60,6 +64,12 @@ namespace GameServer
 			for (int i = 0; i < list.Count; i++) User(x.W, list[i], i + 1);
 		}
 
+		static uint GmId(Account a, Mis m) => a.Id * 1000 + m.Id;	// mission ids count per account; the helper's list needs its own
+
+		IEnumerable<(Account A, Mis M)> GuildMissions(Account me) =>
+			me.Guild == null ? Enumerable.Empty<(Account, Mis)>() :
+			me.Guild.Members.Where(a => a != me && a.Bro != null).SelectMany(a => a.Missions.Where(m => m.Status < 9).Select(m => (a, m)));
+
 		void Social()
 		{
 			// community: object info, search, rankings, walls, visits
@@ -92,7 +102,8 @@ namespace GameServer
 			H["IF_COMMENTLIST"] = x =>
 			{
 				uint id = x.R.U32(); var a = Find(id) ?? x.A;
-				x.W.U32(id).U16(a.Wall.Count); a.Wall.ForEach(c => CmtRec(x.W, c)); x.W.U8(0);
+				x.W.U32(id).U16(a.Wall.Count); a.Wall.ForEach(c => CmtRec(x.W, c));
+				if (greets.TryGetValue(a, out var t)) CmtRec(x.W.U8(1), t); else x.W.U8(0);
 			};
 			H["RL_MAKECOMMENT"] = x =>
 			{
@@ -101,10 +112,10 @@ namespace GameServer
 				var c = new Cmt { Id = Next(), Type = type, Ref = re, From = x.A, Text = text };
 				a.Wall.Add(c); CmtRec(x.W.U8(0), c);
 			};
-			H["RL_ADDMYCOMMENT"] = x => { var c = new Cmt { Id = Next(), From = x.A, Text = x.R.Str() }; x.A.Wall.Add(c); CmtRec(x.W.U8(0), c); };
+			H["RL_ADDMYCOMMENT"] = x => { var c = new Cmt { Id = Next(), From = x.A, Text = x.R.Str() }; greets[x.A] = c; CmtRec(x.W.U8(0), c); };
 			H["RL_DELETECOMMENT"] = x => { uint id = x.R.U32(); x.W.U8(x.A.Wall.RemoveAll(c => c.Id == id) > 0 ? 0 : 1).U32(id); };
 			H["RL_VISITOTHERHOME"] = x => { uint id = x.R.U32(); var a = Find(id) ?? x.A; a.Today++; a.Total++; x.W.U32(id).U32(a.Today).U32(a.Total); };
-			H["RL_NEWPRAISE"] = x => x.W.U8(0).U8(1).U32(0);
+			H["RL_NEWPRAISE"] = x => { var to = Find(x.R.U32()); x.W.U8(to == null || to == x.A ? NotFound : 0).U8(1).U32(0); };	// type 1: the praiser's answer
 			H["RL_CHAT"] = x => x.W.U8(0).U8(1).Str(x.A.Elder).U32(x.A.Id).Str(DateTime.Now.ToString("HH:mm"));
 			H["RL_MAKEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
 			H["RL_UPDATEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
@@ -169,9 +180,10 @@ namespace GameServer
 			H["RL_UPDATEGIFT"] = x =>
 			{
 				uint id = x.R.U32(); byte st = x.R.U8(); var g = gifts.Find(p => p.Id == id && p.To == x.A);
-				if (g == null) { x.W.U8(MsgNotExist).U32(id).U8(st); return; }
-				if (st == 2 && g.Status != 2) { var it = Add(x.A.Sack, g.Ref, 1); if (it != null) NewItemPush(x, x.A.Sack, it); }
+				if (g == null || g.Status == 2 || g.Status == 9) { x.W.U8(MsgNotExist).U32(id).U8(st); return; }	// taken or refused already
+				if (st == 2) { var it = Add(x.A.Sack, g.Ref, 1); if (it != null) NewItemPush(x, x.A.Sack, it); }
 				g.Status = st;
+				x.A.Msgs.Where(m => m.Type == 10 && m.Ref == id).ToList().ForEach(m => m.Status = st);
 				x.W.U8(0).U32(id).U8(st);
 			};
 
@@ -188,9 +200,14 @@ namespace GameServer
 				var p = new Post { Id = Next(), From = x.A, To = to, Money = money, Text = text };
 				foreach (uint i in ids.Where(i => i != 0))
 					foreach (var inv in x.A.Invs)
-						foreach (var kv in inv.Items.Where(kv => kv.Value.Id == i).ToList()) { inv.Items.Remove(kv.Key); p.Items.Add(kv.Value); }
+						foreach (var kv in inv.Items.Where(kv => kv.Value.Id == i).ToList())
+						{
+							inv.Items.Remove(kv.Key); p.Items.Add(kv.Value);
+							x.Also(DELITEM).U8(0).U32(inv.Id).U32(i).U8(kv.Key).U32(0);	// the item leaves the sender's bag
+						}
 				if (money > 0) { x.A.Gold -= money; MoneyPush(x, money); }
 				posts.Add(p);
+				to.Msgs.Add(new Msg { Id = Next(), Type = 11, Ref = p.Id, From = x.A, Text = text });	// the post's notice in the inbox
 				PostRec(x.W.U8(0), p, true);
 			};
 			H["RL_UPDATEPOST"] = x =>
@@ -198,6 +215,7 @@ namespace GameServer
 				uint id = x.R.U32(); byte side = x.R.U8(), st = x.R.U8(); var p = posts.Find(q => q.Id == id && (q.To == x.A || q.From == x.A));
 				if (p == null) { x.W.U8(MsgNotExist).U8(side).U32(id).U8(st); return; }
 				p.Status = st;
+				p.To.Msgs.Where(m => m.Type == 11 && m.Ref == id).ToList().ForEach(m => m.Status = st);
 				// Post.POST_STATUS: 2 the receiver collects, 10 the sender recalls, 9 deletes
 				if (!p.Taken && (st == 2 && p.To == x.A || st == 10 && p.From == x.A))
 				{
@@ -245,7 +263,13 @@ namespace GameServer
 				g.Entries.Remove(a);
 				x.W.U8(0).U8(type).U32(a.Id);
 			};
-			H["RL_INVITEGUILD"] = x => { string n = x.R.Str(); x.W.U8(Find(0, n) == null ? NotFound : 0).Str(n); };
+			H["RL_INVITEGUILD"] = x =>	// the invited player gets the guild's offer (message type 31) to confirm
+			{
+				string n = x.R.Str(); var a = Find(0, n); var g = x.A.Guild;
+				byte r = g == null ? (byte)1 : a == null ? NotFound : a.Guild != null ? (byte)4 : (byte)0;
+				if (r == 0) a.Msgs.Add(new Msg { Id = Next(), Type = 31, Ref = g.Id, From = x.A, Text = g.Name });
+				x.W.U8(r).Str(n);
+			};
 			H["RL_ENTERGUILD"] = x =>
 			{
 				uint id = x.R.U32(); var g = guilds.Find(p => p.Id == id);
@@ -257,20 +281,22 @@ namespace GameServer
 			{
 				var a = Find(x.R.U32()); var g = x.A.Guild;
 				if (g == null || a == null || !g.Entries.Remove(a) || a.Guild != null) { x.W.U8(1); return; }
-				g.Members.Add(a); a.Guild = g;
+				a.Msgs.Add(new Msg { Id = Next(), Type = 31, Ref = g.Id, From = x.A, Text = g.Name });	// the applicant confirms with RL_ACCEPTOKGUILD
 				MemberShort(x.W.U8(0).U32(g.Master.Id), a);
 			};
 			H["RL_ACCEPTOKGUILD"] = x =>
 			{
-				x.R.U32(); uint id = x.R.U32(); var g = guilds.Find(p => p.Id == id);
-				if (g == null || x.A.Guild != null) { x.W.U8(1); return; }
+				uint msg = x.R.U32(), id = x.R.U32(); var g = guilds.Find(p => p.Id == id);
+				if (g == null || x.A.Guild != null) { x.W.U8(g == null ? 1 : 2); return; }
 				g.Members.Add(x.A); g.Entries.Remove(x.A); x.A.Guild = g;
+				x.A.Msgs.Where(m => m.Id == msg).ToList().ForEach(m => m.Status = 2);
+				GuildRec(x.Also(MYGUILDINFO).U8(0), g);	// the new member's guild, as at login
 				MemberShort(x.W.U8(0).U32(g.Master.Id), x.A);
 			};
 			H["RL_GUILDNOTICE"] = x => { string s = x.R.Str(); if (x.A.Guild != null) x.A.Guild.Notice = s; x.W.U8(x.A.Guild != null ? 0 : 1).Str(s); };
 			H["RL_CHANGEGUILDDESCRIPTION"] = x => { string s = x.R.Str(); if (x.A.Guild == null) x.W.U8(1); else x.W.U8(0).Str(x.A.Guild.Desc = s); };
-			H["RL_ENTERGUILDROOM"] = x => x.W.U8(0).U32(x.A.Id);
-			H["RL_LEAVEGUILDROOM"] = x => x.W.U8(0).U32(x.A.Id);
+			H["RL_ENTERGUILDROOM"] = x => x.W.U8(x.A.Guild == null ? 1 : 0).U32(0);	// sent with or without a guild; the others hear who came, the sender no one
+			H["RL_LEAVEGUILDROOM"] = x => x.W.U8(x.A.Guild == null ? 1 : 0).U32(0);
 			H["RL_CHANGEGUILDMEMBERLEVEL"] = x => x.W.U8(0).U32(x.R.U32()).U8(x.R.U8());
 			H["RL_GUILDCOMMENTLIST"] = x =>
 			{
@@ -282,7 +308,35 @@ namespace GameServer
 				if (x.A.Guild == null) { x.W.U8(1); return; }
 				x.A.Guild.Wall.Add(c); GCmtRec(x.W.U8(0), c);
 			};
-			H["RL_GUILDMISSIONLIST"] = x => x.W.U8(0).U16(0).U8(0).U16(0);
+			// guild missions: the other members' open missions, listed for help; helping starts a battle
+			H["RL_GUILDMISSIONLIST"] = x =>
+			{
+				var l = GuildMissions(x.A).ToList();
+				x.W.U8(0).U16(1).U8(1).U16(l.Count);
+				foreach (var (a, m) in l)
+					x.W.U32(a.Id).U8(0).U8(m.Status).U32(GmId(a, m)).U16(m.Tpl).U8(m.Type).U32(m.Target).Str(a.Elder).U16(1).U8(m.Status)
+						.U16(5).U16(0).U32(10).U32(50).U16(1).U16(1).Str(a.Bro.Name).U16(0).U16(0).U32(0);
+			};
+			H["RL_GUILDUPDATEMISSION"] = x =>
+			{
+				uint id = x.R.U32();
+				if (!GuildMissions(x.A).Any(p => GmId(p.A, p.M) == id)) { x.W.U8(1); return; }
+				x.A.Fight = new Fight { Foe = 100 };	// the member's brother, fought as the battle (BT_ATTACK) counts it
+				x.W.U8(0).U32(id).U8(3).U32(10).U16(1).U16(100).U16(100).U16(0).U16(10).U16(10).U16(0).U16(0).U8(0);	// status, exp, brother power, no equipment
+			};
+			H["RL_GUILDMISSIONRESULT"] = x =>
+			{
+				uint id = x.R.U32(); byte st = x.R.U8(); var m = GuildMissions(x.A).FirstOrDefault(p => GmId(p.A, p.M) == id).M;
+				if (m != null) m.Status = st;
+				x.W.U8(m != null ? 0 : 4).U32(id).U8(st).U32(m != null && st == 10 ? 50 : 0);
+			};
+			H["RL_GUILDCHALLENGEMISSION"] = x =>
+			{
+				if (x.A.Guild == null) { x.W.U8(4); return; }	// FAIL_NOENTER
+				x.A.Fight = new Fight { Foe = 100 };
+				x.W.U8(0).U32(Next()).U16(1).U16(1).U32(10).U32(50).U16(100).U16(10);
+			};
+			H["RL_GUILDCHALLENGEMISSIONRESULT"] = x => { byte r = x.R.U8(); x.W.U8(x.A.Guild == null ? 3 : 0).U16(r == 0 ? 10 : 0).U16(r == 0 ? 10 : 0).U8(r).U16(1); };
 
 			// area: maps held by guilds
 			H["IF_MAPOCCUPATIONLIST"] = x => { x.W.U16(maps.Count); foreach (var kv in maps) x.W.U16(kv.Key).U32(kv.Value.Id).U8(0).U32(0); };
@@ -298,6 +352,11 @@ namespace GameServer
 				ushort map = x.R.U16(); bool ok = x.A.Guild != null && !maps.ContainsKey(map);
 				if (ok) maps[map] = x.A.Guild;
 				x.W.U8(ok ? 0 : 1).U16(map);
+			};
+			H["RL_GUILDBATTLEAPPLY"] = x =>	// a war declared on another guild's place (1: not possible)
+			{
+				ushort map = x.R.U16(); bool ok = x.A.Guild != null && maps.TryGetValue(map, out var g) && g != x.A.Guild;
+				x.W.U8(ok ? 0 : 1).U16(map).U32(0);
 			};
 			H["RL_GIVEUPMAPOCCUPATION"] = x =>
 			{

@@ -18,15 +18,15 @@ namespace GameServer
 			(1013, 120, 50), (1014, 100, 100), (1015, 150, 200), (1016, 150, 30),
 			(1011, 1, 500), (1012, 56, 30), (1020, 50, 15), (1021, 56, 20), (1022, 50, 30),
 		};
-		// 1003 armour, 1013 costume (look socket), 1014 weapon stone, 1015 enhance reset, 1016 rename ticket: the status screen's items
-		static readonly (ushort Ref, ushort Amount)[] StartSack = { (1001, 1), (1002, 1), (1005, 5), (1010, 3), (1003, 1), (1013, 1), (1014, 2), (1015, 1), (1016, 1) };
+		// 1003 armour, 1013 costume (look socket), 1014 weapon stone, 1015 enhance reset, 1016 rename ticket: the status screen's items; 1012 gift box, 1021 lucky pouch: the boxes
+		static readonly (ushort Ref, ushort Amount)[] StartSack = { (1001, 1), (1002, 1), (1005, 5), (1010, 3), (1003, 1), (1013, 1), (1014, 2), (1015, 1), (1016, 1), (1012, 1), (1021, 2) };
 		// Warehouse slots by grade (IM_UPGRADEWAREHOUSE); grades 1-2 cost gold (cost 30001), 3-4 cash (cost 30003).
 		static readonly byte[] WareRows = { 1, 2, 3, 6, 9 };
 		static readonly (ushort Id, byte Money, uint Cost)[] Costs = { (30001, 0, 500), (30003, 1, 10) };
 		const byte MaxEnhance = 5;
-		static readonly ushort[] StartMissions = { 1, 2, 3 };	// mission template ids; the target is the NPC template of that id
+		static readonly Dictionary<ushort, ushort> HpItems = new Dictionary<ushort, ushort> { [1010] = 50 };	// HP potion: HP restored
+		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the NPC template of that id
 		const uint StartGold = 1000, StartCash = 0;
-		const byte TutorialDone = 10;	// MY_MYINFO: a step under 10 starts the tutorial
 		// Failure codes sent (the client shows a popup for any non-zero code).
 		const byte NoGold = 2, BagFull = 3, NotFound = 3, BadName = 3, NameTaken = 11, HasChar = 21,
 			NoCash = 3, CashBagFull = 5, MsgNotExist = 14, AlreadyAdd = 7, NotFriend = 26, NotEnoughMoney = 34, SameName = 49, IsGuild = 50, StoreFail = 4;
@@ -49,7 +49,7 @@ namespace GameServer
 
 	sealed class Account
 	{
-		public uint Id, Key, Today, Total; public string Login, Elder; public Bro Bro;
+		public uint Id, Key, Today, Total; public string Login, Elder; public Bro Bro; public bool Activated;
 		public long Gold; public uint Cash; public ushort Hp = 100, HpMax = 100, Course, Guide, Title; public byte Tutorial;
 		public byte[] Opt = { 1, 1, 80, 1, 80, 1, 0 };
 		// achievement id -> progress; id 0 holds the total points (UIAchievement)
@@ -77,6 +77,7 @@ namespace GameServer
 		readonly StandInServer srv;
 		readonly Dictionary<string, Action<Ctx>> H;
 		readonly List<Account> accounts = new List<Account>();
+		readonly Dictionary<Conn, Account> signing = new Dictionary<Conn, Account>();	// auth connection -> account signed in on it
 		readonly List<Gift> gifts = new List<Gift>();
 		readonly List<Post> posts = new List<Post>();
 		readonly List<Guild> guilds = new List<Guild>();
@@ -109,14 +110,14 @@ namespace GameServer
 
 		public void Gone(Conn c)
 		{
-			lock (this) if (c.Acc != null) { c.Acc.Online = false; c.Acc.Seen = DateTime.Now; }
+			lock (this) { signing.Remove(c); if (c.Acc != null) { c.Acc.Online = false; c.Acc.Seen = DateTime.Now; } }
 		}
 
 		Account Login(string name)
 		{
 			var a = accounts.Find(p => p.Login == name);
 			if (a != null) return a;
-			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = StartCash, Tutorial = TutorialDone };
+			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = StartCash, Tutorial = srv.FirstTutorialStep };
 			a.Invs.Add(NewInv(1, 12, 1, 0));	// elder equipment (slot = template m_bPos, up to 11)
 			a.Invs.Add(NewInv(2, 6, 6, 0));	// sack
 			a.Invs.Add(NewInv(3, 3, WareRows[0], 0));	// warehouse (Data1 = grade)
@@ -203,7 +204,17 @@ namespace GameServer
 			{
 				// auth server
 				["AU_VERSION"] = x => x.W.U8(0).U32(0).U8(0),
-				["AU_LOGINGPLUS"] = x => LoginAck(x, Login(x.R.Xor())),
+				["AU_LOGINGPLUS"] = x =>
+				{
+					var a = signing[x.C] = Login(x.R.Xor());
+					x.W.U8(srv.AskActivation && !a.Activated ? 100 : 0).U32(a.Key).U32(a.Id).Str(a.Login);
+				},
+				["AU_ACTIVATE"] = x =>
+				{
+					bool ok = signing.TryGetValue(x.C, out var a) && x.R.Str() == srv.ActivationCode;
+					if (ok) a.Activated = true;
+					x.W.U8(ok ? 0 : 1);	// 1: wrong code, the client shows the code view again
+				},
 				["AU_LOGIN"] = x => LoginAck(x, Login(x.R.Xor())),
 				["AU_NEWACCOUNT"] = x =>
 				{
@@ -251,7 +262,6 @@ namespace GameServer
 				["AU_STARTGAME"] = x => x.W.U8(0),
 				["IF_VERSIONOPTION"] = x => x.W.U32(x.R.U32()).U32(0),
 				["IF_GUIDEMISSION"] = x => x.W.U8(0).U16(x.A.Guide),
-				["IF_GUIDEMISSIONCOMPLETE"] = x => x.W.U8(0).U16(x.A.Guide = x.R.U16()),
 				["IF_SELECTANGELDEVIL"] = x => x.W.U8(0).U8(x.R.U8()),
 				["MY_UPDATETUTORIAL"] = Tutorial,
 				["MY_UPDATETUTORIALNEW"] = Tutorial,
@@ -301,7 +311,7 @@ namespace GameServer
 			acc.Bro = new Bro { Id = Next(), Name = name, Type = type };
 			acc.Invs.Add(NewInv(1, 12, 1, acc.Bro.Id));	// brother equipment
 			acc.Invs.Add(NewInv(2, 6, 2, acc.Bro.Id));	// brother sack
-			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = Next(), Tpl = t, Target = t });
+			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = MisId(acc), Tpl = t, Target = t });
 			Rivals(acc);
 		}
 
@@ -323,7 +333,7 @@ namespace GameServer
 				var inv = x.A.Invs.Find(i => i.Id == invId);
 				if (inv == null || !inv.Items.TryGetValue(pos, out var it) || it.Id != itemId) { x.W.U8(1).U32(invId).U32(x.A.Cash).U8(pos); return; }
 				inv.Items.Remove(pos);
-				long gain = Tpl(it.Ref).Price / 2 * it.Amount;
+				long gain = Math.Max(Tpl(it.Ref).Price * it.Amount / 4, 1);	// a quarter, as Item.GetSellCost shows it
 				x.A.Gold += gain;
 				MoneyPush(x, gain);
 				x.W.U8(0).U32(invId).U32(x.A.Cash).U8(pos);
@@ -371,6 +381,7 @@ namespace GameServer
 				var it = FindItem(x.A.Sack, target); var stone = FindItem(x.A.Sack, src);
 				if (it == null || stone == null || Tpl(stone.Ref).Type != 100) { x.W.U8(it == null ? 3 : 10).U8(0); return; }
 				if (it.Enh >= MaxEnhance) { x.W.U8(0x21).U8(0); return; }
+				if (!Pay(x, Tpl(it.Ref).Price)) { x.W.U8(0x1f).U8(0); return; }
 				UseUp(x, x.A.Sack, stone); if (sub != 0) UseUp(x, x.A.Sack, FindItem(x.A.Sack, sub));
 				it.Enh++;
 				ItemRec(x.W.U8(0).U8(1).U32(it.Id), it);
@@ -380,6 +391,7 @@ namespace GameServer
 				uint target = x.R.U32(), src = x.R.U32();
 				var it = FindItem(x.A.Sack, target); var scroll = FindItem(x.A.Sack, src);
 				if (it == null || scroll == null || Tpl(scroll.Ref).Type != 150) { x.W.U8(it == null ? 3 : 0x1d); return; }
+				if (!Pay(x, Tpl(it.Ref).Price)) { x.W.U8(0x1f); return; }
 				UseUp(x, x.A.Sack, scroll);
 				it.Enh = 0;
 				ItemRec(x.W.U8(0).U32(it.Id), it);
@@ -433,6 +445,13 @@ namespace GameServer
 			var inv = x.A.Invs.Find(i => i.Id == invId);
 			var it = inv?.Items.Values.FirstOrDefault(i => i.Id == itemId);
 			if (it == null) { x.W.U8(7).U32(invId).U32(itemId).U16(0); return; }
+			if (!cash && HpItems.TryGetValue(it.Ref, out ushort heal))
+			{
+				// IM_USEITEM names its target (1 elder, 2 brother); the HP comes back as IF_OBJECTLIFE before the answer
+				byte t = x.R.U8(); var b = x.A.Bro;
+				if (t == 1) x.Also(Ids.OBJECTLIFE).U8(1).U32(x.A.Id).U16(x.A.Hp = (ushort)Math.Min(x.A.Hp + heal, x.A.HpMax)).U16(x.A.HpMax).U8(0);
+				else if (b != null) x.Also(Ids.OBJECTLIFE).U8(t).U32(b.Id).U16(b.Hp = (ushort)Math.Min(b.Hp + heal, b.HpMax)).U16(b.HpMax).U8(0);
+			}
 			if (cash && x.R.Size > 9)
 			{
 				// MY_MYCHANGENAME rides on IM_USECASHITEM: u32, u32, u8, then elder and brother names; an empty name is refused
@@ -441,9 +460,17 @@ namespace GameServer
 				if (elder == "" || bro == "" || x.A.Bro == null) { x.Also(Ids.MYCHANGENAME).U8(BadName); x.W.U8(0x1f).U32(invId).U32(itemId).U16(it.Amount); return; }
 				x.A.Elder = elder; x.A.Bro.Name = bro; x.Also(Ids.MYCHANGENAME).U8(0).Str(elder).Str(bro);
 			}
-			if (--it.Amount == 0) inv.Items.Remove(PosOf(inv, it));
-			x.W.U8(0).U32(invId).U32(itemId).U16(it.Amount);
+			x.W.U8(0).U32(invId).U32(itemId).U16(--it.Amount);
+			// a used-up item leaves the bag with IM_DELITEM after the answer (the answer's handler still looks the item up)
+			if (it.Amount == 0) { byte p = PosOf(inv, it); inv.Items.Remove(p); After(x, Ids.DELITEM).U8(0).U32(invId).U32(itemId).U8(p).U32(0); }
 			OpenBox(x, inv, it);
+		}
+
+		// Gold an enhance or its reset costs: the item's price (the popup shows Item.m_dwCost).
+		static bool Pay(Ctx x, uint gold)
+		{
+			if (x.A.Gold < gold) return false;
+			x.A.Gold -= gold; MoneyPush(x, gold); return true;
 		}
 
 		static Item FindItem(Inv inv, uint id) => inv.Items.Values.FirstOrDefault(i => i.Id == id);

@@ -44,7 +44,7 @@ RL_ADDGUILDCOMMENT RL_GUILDBATTLEAPPLY RL_GUILDBATTLEACCEPT RL_GIVEUPMAPOCCUPATI
 
 		// Pushed answers that have no request of their own.
 		public const ushort MONEYNEW = 8543, CASHINFO = 8513, MYCHANGENAME = 8535, NEWADDITEM = 9231, MAKEFRIEND = 9995,
-			DELITEM = 9221, ITEMAMOUNT = 9229, INVENTORYINFO = 8737;
+			DELITEM = 9221, ITEMAMOUNT = 9229, INVENTORYINFO = 8737, OBJECTLIFE = 8717;
 
 		public static readonly Dictionary<ushort, string> Req = new Dictionary<ushort, string>();
 

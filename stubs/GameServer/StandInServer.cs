@@ -32,6 +32,12 @@ namespace GameServer
 		public int SessionPort => ((IPEndPoint)session.LocalEndpoint).Port;
 		public IReadOnlyList<ushort> Received { get { lock (received) return received.ToArray(); } }
 		public event Action<string> Log;
+		// A login setting a test can turn on: answer the G+ sign-in with "enter an activation code" (100) until the account
+		// sent ActivationCode.
+		public bool AskActivation;
+		public string ActivationCode = "TEST-CODE";
+		// The tutorial step new accounts start at (MY_MYINFO): 10 = done; under 10 a new player starts in the tutorial.
+		public byte FirstTutorialStep = 10;
 
 		public void Start()
 		{
@@ -62,6 +68,12 @@ namespace GameServer
 			lock (conns) foreach (var c in conns) c.Close();
 		}
 
+		// Server events a test can cause, pushed to the session of the signed-in account `login`: a level-up of the elder
+		// (type 1) or the brother (2) to `level`, and a partner alert (MY_ALERT code). False when that player is not in.
+		public bool LevelUp(string login, byte type, ushort level) => Game.LevelUp(Session(login), type, level);
+		public bool Alert(string login, ushort code) => Game.Alert(Session(login), code);
+		Conn Session(string login) { lock (conns) return conns.FindLast(c => c.Acc?.Login == login); }
+
 		internal void Say(string s) => Log?.Invoke(s);
 		internal void Got(ushort id) { lock (received) received.Add(id); }
 	}
@@ -73,7 +85,8 @@ namespace GameServer
 		public readonly string Name;
 		public Account Acc;
 
-		public Conn(StandInServer srv, Socket s, string name) { this.srv = srv; this.s = s; Name = name; }
+		// NoDelay: a pushed frame and the answer behind it go out at once (Nagle held the second back past short scripts).
+		public Conn(StandInServer srv, Socket s, string name) { this.srv = srv; this.s = s; Name = name; s.NoDelay = true; }
 
 		public void Run()
 		{

@@ -23,8 +23,10 @@ public class GPlusBinding
 {
 	protected static bool _bGPlusInit;
 
+	// Signs the user out, so the sign-in button shows again.
 	public static void gplus_logOut()
 	{
+		gameplus.ExitGamePlus();
 	}
 }
 

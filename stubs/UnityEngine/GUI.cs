@@ -102,6 +102,8 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect view)
 		{
 			Record("ScrollView", position, null, null, null);
+			// as Unity, the position stays within the content (no scrolling past its end)
+			scroll = new Vector2(Mathf.Clamp(scroll.x, 0, Mathf.Max(0, view.width - position.width)), Mathf.Clamp(scroll.y, 0, Mathf.Max(0, view.height - position.height)));
 			Rect a = Abs(position); Push(new Vector2(a.x - scroll.x, a.y - scroll.y), a);
 			return scroll;
 		}

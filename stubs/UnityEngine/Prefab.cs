@@ -164,6 +164,8 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(Inst))
 				{
 					if (f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+					// As Unity serializes a script: the game's private fields (it marks none [SerializeField]) are not copied.
+					if (!f.IsPublic && t.Assembly.GetName().Name == "Game") continue;
 					object v = f.GetValue(src);
 					f.SetValue(dst, Value(v, f.GetValue(dst), map));
 				}

@@ -31,6 +31,7 @@ namespace UnityEngine
 		}
 		static Object Find(string path, Type type)
 		{
+			if (path == null) return null;	// nothing found, as in Unity (OptionUI loads sprites of an atlas with no path)
 			string b = Path.Combine(StandIn.ResourcesRoot, path);
 			if (type.IsAssignableFrom(typeof(GameObject)) && File.Exists(b + ".prefab.json"))
 			{
@@ -44,6 +45,8 @@ namespace UnityEngine
 				foreach (string ext in new[] { ".txt", ".xml", ".bytes" })
 					if (File.Exists(b + ext)) return new TextAsset(Path.GetFileName(path), File.ReadAllBytes(b + ext));
 			if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D(2, 2) { name = path };
+			// An art file kept as an empty <path>.png marker: an untyped load gives its placeholder texture too.
+			if (type == typeof(Object) && File.Exists(b + ".png")) return new Texture2D(2, 2) { name = path };
 			// Missing art: a material or font is a blank placeholder named by its path, as textures are.
 			if (type == typeof(Material)) return new Material((Shader)null) { name = path };
 			if (type == typeof(Font)) return new Font { name = path };

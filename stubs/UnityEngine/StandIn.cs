@@ -40,6 +40,7 @@ namespace UnityEngine
 				s_Level = name;
 			}
 			try { s_Scenes[i].build(); } catch (Exception e) { Debug.LogException(e); }
+			Write("[scene] " + name + (additive ? " (additive)" : "") + " at frame " + Time.frameCount);
 			if (op != null) op.m_Done = true;
 		}
 

@@ -1,0 +1,121 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 9-13: schedules, missions, revenge and bounties, survival, and the battle in the BattleMode scene.
+public class BattleTests
+{
+	const ushort MAKESCHEDULE = 8470, CANCELSCHEDULE = 8476, UPDATEMISSION = 8758, DELMISSION = 8760, OBJECTLIFE = 8716,
+		ATTACK = 9472, REVENGEATTACK = 9476, REVENGERESULT = 9478, MAKEWANTED = 8814, REVENGELOGLIST = 8824, WANTEDATTACK = 9480, WANTEDRESULT = 9482,
+		SURVIVALRANKLIST = 8882, SURVIVALATTACK = 9492, SURVIVALRESULT = 9494;
+
+	// A new player reaches the home screen: the first of a run picks World 1 (later ones find it saved); the popup over
+	// the new-brother form, if any, has its OK at one of two heights.
+	static string Login(string elder, string bro, bool first = true) =>
+		"until LoginMain_0 2000\nclick 400 360\n" + (first ? "until LoginMain_11 600\nframes 60\nclick 398 118\nclick 498 411\nuntil CharacterObject_19 600\n" : "until LoginMain_31 600\n") +
+		"frames 90\nclick 470 341\nframes 5\nclick 470 391\nframes 30\n" +
+		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {bro}\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 10\n";
+
+	// Into the battle just asked for and past its start button; Strike presses the weapon button once a second.
+	const string Fight = "until [scene] BattleMode 600\nframes 60\nclick 424 416\nframes 40\n";
+	static readonly string Strike = string.Concat(Enumerable.Repeat("click 736 336\nframes 30\n", 12));
+	// OK on the result popup once it has settled, back to InfoMode.
+	const string Close = "frames 30\nclick 518 341\nuntil [scene] InfoMode 300\nframes 30\n";
+
+	// The community screen's enemies tab, the first enemy's popup (its revenge button at 330,399 66x40).
+	const string Enemy = "tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nclick 300 150\nframes 30\n";
+
+	static int Count(GameRun run, ushort id) => run.Server.Received.Count(r => r == id);
+
+	[Fact]
+	public void ScheduleRunsItsPlacesAndShowsProgressAndResultAtHome()
+	{
+		using var run = new GameRun();
+		string o = run.Play(Login("Elder1", "Bro1") +
+			"tap ScheduleButton\nframes 5\ntap PlaceListButton\nframes 5\ntap 2/SelectButton\nframes 3\ntap PopupCloseButton\nframes 3\ntap StartButton\nframes 3\n" +
+			// the place taken off again before OK: nothing to do and no course chosen
+			"tap 2/CancleButton\nframes 3\ntap LastPopupOKButton\nuntil CharacterObject_36 600\nframes 60\nclick 508 341\n" +
+			"tap CourseButton\nframes 3\ntap 1/SelectButton\nframes 3\ntap Explain_OKButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil CharacterObject_33 600\n" +
+			"tap ScheduleButton\nframes 5\ntap EventLogButton\nframes 5\ntap PopupCloseButton\nframes 3\ntap AllCancleButton\nframes 30\ntap HomeButton\nuntil CharacterObject_45 600\n" +
+			"tap ScheduleButton\nframes 5\ntap AllCancleButton\nframes 3\ntap PlaceListButton\nframes 5\ntap 2/SelectButton\nframes 3\ntap PopupCloseButton\nframes 3\n" +
+			"tap StartButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil 62% 2000\nuntil CharacterObject_54 1000\nscreen\n");
+		foreach (string seen in new[] { "CharacterObject_36", "CharacterObject_33", "CharacterObject_45", "62%", "CharacterObject_54" })
+			Assert.Contains("until: \"" + seen + "\" after", o);
+		Assert.Contains("\"CharacterObject_136\"", o);	// the place's event
+		Assert.Equal(3, Count(run, MAKESCHEDULE));
+		Assert.Equal(1, Count(run, CANCELSCHEDULE));
+	}
+
+	[Fact]
+	public void MissionsArePersuadedThreatenedCheckedGivenUpWonAndTheElderHealed()
+	{
+		using var run = new GameRun();
+		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\n" +
+			"tap Grid_MissionList/2\nframes 3\ntap Mission_PersuadeButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_143 600\n" +
+			"tap Grid_MissionList/3\nframes 3\ntap Mission_ThreatButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_141 600\n" +
+			"tap Grid_MissionList/4\nframes 3\ntap Mission_ResultCheckButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_145 600\n" +
+			"tap Grid_MissionList/5/XButton\nframes 30\n" +
+			"tap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
+			// the elder came back hurt: heal from the attack popup
+			"tap Grid_MissionList/3\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\nframes 60\n");
+		foreach (string seen in new[] { "CharacterObject_143", "CharacterObject_141", "CharacterObject_145", "[scene] InfoMode" })
+			Assert.Contains("until: \"" + seen + "\" after", o);
+		Assert.Equal(1, Count(run, DELMISSION));
+		Assert.Equal(1, Count(run, OBJECTLIFE));
+		Assert.True(Count(run, UPDATEMISSION) >= 6);	// opened, persuaded, threatened, checked, attacked, won
+	}
+
+	[Fact]
+	public void RevengeLogAndWantedBoardLeadToRevengeAndBountyBattles()
+	{
+		using var run = new GameRun();
+		run.Play(Login("Elder1", "Bro1"), "rival");
+		// the next player is met by the rival's brother: an enemy (hit back from the community screen), a revenge mission
+		// and a log line
+		string o2 = run.Play(Login("Elder2", "Bro2", false) + Enemy + "click 363 419\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
+			"tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
+			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_WantedButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_97 600\n" +
+			"tap Revenge_TopRevengeLogLisgButton\nframes 100\ntap Revenge_TopRevengeListButton\nframes 5\n" +
+			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_AttackButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close, "p2");
+		Assert.Contains("until: \"CharacterObject_97\" after", o2);	// the bounty posted
+		Assert.Contains("until: \"[scene] InfoMode\" after", o2);
+		Assert.Contains(REVENGELOGLIST, run.Server.Received);
+		// a third player takes the bounty from the board; then 30 AP are left, too few to hit back at an enemy (40)
+		string o3 = run.Play(Login("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\n" +
+			"tap WantedListSlotTemplate(Clone)\nframes 3\ntap PerformanceButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
+			Enemy + "click 363 419\nuntil CharacterObject_277 100\n", "p3");
+		Assert.Contains("until: \"[scene] InfoMode\" after", o3);
+		Assert.Contains("until: \"CharacterObject_277\" after", o3);
+		Assert.Equal(1, Count(run, REVENGEATTACK));
+		Assert.Equal(1, Count(run, REVENGERESULT));
+		Assert.Equal(1, Count(run, MAKEWANTED));
+		Assert.Equal(1, Count(run, WANTEDATTACK));
+		Assert.Equal(1, Count(run, WANTEDRESULT));
+	}
+
+	[Fact]
+	public void SurvivalClearsAStageThenFailsTheNext()
+	{
+		using var run = new GameRun();
+		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Main_SurvivalButton\nframes 30\n" +
+			"tap StartSurvivalButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\nscreen\n" +
+			"frames 30\nclick 518 341\n" + Fight + "until LoginMain_17 1500\nscreen\n" + Close);
+		Assert.Contains("[UI/Survival/Frame_suvival_success]", o);
+		Assert.Contains("[UI/Survival/Frame_suvival_failure]", o);
+		Assert.Contains("until: \"[scene] InfoMode\" after", o);
+		Assert.Contains(SURVIVALRANKLIST, run.Server.Received);
+		Assert.Equal(2, Count(run, SURVIVALATTACK));
+		Assert.Equal(2, Count(run, SURVIVALRESULT));
+	}
+
+	[Fact]
+	public void LostBattleShowsTheFailPopupAndGoesBackToInfoMode()
+	{
+		using var run = new GameRun();
+		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" +
+			Fight + "screen\nuntil Map_9 1500\nscreen\n" + Close);
+		foreach (string drawn in new[] { "BT_Weapon_Off", "BT_Guard_Off", "BT_Kick_Off", "BT_Punch_Off", "HPBar_User", "HPBar_COM", "\"130/130\"", "\"0/100\"" })
+			Assert.Contains(drawn, o);
+		Assert.Contains("until: \"[scene] InfoMode\" after", o);
+		Assert.True(Count(run, ATTACK) > 5);	// the mob's hits on the elder
+	}
+}

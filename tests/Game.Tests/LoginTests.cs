@@ -1,0 +1,112 @@
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+
+// The boot and login chain to the home screen and back (ref/scenes.md 3; jobs 1, 3, 4, 5, 24), through the start's scenes.
+public class LoginTests
+{
+	// Screen spots (GUI coords): the G+ button, World 1 and the world popup's OK, the brother form's fields and button,
+	// the OK of the message popup over the form (at 370 when it reuses the waiting popup, at 320 when it is a new one).
+	public const string SignIn = "until LoginMain_0 2000\nclick 400 360\n";
+	public const string PickWorld = "until LoginMain_11 600\nframes 60\nclick 398 118\nclick 498 411\n";
+	public const string Home = "until [scene] LoadBrother 1500\nframes 10\n";
+	public static string NewBrother(string elder, string brother) =>
+		$"until LoginMain_31 600\nframes 30\nclick 468 385\nframes 30\nclick 468 335\nframes 30\n" +
+		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {brother}\nframes 2\nclick 519 411\n";
+	public static readonly string LoginScript = SignIn + PickWorld + NewBrother("Elder1", "Bro1") + Home;
+	// The home screen's exit button, then the exit popup's Quit / Log out buttons.
+	const string ExitPopup = "click 30 460\nframes 30\n", Quit = "click 317 341\nframes 5\n", LogOut = "click 413 341\n";
+	const ushort NEWCHAR = 8454, LOGOUT = 8450, ACTIVATE = 8250, STARTGAME = 8216, BUFFLIST = 8804;
+
+	[Fact]
+	public void NewPlayerSignsInPicksWorldMakesBrotherAndReachesHome()
+	{
+		using var run = new GameRun();
+		string o = run.Play("frames 60\nscreen\nuntil [scene] PreLoad 300\nframes 3\nscreen\n" + LoginScript + "tap BarchangeButton\nframes 10\nscreen\n");
+		Assert.Contains("[UI/LoadingImg/flyingcat22]", o);	// splash
+		Assert.Contains("[UI/Frame_Gaugebar_01]", o);	// PreLoad's progress bar
+		Assert.Contains("[scene] Login (additive)", o);
+		Assert.Contains("until: \"LoginMain_11\" after", o);	// world list
+		Assert.Contains("until: \"LoginMain_31\" after", o);	// new-brother form
+		Assert.Contains("[scene] InfoMode", o);
+		Assert.Contains("until: \"[scene] LoadBrother\" after", o);
+		Assert.Contains("[UI/Main_UI/main_button_mission]", o);	// the home HUD
+		Assert.DoesNotContain("tap: no active object", o);	// the top bar's switch to the status bar
+		Assert.DoesNotContain("[Exception]", o);
+		Assert.Contains(NEWCHAR, run.Server.Received);
+		Assert.Contains(STARTGAME, run.Server.Received);
+	}
+
+	[Fact]
+	public void ReturningPlayerGoesStraightToSavedWorldAndBrother()
+	{
+		using var run = new GameRun();
+		run.Play(LoginScript, "p2");
+		string o = run.Play(SignIn + Home, "p2");
+		Assert.Contains("m_nSaveWorldID : 1", o);
+		Assert.Contains("until: \"[scene] LoadBrother\" after", o);
+		Assert.Single(run.Server.Received.Where(id => id == NEWCHAR));
+	}
+
+	[Fact]
+	public void EmptyBrotherNameIsRefused()
+	{
+		using var run = new GameRun();
+		string o = run.Play(SignIn + PickWorld + NewBrother("Elder1", "") + "until LoginMain_10 100\n");
+		Assert.Contains("until: \"LoginMain_10\" after", o);
+		Assert.DoesNotContain(NEWCHAR, run.Server.Received);
+	}
+
+	[Fact]
+	public void ActivationCodeIsAskedAndAWrongCodeRefused()
+	{
+		using var run = new GameRun();
+		run.Server.AskActivation = true;
+		const string code = "click 400 210\ntype {0}\nframes 2\nclick 400 380\n";
+		string o = run.Play(SignIn + "until LoginMain_37 300\n" + string.Format(code, "WRONG") + "until CharacterObject_712 300\n" +
+			"frames 30\nclick 468 385\nframes 30\nclick 468 335\nframes 30\n" + string.Format(code, run.Server.ActivationCode) +
+			"until LoginMain_11 300\n");
+		Assert.Contains("until: \"CharacterObject_712\" after", o);
+		Assert.Contains("until: \"LoginMain_11\" after", o);
+		Assert.Equal(2, run.Server.Received.Count(id => id == ACTIVATE));
+	}
+
+	[Fact]
+	public void HomeShowsLevelUpAndAttackedAlerts()
+	{
+		using var run = new GameRun();
+		var play = Task.Run(() => run.Play(LoginScript + "until LevelUpUI_1 6000\nframes 40\nscreen\n"));
+		// On the home screen once the brother view asked for the buffs (the second buff list request).
+		Assert.True(SpinWait.SpinUntil(() => run.Server.Received.Count(id => id == BUFFLIST) >= 2, 60000));
+		Assert.True(run.Server.LevelUp("player1", 1, 2));
+		Assert.True(run.Server.Alert("player1", 1));
+		string o = play.Result;
+		Assert.Contains("until: \"LevelUpUI_1\" after", o);
+		Assert.Contains("Label (220,300 360x40) \"LevelUpUI_1\"", o);
+		Assert.Contains("[UI/Main_UI/revenge_01]", o);
+	}
+
+	[Fact]
+	public void LogOutFromHomeGoesBackToLogin()
+	{
+		using var run = new GameRun();
+		string o = run.Play(LoginScript + ExitPopup + LogOut + "until [scene] Login 600\n" + SignIn + PickWorld + Home);
+		Assert.Contains(LOGOUT, run.Server.Received);
+		Assert.Equal(2, o.Split("[scene] Login (additive)").Length - 1);
+		Assert.Equal(2, o.Split("until: \"[scene] LoadBrother\" after").Length - 1);	// the saved world was cleared: picked again
+	}
+
+	[Fact]
+	public void QuitFromLoginAndFromHomeEndTheGame()
+	{
+		using var run = new GameRun();
+		string o = run.Play("until LoginMain_0 2000\nclick 30 460\nframes 5\n");
+		Assert.Contains("until: \"LoginMain_0\" after", o);
+		Assert.DoesNotContain("[start] end in scene", o);
+		o = run.Play(LoginScript + ExitPopup + Quit);
+		Assert.Contains("until: \"[scene] LoadBrother\" after", o);
+		Assert.DoesNotContain("[start] end in scene", o);
+		Assert.DoesNotContain(LOGOUT, run.Server.Received);
+	}
+}

@@ -1,0 +1,155 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 16-20: messages, posts and gifts; community; another player's home; guild; area info. Two players share one
+// server: Bobby signs up first, so Alice, the newer one, is met by his brother as an enemy and he is the one who asks.
+public class SocialTests
+{
+	const ushort SEARCHFRIEND = 8820, MATCHFRIEND = 8822, RANKLIST = 8832, REQUESTFRIEND = 9990, REPLYFRIEND = 9992,
+		SENDGIFT = 10002, SENDPOST = 10008, NEWPRAISE = 10014, MAKECOMMENT = 10030, DELETECOMMENT = 10032, ADDMYCOMMENT = 10034,
+		VISITOTHERHOME = 10078, ADDGUILDCOMMENT = 10096, GUILDNOTICE = 10054, GUILDMISSIONRESULT = 10086,
+		GUILDCHALLENGERESULT = 10092, REMOVEMEMBER = 10042, BUYMAP = 9746, GUILDBATTLEAPPLY = 10098, GIVEUPMAP = 10102;
+
+	// A new player reaches home; the popup over the new-brother form has its OK at one of two heights. The second
+	// player of a run finds the world saved. Back: a known player signs in again.
+	static string NewPlayer(string elder, string bro, bool pickWorld = true) =>
+		"until LoginMain_0 2000\nclick 400 360\n" + (pickWorld ? "until LoginMain_11 600\nframes 60\nclick 398 118\nclick 498 411\n" : "") +
+		"until CharacterObject_19 600\nframes 60\nclick 470 380\nframes 5\nclick 470 330\nframes 30\n" +
+		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {bro}\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 30\n";
+	const string Back = "until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n";
+	static string Wait(string key, int frames = 600) => $"until {key} {frames}\nframes 20\nclick 508 341\nframes 30\n";	// and OK on its popup
+	static string Seen(string key) => "until: \"" + key + "\" after";
+
+	// Community, friend tab: search by name, then ask the one found to be a friend.
+	const string AskAlice = "tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 737 89\nframes 3\n" +
+		"click 575 446\ntype Alice\nframes 2\nclick 719 445\nuntil Lv.1 600\nclick 682 153\n";
+	// Guild screen without a guild: the form's name and description, make, and the confirmation's OK.
+	static string MakeGuild(string name) =>
+		$"tap GuildButton\nframes 30\nclick 200 310\ntype {name}\nframes 2\nclick 200 380\ntype Ours\nframes 2\nclick 313 445\nframes 30\nclick 260 330\n";
+	// Area info: a place row (Place 1 at y 146, Place 2 at 199), the action button, the popup's confirm button.
+	static string PlaceAction(int y, string detail) => $"click 200 {y}\nuntil {detail} 600\nclick 686 449\nframes 10\nclick 284 360\n";
+	// Into a battle and through it: start, twelve strikes, the result popup's OK, back home.
+	static readonly string Battle = "until [scene] BattleMode 600\nframes 60\nclick 424 416\nframes 40\n" +
+		string.Concat(Enumerable.Repeat("click 736 336\nframes 30\n", 12)) + "until LoginMain_17 600\nframes 30\nclick 518 341\nuntil [scene] InfoMode 600\nframes 30\n";
+
+	static GameRun TwoPlayers()
+	{
+		var run = new GameRun();
+		run.Play(NewPlayer("Bobby", "BroBob"), "bob");
+		run.Play(NewPlayer("Alice", "BroAl", false), "alice");
+		return run;
+	}
+
+	[Fact]
+	public void FriendRequestIsAcceptedInTheInboxThenAGiftAndAPostWithAnItemArrive()
+	{
+		using var run = TwoPlayers();
+		string bob = run.Play(Back + AskAlice + Wait("CharacterObject_322"), "bob");
+		// Alice accepts in her inbox, visits her new friend and leaves a present (item 1001)
+		string alice = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_334") +
+			"tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 507 89\nframes 100\nclick 642 153\n" +
+			"until [scene] LoadOtherBrother 600\nframes 60\nclick 638 452\nframes 30\nclick 76 32\nframes 60\n", "alice");
+		// Bob takes the present, then posts his sword to Alice (post tab, send, friend, item, text, send)
+		string bob2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_367") +
+			"click 27 232\nframes 10\nclick 711 446\nframes 30\nclick 300 105\nframes 3\nclick 408 411\nframes 30\n" +
+			"click 560 95\nframes 3\nclick 300 160\ntype A sword for you\nframes 2\nclick 313 428\n" + Wait("CharacterObject_371"), "bob");
+		// Alice opens the post, sees the sword and collects it
+		string alice2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 27 232\nframes 10\nclick 200 150\nuntil Wooden Sword 600\n" +
+			"frames 20\nclick 313 428\nuntil CharacterObject_382 600\n", "alice");
+		Assert.Contains(Seen("CharacterObject_322"), bob);	// request sent
+		Assert.Contains(Seen("CharacterObject_334"), alice);	// accepted
+		Assert.Contains(Seen("CharacterObject_367"), bob2);	// present taken
+		Assert.Contains(Seen("CharacterObject_371"), bob2);	// post sent
+		Assert.Contains(Seen("Wooden Sword"), alice2);
+		Assert.Contains(Seen("CharacterObject_382"), alice2);	// post collected
+		foreach (ushort id in new[] { REQUESTFRIEND, REPLYFRIEND, SENDGIFT, SENDPOST })
+			Assert.Contains(id, run.Server.Received);
+	}
+
+	[Fact]
+	public void CommunitySearchesAsksRanksAndKeepsTheOwnWall()
+	{
+		using var run = TwoPlayers();
+		string o = run.Play(Back + "tap CommunityButton\nframes 5\n" +
+			// own wall: greeting, a note, the note deleted
+			"click 719 155\nframes 30\nclick 398 250\ntype Hi from Bob\nframes 2\nclick 443 341\n" + Wait("CharacterObject_418") +
+			"click 719 445\nframes 30\nclick 398 250\ntype First note\nframes 2\nclick 413 341\n" + Wait("CharacterObject_411") +
+			"click 730 228\n" + Wait("CharacterObject_417") +
+			// friends: recommended, a name nobody has, then Alice asked; the ranking
+			"click 27 120\nframes 3\nclick 627 89\nuntil Alice 600\nclick 737 89\nframes 3\n" +
+			"click 575 446\ntype Nobody\nframes 2\nclick 719 445\n" + Wait("CharacterObject_121") +
+			"click 575 446\ntype Alice\nframes 2\nclick 719 445\nuntil Lv.1 600\nclick 682 153\n" + Wait("CharacterObject_322") +
+			"click 27 320\nuntil 1Lv 600\nscreen\n", "bob");
+		foreach (string key in new[] { "CharacterObject_418", "CharacterObject_411", "CharacterObject_417", "Alice", "CharacterObject_121", "CharacterObject_322" })
+			Assert.Contains(Seen(key), o);
+		Assert.Contains("Label (252,192 250x56) \"Alice\"", o);	// second in the ranking
+		foreach (ushort id in new[] { ADDMYCOMMENT, DELETECOMMENT, MATCHFRIEND, REQUESTFRIEND, RANKLIST })
+			Assert.Contains(id, run.Server.Received);
+		Assert.Equal(2, run.Server.Received.Count(id => id == SEARCHFRIEND));
+	}
+
+	[Fact]
+	public void AnotherPlayersHomeIsVisitedWrittenOnAndLeftByTheHomeButton()
+	{
+		using var run = TwoPlayers();
+		// From the recommended list: not a friend, so praise is refused; a note on the wall; the home button
+		string o = run.Play(Back + "tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 627 89\nuntil Alice 600\nclick 647 153\n" +
+			"until [scene] LoadOtherBrother 600\nframes 60\nscreen\nclick 543 452\n" + Wait("UIOtherHome_1") +
+			"click 723 452\nframes 40\nclick 345 222\ntype Hi Alice\nframes 2\nclick 685 221\nuntil Hi Alice 600\nscreen\nclick 701 446\nframes 30\nclick 76 32\nframes 60\n", "bob");
+		Assert.Contains("[scene] FriendInfoMode", o);
+		Assert.Contains("\"BroAl[Lv.1]\"", o);	// her brother's card
+		Assert.Contains(Seen("UIOtherHome_1"), o);
+		Assert.Contains("Label (320,265 300x56) \"Hi Alice\"", o);	// the note on her wall
+		Assert.Contains("end in scene InfoMode", o);
+		Assert.DoesNotContain("[Exception]", o);
+		Assert.Contains(VISITOTHERHOME, run.Server.Received);
+		Assert.Contains(MAKECOMMENT, run.Server.Received);
+		Assert.DoesNotContain(NEWPRAISE, run.Server.Received);
+	}
+
+	[Fact]
+	public void GuildIsMadeJoinedManagedAndFoughtFor()
+	{
+		using var run = TwoPlayers();
+		run.Play(Back + MakeGuild("Knights") + Wait("StringManager_99"), "bob");
+		// the same name again is refused; Alice applies to Bob's guild from the list instead
+		string alice = run.Play(Back + MakeGuild("Knights") + Wait("CharacterObject_420") +
+			"click 213 224\nuntil Knights 600\nclick 600 140\nframes 10\nclick 295 444\n" + Wait("UIGuild_0"), "alice");
+		// Bob's manage popup: her entry accepted
+		run.Play(Back + "tap GuildButton\nframes 30\nclick 138 448\nframes 30\nclick 590 146\nframes 5\nclick 526 400\nframes 60\n", "bob");
+		// the guild's offer in her inbox; confirmed, her guild screen shows it
+		string alice2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\nframes 200\n" +
+			"tap HomeButton\nframes 10\ntap GuildButton\nuntil ( 1 / 2 ) 600\nscreen\n", "alice");
+		// Bob: notice, a member's mission helped with, the guild challenge, the wall, then Alice removed
+		string bob = run.Play(Back + "tap GuildButton\nframes 30\nclick 330 245\nframes 5\nclick 220 180\ntype Meet at noon\nframes 2\nclick 245 245\nframes 30\n" +
+			"click 27 220\nuntil [Alice] 600\nclick 200 145\nframes 10\nclick 303 447\n" + Battle +
+			"tap GuildButton\nframes 30\nclick 416 448\n" + Battle +
+			"tap GuildButton\nframes 30\nclick 27 420\nframes 30\nclick 300 404\ntype Hello guild\nframes 2\nclick 692 404\nframes 30\nclick 27 120\nframes 30\n" +
+			"click 138 448\nframes 30\nclick 238 188\nframes 5\nclick 145 452\nframes 20\nclick 260 330\nuntil StringManager_105 600\n", "bob");
+		Assert.Contains(Seen("CharacterObject_420"), alice);	// name taken
+		Assert.Contains(Seen("UIGuild_0"), alice);	// applied
+		Assert.Contains(Seen("( 1 / 2 )"), alice2);	// a member: two in the guild, one on line
+		Assert.Contains("\"Knights\"", alice2);
+		Assert.Equal(2, bob.Split("until: \"[scene] InfoMode\" after").Length - 1);	// both battles ended at home
+		Assert.Contains(Seen("StringManager_105"), bob);	// removed
+		foreach (ushort id in new[] { GUILDNOTICE, GUILDMISSIONRESULT, GUILDCHALLENGERESULT, ADDGUILDCOMMENT, REMOVEMEMBER })
+			Assert.Contains(id, run.Server.Received);
+	}
+
+	[Fact]
+	public void PlacesAreBoughtWarDeclaredOnAnotherGuildsPlaceAndOneGivenUp()
+	{
+		using var run = TwoPlayers();
+		run.Play(Back + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
+		run.Play(Back + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_559"), "alice");
+		string o = run.Play(Back + "tap GuildareaButton\nframes 30\nclick 200 199\nuntil Rivals 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n" +
+			PlaceAction(146, "Knights") + Wait("CharacterObject_644") + "click 200 146\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
+		Assert.Contains("Label (519.80566,294.49673 200x40) \"Rivals\"", o);	// Place 2's owner guild
+		Assert.Contains("\"UIAreaInfo_12\"", o);	// declare war, offered on another guild's place
+		Assert.Contains(Seen("CharacterObject_644"), o);	// given up
+		Assert.Contains("\"UIAreaInfo_35\"", o.Substring(o.LastIndexOf(Seen("CharacterObject_644"))));	// Place 1 for sale again
+		Assert.Equal(2, run.Server.Received.Count(id => id == BUYMAP));
+		Assert.Contains(GUILDBATTLEAPPLY, run.Server.Received);
+		Assert.Contains(GIVEUPMAP, run.Server.Received);
+	}
+}
