@@ -13,7 +13,7 @@ namespace GameServer
 		const ushort MyMarketList = 8511, GetItem = 8895, GetRandomItem = 8929;
 		const ushort GiftBox = 1012, LuckyPouch = 1021;	// type 56 kind 1 (gift choice) and kind 2 (lotto card)
 		static readonly ushort[] Prizes = { 1010, 1005, 1002 };	// lucky card and box prizes, in turn
-		static readonly uint[] GuideRewards = { 100, 200, 300 };	// gold for guide missions 1-3 (XMLData/GuideMissionTemplate.txt)
+		static readonly uint[] GuideRewards = { 0, 100, 200, 300 };	// gold for guide missions 1-4 (XMLData/GuideMissionTemplate.txt)
 		const int MarketPage = 15;
 		const string CashShopPage = "http://127.0.0.1/naram";	// web shop the recharge opens; nothing is ever paid
 		readonly List<Listing> market = new List<Listing>();
@@ -99,7 +99,7 @@ namespace GameServer
 			H["IF_GUIDEMISSIONCOMPLETE"] = x =>
 			{
 				ushort id = x.R.U16();
-				if (id == x.A.Guide + 1 && id <= GuideRewards.Length)
+				if (id == x.A.Guide + 1 && id <= GuideRewards.Length && GuideRewards[id - 1] > 0)
 				{
 					uint g = GuideRewards[id - 1];
 					x.A.Gold += g;

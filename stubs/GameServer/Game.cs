@@ -117,7 +117,8 @@ namespace GameServer
 		{
 			var a = accounts.Find(p => p.Login == name);
 			if (a != null) return a;
-			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = StartCash, Tutorial = srv.FirstTutorialStep };
+			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = StartCash, Tutorial = srv.FirstTutorialStep,
+				Guide = (ushort)(srv.FirstTutorialStep >= 10 ? 1 : 0) };	// guide mission 1 is the tutorial's
 			a.Invs.Add(NewInv(1, 12, 1, 0));	// elder equipment (slot = template m_bPos, up to 11)
 			a.Invs.Add(NewInv(2, 6, 6, 0));	// sack
 			a.Invs.Add(NewInv(3, 3, WareRows[0], 0));	// warehouse (Data1 = grade)
@@ -317,7 +318,10 @@ namespace GameServer
 
 		void Tutorial(Ctx x)
 		{
-			byte step = x.A.Tutorial = x.R.U8();
+			byte step = x.R.U8();
+			// a finished tutorial is not gone back into: result 10 with step 10 (CharacterObject.4.cs)
+			if (x.A.Tutorial >= 10 && step < 10) { x.W.U8(10).U8(10); return; }
+			x.A.Tutorial = step;
 			x.W.U8(0).U8(step);
 			if ((step == 2 || step == 7) && x.A.Missions.Count > 0) MisRec(x.W, x.A.Missions[0]);
 		}
