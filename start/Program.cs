@@ -36,23 +36,23 @@ public static class Program
 			switch (words[0])
 			{
 				case "frames":
-					for (int n = int.Parse(rest); n > 0 && !StandIn.QuitRequested; n--) StandIn.RunFrame();
+					for (int n = int.Parse(rest); n > 0 && !StandIn.QuitRequested; n--) Frame();
 					break;
 				case "click":
 					var xy = rest.Split(' ');
 					StandIn.Click(float.Parse(xy[0]), float.Parse(xy[1]));
-					StandIn.RunFrame();
+					Frame();
 					break;
 				case "tap":
 					Tap(rest);
-					StandIn.RunFrame();
+					Frame();
 					break;
 				case "type":
 					StandIn.Type(rest);
 					break;
 				case "key":
 					StandIn.Key((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
-					StandIn.RunFrame();
+					Frame();
 					break;
 				case "screen":
 					foreach (var c in StandIn.LastFrameControls) Console.WriteLine("  " + c);
@@ -69,13 +69,22 @@ public static class Program
 		return 0;
 	}
 
+	// One frame, and at least a millisecond of real time, as a player's frames take: the game's time runs by frames,
+	// and a frame loop running far ahead of the wall clock would outrun the server's answers.
+	static void Frame()
+	{
+		StandIn.RunFrame();
+		System.Threading.Thread.Sleep(1);
+	}
+
 	// NGUI: a tap calls UIEventListener.onClick of the active object of that name.
 	static void Tap(string name)
 	{
 		var go = GameObject.Find(name);
 		var listener = go == null ? null : go.GetComponent<UIEventListener>();
 		if (listener == null || listener.onClick == null) { Console.WriteLine("[start] tap: no active object with onClick named " + name); return; }
-		listener.onClick(go);
+		try { listener.onClick(go); }
+		catch (Exception e) { Debug.LogException(e); }	// as the frame loop does: one fault does not stop the run
 	}
 
 	static void Until(string rest, List<string> seen)
@@ -87,7 +96,7 @@ public static class Program
 		lock (seen) start = seen.Count;
 		for (int f = 1; f <= max && !StandIn.QuitRequested; f++)
 		{
-			StandIn.RunFrame();
+			Frame();
 			bool found;
 			lock (seen) found = seen.Skip(start).Any(l => l.Contains(rest));
 			found = found || StandIn.LastFrameControls.Any(c => (c.Text ?? "").Contains(rest));

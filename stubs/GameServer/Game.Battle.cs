@@ -6,18 +6,19 @@ using System.Linq;
 
 namespace GameServer
 {
-	// A fight under way: the opponent's HP left, and what it is for.
-	sealed class Fight { public int Foe; public Account Rival; }
+	// A fight under way: the opponent's HP left.
+	sealed class Fight { public int Foe; }
 	sealed class Bounty { public uint Id; public Account On; public List<(Account By, uint Money)> By = new List<(Account, uint)>(); }
 	sealed class RevLog { public Account Who; public byte Type, Result; public DateTime Time = DateTime.Now; }
 	sealed class Evt { public uint Id; public ushort Tpl; public DateTime Time = DateTime.Now; }
 
 	sealed partial class Game
 	{
-		internal const ushort ApMax = 40, ElderLevel = 5;	// an elder of level 5 may choose schedule courses (FCNGUISchedule)
+		// AP is full again at each login; 40 pays one revenge attack. An elder of level 5 may choose schedule courses.
+		internal const ushort ApMax = 40, ElderLevel = 5;
 		internal const byte NpcTarget = 3, BrotherTarget = 2;	// Mission.m_bTargetType: MISSION_TARGET.NPC / TROOPER
 		internal const ushort SchedTime = 600, SchedStep = 300, FoundEvent = 4;	// a place's time; what a ping takes off it; its event
-		// Pushed answers the client reads without asking.
+		// Answers pushed before the one asked for.
 		const ushort SCHEDULELIST = 8741, SCHEDULETIME = 8769, UPDATESCHEDULE = 8473, SCHEDULERESULT = 8491, BROTHERSTATUS = 8489,
 			NEWEVENT = 8751, OBJECTLIFE = 8717, CHANGEAPINFO = 8481, MISSIONATTACK = 9487, SURVIVALRANKINFO = 8885;
 		readonly List<Bounty> bounties = new List<Bounty>();
@@ -140,7 +141,7 @@ namespace GameServer
 				if (to == 10) Earn(x, 50);
 				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				var rival = m.Type == NpcTarget ? null : Find(m.Target);
-				a.Fight = new Fight { Foe = rival?.Bro?.Hp ?? FoeHp(1), Rival = rival };
+				a.Fight = new Fight { Foe = rival?.Bro?.Hp ?? FoeHp(1) };
 				if (rival?.Bro != null) PowerRec(x.Also(MISSIONATTACK).U8(0).U32(m.Id).U32(10), rival.Bro).U8(0);	// a player's brother to fight
 				x.W.U8(0).U32(id).U8(to).U16(a.Fight.Foe);
 			};
@@ -176,7 +177,7 @@ namespace GameServer
 				const int cost = 40;	// CharacterObject.OnGetApForRevengeAttack: an elder four levels above the brother
 				if (x.A.Ap < cost) { x.W.U8(8).U32(id).U32(cost); return; }	// not enough AP; the field carries what is needed
 				UseAp(x, cost);
-				x.A.Fight = new Fight { Foe = r.Bro.Hp, Rival = r };
+				x.A.Fight = new Fight { Foe = r.Bro.Hp };
 				PowerRec(x.W.U8(0).U32(id).U32(10), r.Bro).U8(0);
 			};
 			H["BT_REVENGERESULT"] = x => Result(x, true);
@@ -200,12 +201,12 @@ namespace GameServer
 			};
 			H["BT_WANTEDATTACK"] = x =>
 			{
-				uint objId = x.R.U32(), id = x.R.U32();
+				x.R.U32(); uint id = x.R.U32();	// the target, then its bounty
 				var b = bounties.Find(p => p.Id == id);
 				if (b == null || b.On.Bro == null) { x.W.U8(b == null ? 1 : 8).U32(id); return; }
 				if (b.By.Exists(p => p.By == x.A)) { x.W.U8(18).U32(id); return; }	// one's own bounty
 				UseAp(x, 10);
-				x.A.Fight = new Fight { Foe = b.On.Bro.Hp, Rival = b.On };
+				x.A.Fight = new Fight { Foe = b.On.Bro.Hp };
 				BoiShort(x.W.U8(0).U32(b.Id), b.On).U8(0);	// the bounty's id: the client looks the bounty up by it
 			};
 			H["BT_WANTEDRESULT"] = x => Result(x, false);

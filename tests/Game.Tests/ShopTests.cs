@@ -55,7 +55,7 @@ public class ShopTests
 		using var run = new GameRun();
 		string o = run.Play(LoginTests.LoginScript + Market + "click 120 164\nframes 3\n" + Buy + "until UICashItemListUIData_5 600\nframes 10\n"
 			+ "click 340 325\nframes 20\ntap SlotTemplate(Clone)\nframes 3\ntap btnBuy\nframes 10\ntap btn2\nuntil Application.OpenURL 600\n"
-			+ "frames 30\nclick 115 39\nframes 10\ntap SlotTemplate(Clone)\nframes 3\n");	// the shop's own Naram button opens the list again
+			+ "frames 30\ntap btnClose\nframes 10\nclick 115 39\nframes 10\ntap SlotTemplate(Clone)\nframes 3\n");	// closed, then the shop's own Naram button
 		Assert.Contains("Application.OpenURL http://127.0.0.1/naram?", o);
 		Assert.DoesNotContain("tap: no active object", o);
 		Assert.Equal("1", Count(run, BUYCASH));
@@ -100,5 +100,20 @@ public class ShopTests
 		Assert.DoesNotContain("tap: no active object", o);
 		Assert.Equal("1", Count(run, SELECTANGELDEVIL));
 		Assert.Equal("3", Count(run, GUIDECOMPLETE));
+	}
+
+	[Fact]
+	public void TutorialStepFollowsTheFirstGuideMissionAndLocksTheTopMenu()
+	{
+		using var run = new GameRun();
+		run.Server.FirstTutorialStep = 0;	// a new player in the tutorial; guide mission 1 (use an AP potion) moves it to step 1
+		string o = run.Play(LoginTests.LoginScript + "frames 30\ntap InformationButton\nframes 40\nclick 659 100\nframes 10\n" + BagFirst
+			+ "click 569 442\nuntil CharacterObject_186 600\n" + CloseMessage + "frames 90\ntap btnNext\nframes 30\ntap btnNext\nframes 30\n"
+			+ "tap MarketButton\nframes 10\ntap MissionButton\nframes 30\n");
+		Assert.Contains("m_bTutorialStep : 0 From Server : 1", o);
+		Assert.DoesNotContain("named btnNext", o);	// the step-1 talk (100, then 101)
+		Assert.Contains("tap: no active object with onClick named MarketButton", o);	// only the mission button is left
+		Assert.DoesNotContain("named MissionButton", o);
+		Assert.Equal("1", Count(run, GUIDECOMPLETE));
 	}
 }
