@@ -17,7 +17,7 @@ public class SocialTests
 		"until CharacterObject_19 600\nframes 60\nclick 470 380\nframes 5\nclick 470 330\nframes 30\n" +
 		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {bro}\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 30\n";
 	const string Back = "until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n";
-	static string Wait(string key, int frames = 600) => $"until {key} {frames}\nframes 20\nclick 508 341\nframes 30\n";	// and OK on its popup
+	static string Wait(string key) => $"until {key} 600\nframes 20\nclick 508 341\nframes 30\n";	// and OK on its popup
 	static string Seen(string key) => "until: \"" + key + "\" after";
 
 	// Community, friend tab: search by name, then ask the one found to be a friend.
@@ -45,10 +45,10 @@ public class SocialTests
 	{
 		using var run = TwoPlayers();
 		string bob = run.Play(Back + AskAlice + Wait("CharacterObject_322"), "bob");
-		// Alice accepts in her inbox, visits her new friend and leaves a present (item 1001)
+		// Alice accepts in her inbox, visits her new friend, praises him and leaves a present (item 1001)
 		string alice = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_334") +
 			"tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 507 89\nframes 100\nclick 642 153\n" +
-			"until [scene] LoadOtherBrother 600\nframes 60\nclick 638 452\nframes 30\nclick 76 32\nframes 60\n", "alice");
+			"until [scene] LoadOtherBrother 600\nframes 60\nclick 543 452\nframes 30\nclick 638 452\nframes 30\nclick 76 32\nframes 60\n", "alice");
 		// Bob takes the present, then posts his sword to Alice (post tab, send, friend, item, text, send)
 		string bob2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_367") +
 			"click 27 232\nframes 10\nclick 711 446\nframes 30\nclick 300 105\nframes 3\nclick 408 411\nframes 30\n" +
@@ -62,7 +62,7 @@ public class SocialTests
 		Assert.Contains(Seen("CharacterObject_371"), bob2);	// post sent
 		Assert.Contains(Seen("Wooden Sword"), alice2);
 		Assert.Contains(Seen("CharacterObject_382"), alice2);	// post collected
-		foreach (ushort id in new[] { REQUESTFRIEND, REPLYFRIEND, SENDGIFT, SENDPOST })
+		foreach (ushort id in new[] { REQUESTFRIEND, REPLYFRIEND, NEWPRAISE, SENDGIFT, SENDPOST })
 			Assert.Contains(id, run.Server.Received);
 	}
 
@@ -110,27 +110,28 @@ public class SocialTests
 	[Fact]
 	public void GuildIsMadeJoinedManagedAndFoughtFor()
 	{
-		using var run = TwoPlayers();
-		run.Play(Back + MakeGuild("Knights") + Wait("StringManager_99"), "bob");
+		using var run = new GameRun();
+		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99"), "bob");
 		// the same name again is refused; Alice applies to Bob's guild from the list instead
-		string alice = run.Play(Back + MakeGuild("Knights") + Wait("CharacterObject_420") +
+		string alice = run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Knights") + Wait("CharacterObject_420") +
 			"click 213 224\nuntil Knights 600\nclick 600 140\nframes 10\nclick 295 444\n" + Wait("UIGuild_0"), "alice");
 		// Bob's manage popup: her entry accepted
 		run.Play(Back + "tap GuildButton\nframes 30\nclick 138 448\nframes 30\nclick 590 146\nframes 5\nclick 526 400\nframes 60\n", "bob");
 		// the guild's offer in her inbox; confirmed, her guild screen shows it
 		string alice2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\nframes 200\n" +
 			"tap HomeButton\nframes 10\ntap GuildButton\nuntil ( 1 / 2 ) 600\nscreen\n", "alice");
-		// Bob: notice, a member's mission helped with, the guild challenge, the wall, then Alice removed
+		// Bob: notice, a member's mission helped with, the guild challenge, the wall, the ranking, then Alice removed
 		string bob = run.Play(Back + "tap GuildButton\nframes 30\nclick 330 245\nframes 5\nclick 220 180\ntype Meet at noon\nframes 2\nclick 245 245\nframes 30\n" +
 			"click 27 220\nuntil [Alice] 600\nclick 200 145\nframes 10\nclick 303 447\n" + Battle +
 			"tap GuildButton\nframes 30\nclick 416 448\n" + Battle +
-			"tap GuildButton\nframes 30\nclick 27 420\nframes 30\nclick 300 404\ntype Hello guild\nframes 2\nclick 692 404\nframes 30\nclick 27 120\nframes 30\n" +
+			"tap GuildButton\nframes 30\nclick 27 420\nframes 30\nclick 300 404\ntype Hello guild\nframes 2\nclick 692 404\nframes 30\nclick 27 320\nuntil [Bobby] 600\nclick 27 120\nframes 30\n" +
 			"click 138 448\nframes 30\nclick 238 188\nframes 5\nclick 145 452\nframes 20\nclick 260 330\nuntil StringManager_105 600\n", "bob");
 		Assert.Contains(Seen("CharacterObject_420"), alice);	// name taken
 		Assert.Contains(Seen("UIGuild_0"), alice);	// applied
 		Assert.Contains(Seen("( 1 / 2 )"), alice2);	// a member: two in the guild, one on line
 		Assert.Contains("\"Knights\"", alice2);
 		Assert.Equal(2, bob.Split("until: \"[scene] InfoMode\" after").Length - 1);	// both battles ended at home
+		Assert.Contains(Seen("[Bobby]"), bob);	// the guild ranking names its master
 		Assert.Contains(Seen("StringManager_105"), bob);	// removed
 		foreach (ushort id in new[] { GUILDNOTICE, GUILDMISSIONRESULT, GUILDCHALLENGERESULT, ADDGUILDCOMMENT, REMOVEMEMBER })
 			Assert.Contains(id, run.Server.Received);
@@ -139,9 +140,9 @@ public class SocialTests
 	[Fact]
 	public void PlacesAreBoughtWarDeclaredOnAnotherGuildsPlaceAndOneGivenUp()
 	{
-		using var run = TwoPlayers();
-		run.Play(Back + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
-		run.Play(Back + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_559"), "alice");
+		using var run = new GameRun();
+		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
+		run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_559"), "alice");
 		string o = run.Play(Back + "tap GuildareaButton\nframes 30\nclick 200 199\nuntil Rivals 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n" +
 			PlaceAction(146, "Knights") + Wait("CharacterObject_644") + "click 200 146\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
 		Assert.Contains("Label (519.80566,294.49673 200x40) \"Rivals\"", o);	// Place 2's owner guild
