@@ -59,11 +59,11 @@ public class CRSXmlDataLoader
 			////////////////////////////////////
 			// 아이템 템플릿 - 아이템 인벤토리
 			LoadXml_ItemTemplate();
-			LoadXml_EventTemplateData();
 			LoadXml_MissionTemplateData();
 			LoadXml_CourseScheduleTemplateData();
 			LoadXml_BalanceTemplateData();
 			LoadXml_AchievementTemplateData();
+			LoadXml_EventTemplateData();
 			LoadXml_NpcTemplate();
 			LoadXml_RoomInfo();
 			LoadXml_RoomNpcInfo();

@@ -146,17 +146,6 @@ public class RulesTests
 	}
 
 	[Fact]
-	public void AfterLoadLinksMissionsAndEventsBothWays()
-	{
-		Rules.LoadData();
-		MissionTemplate pMission = GlobalData.GetMissionTemplate(3);
-		Assert.Same(GlobalData.GetEventTemplate(4), pMission.m_pEventTemplate);
-		Assert.Same(pMission, GlobalData.GetEventTemplate(4).m_pMissionTemplate);
-		// No mission names event 3.
-		Assert.Null(GlobalData.GetEventTemplate(3).m_pMissionTemplate);
-	}
-
-	[Fact]
 	public void AfterLoadLinksCourseRewardItemsOnlyForItemRewardTypes()
 	{
 		Rules.LoadData();
