@@ -5,6 +5,8 @@ using System.Linq;
 
 namespace GameServer
 {
+	sealed class War { public uint Id; public ushort Map; public Guild Occ, Chal; public bool On; public Dictionary<Account, (uint W, uint L)> Score = new Dictionary<Account, (uint, uint)>(); }
+
 	sealed partial class Game
 	{
 		const ushort DELITEM = 9221, MYGUILDINFO = 8527;	// IM_DELITEM_ACK, MY_MYGUILDINFO_ACK, pushed
@@ -69,6 +71,29 @@ namespace GameServer
 		IEnumerable<(Account A, Mis M)> GuildMissions(Account me) =>
 			me.Guild == null ? Enumerable.Empty<(Account, Mis)>() :
 			me.Guild.Members.Where(a => a != me && a.Bro != null).SelectMany(a => a.Missions.Where(m => m.Status < 9).Select(m => (a, m)));
+
+		// guild war: pushed to the one whose request starts it or scores in it, and with a warring guild's member list
+		const ushort WARSTART = 8867, WARINFO = 8875, WARSCORE = 8877;	// IF_GUILDBATTLESTART/INFO/SCORE_ACK
+		readonly List<War> wars = new List<War>();
+		War WarOf(Account a) => wars.Find(w => w.On && a.Guild != null && (w.Occ == a.Guild || w.Chal == a.Guild));
+		static uint Points(War w, Guild g) => (uint)w.Score.Where(kv => kv.Key.Guild == g).Sum(kv => kv.Value.W);
+
+		static W WarResult(W s, War w) =>
+			s.U32(w.Id).U16(w.Map).U32(w.Occ.Id).U32(Points(w, w.Occ)).U32(0).U32(0).U32(w.Chal.Id).U32(Points(w, w.Chal)).U32(0).U32(0).U32(0);
+
+		static W Score(W s, War w, Account a)
+		{
+			var (won, lost) = w.Score.GetValueOrDefault(a);
+			return s.U32(a.Id).U32(w.Id).U32(a.Guild?.Id ?? 0).U32(a.Id).U32(won).U32(won).U32(lost);
+		}
+
+		void WarInfo(Ctx x, War w)
+		{
+			var s = After(x, WARINFO).U32(w.Id).U32(1800000).T6(DateTime.Now).T6(DateTime.Now).U32(0);
+			var all = w.Occ.Members.Concat(w.Chal.Members).ToList();
+			s.U16(all.Count); all.ForEach(a => Member(s, a.Guild, a));
+			WarResult(s, w).U16(0);
+		}
 
 		void Social()
 		{
@@ -135,6 +160,7 @@ namespace GameServer
 			{
 				uint id = x.R.U32(); byte st = x.R.U8(); var m = x.A.Msgs.Find(p => p.Id == id);
 				if (m != null) m.Status = st;
+				if (st == 9) x.A.Msgs.Remove(m);	// MS_SELFDEL: deleted, the client drops it
 				x.W.U8(m != null ? 0 : MsgNotExist).U32(id).U8(st);
 			};
 			H["RL_REQUESTFRIEND"] = x =>
@@ -234,6 +260,7 @@ namespace GameServer
 				var g = x.A.Guild; if (g == null) { x.W.U8(1); return; }
 				x.W.U8(0).U16(g.Members.Count); g.Members.ForEach(a => Member(x.W, g, a));
 				x.W.U16(g.Entries.Count); g.Entries.ForEach(a => MemberShort(x.W, a));
+				if (WarOf(x.A) != null) WarInfo(x, WarOf(x.A));	// a member of a guild at war hears of it with the member list
 			};
 			H["MY_MYGUILDRANK"] = x => { uint id = x.R.U32(); var g = guilds.Find(p => p.Id == id); if (g == null) x.W.U8(1); else GuildRank(x.W.U8(0), g, guilds.IndexOf(g) + 1); };
 			H["IF_GUILDRANKLIST"] = x => { x.R.U8(); x.W.U8(0).U8(1).U8(guilds.Count); for (int i = 0; i < guilds.Count; i++) GuildRank(x.W, guilds[i], i + 1); };
@@ -353,10 +380,38 @@ namespace GameServer
 				if (ok) maps[map] = x.A.Guild;
 				x.W.U8(ok ? 0 : 1).U16(map);
 			};
-			H["RL_GUILDBATTLEAPPLY"] = x =>	// a war declared on another guild's place (1: not possible)
+			H["RL_GUILDBATTLEAPPLY"] = x =>	// a war declared on another guild's place (1: not possible); its master gets the offer (message 40)
 			{
-				ushort map = x.R.U16(); bool ok = x.A.Guild != null && maps.TryGetValue(map, out var g) && g != x.A.Guild;
+				ushort map = x.R.U16(); maps.TryGetValue(map, out var g); bool ok = x.A.Guild != null && g != null && g != x.A.Guild;
+				if (ok) { var w = new War { Id = Next(), Map = map, Occ = g, Chal = x.A.Guild }; wars.Add(w); g.Master.Msgs.Add(new Msg { Id = Next(), Type = 40, Ref = w.Id, From = x.A, Text = x.A.Guild.Name }); }
 				x.W.U8(ok ? 0 : 1).U16(map).U32(0);
+			};
+			H["RL_GUILDBATTLEACCEPT"] = x =>	// the place's master answers the offer: 1 the war starts, 3 it is refused
+			{
+				uint id = x.R.U32(); byte type = x.R.U8(); var w = wars.Find(p => p.Id == id && !p.On && p.Occ.Master == x.A);
+				if (w == null) { x.W.U8(1).U32(0).U8(type); return; }
+				x.A.Msgs.Where(m => m.Type == 40 && m.Ref == id).ToList().ForEach(m => m.Status = (byte)(type == 1 ? 2 : 9));
+				if (type == 1) { w.On = true; After(x, WARSTART).U32(w.Id); WarInfo(x, w); } else wars.Remove(w);
+				x.W.U8(0).U32(0).U8(type);
+			};
+			H["BT_GUILDBATTLEATTACK"] = x =>	// a member of one side fights a member of the other
+			{
+				x.R.U8(); uint id = x.R.U32(); var w = WarOf(x.A); var foe = Find(id);
+				if (w == null || foe?.Bro == null || foe.Bro.Id != id || foe.Guild != (w.Occ == x.A.Guild ? w.Chal : w.Occ)) { x.W.U8(1).U32(id); return; }
+				x.A.Fight = new Fight { Foe = foe.Bro.Hp };
+				PowerRec(x.W.U8(0).U32(id), foe.Bro).U8(0);
+			};
+			H["BT_GUILDBATTLERESULT"] = x =>	// 0 won, else lost; both sides' scores go to the fighter (IF_GUILDBATTLESCORE)
+			{
+				x.R.U8(); uint id = x.R.U32(); bool won = x.R.U8() == 0; var w = WarOf(x.A); var foe = Find(id);
+				x.A.Fight = null;
+				if (w == null || foe?.Bro == null || x.A.Bro == null) { x.W.U8(9).U8(0).U32(0).U32(0).Str(""); return; }
+				var (win, lose) = won ? (x.A, foe) : (foe, x.A);
+				w.Score[win] = (w.Score.GetValueOrDefault(win).W + 1, w.Score.GetValueOrDefault(win).L);
+				w.Score[lose] = (w.Score.GetValueOrDefault(lose).W, w.Score.GetValueOrDefault(lose).L + 1);
+				var s = WarResult(After(x, WARSCORE), w);
+				Score(Score(s, w, x.A), w, foe);
+				x.W.U8(0).U8(0).U32(win.Bro.Id).U32(lose.Bro.Id).Str(lose.Bro.Name);
 			};
 			H["RL_GIVEUPMAPOCCUPATION"] = x =>
 			{

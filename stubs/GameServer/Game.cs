@@ -22,7 +22,7 @@ namespace GameServer
 		static readonly (ushort Ref, ushort Amount)[] StartSack = { (1001, 1), (1002, 1), (1005, 5), (1010, 3), (1003, 1), (1013, 1), (1014, 2), (1015, 1), (1016, 1), (1012, 1), (1021, 2) };
 		// Warehouse slots by grade (IM_UPGRADEWAREHOUSE); grades 1-2 cost gold (cost 30001), 3-4 cash (cost 30003).
 		static readonly byte[] WareRows = { 1, 2, 3, 6, 9 };
-		static readonly (ushort Id, byte Money, uint Cost)[] Costs = { (30001, 0, 500), (30003, 1, 10) };
+		static readonly (ushort Id, byte Money, uint Cost)[] Costs = { (30001, 0, 500), (30003, 1, 10), (1, 1, 10), (2, 1, 20), (3, 1, 30) };	// then the naram shortcut of a mission (eCOST_ID)
 		const byte MaxEnhance = 5;
 		static readonly Dictionary<ushort, ushort> HpItems = new Dictionary<ushort, ushort> { [1010] = 50 };	// HP potion: HP restored
 		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the NPC template of that id
@@ -305,7 +305,7 @@ namespace GameServer
 			byte r = name == "" || elder == "" ? BadName
 				: x.A.Bro != null ? HasChar
 				: accounts.Exists(a => a.Bro != null && (a.Bro.Name == name || a.Elder == elder)) ? NameTaken : (byte)0;
-			x.W.U8(r).Str(x.A.Login).Str(name);
+			x.W.U8(r).Str(x.A.Login).Str(elder);	// the client takes this name for its own object (the elder), as MY_MYINFO
 			if (r != 0) return;
 			var acc = x.A;
 			acc.Elder = elder;
@@ -488,10 +488,9 @@ namespace GameServer
 			x.Also(Ids.DELITEM).U8(0).U32(inv.Id).U32(it.Id).U8(pos).U32(0);
 		}
 
-		// ---- guild battle and level-up gifts: not modelled, failure codes the handlers show ----
+		// ---- level-up gifts: not modelled, failure codes the handlers show (the guild ones are answered in Game.Social.cs) ----
 		void Play()
 		{
-			H["BT_GUILDBATTLEATTACK"] = x => { x.R.U8(); x.W.U8(1).U32(x.R.U32()).U32(0); };
 			foreach (string n in new[] { "RL_GUILDCHALLENGEMISSION", "RL_GUILDCHALLENGEMISSIONRESULT", "IF_LEVELUPGIFT" })
 				H[n] = x => x.W.U8(1);
 		}

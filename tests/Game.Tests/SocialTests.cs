@@ -5,10 +5,11 @@ using Xunit;
 // server: Bobby signs up first, so Alice, the newer one, is met by his brother as an enemy and he is the one who asks.
 public class SocialTests
 {
-	const ushort SEARCHFRIEND = 8820, MATCHFRIEND = 8822, RANKLIST = 8832, REQUESTFRIEND = 9990, REPLYFRIEND = 9992,
+	const ushort SEARCHFRIEND = 8820, MATCHFRIEND = 8822, RANKLIST = 8832, UPDATEMESSAGE = 9988, REQUESTFRIEND = 9990, REPLYFRIEND = 9992,
 		SENDGIFT = 10002, SENDPOST = 10008, NEWPRAISE = 10014, MAKECOMMENT = 10030, DELETECOMMENT = 10032, ADDMYCOMMENT = 10034,
 		VISITOTHERHOME = 10078, ADDGUILDCOMMENT = 10096, GUILDNOTICE = 10054, GUILDMISSIONRESULT = 10086,
-		GUILDCHALLENGERESULT = 10092, REMOVEMEMBER = 10042, BUYMAP = 9746, GUILDBATTLEAPPLY = 10098, GIVEUPMAP = 10102;
+		GUILDCHALLENGERESULT = 10092, REMOVEMEMBER = 10042, BUYMAP = 9746, GUILDBATTLEAPPLY = 10098, GUILDBATTLEACCEPT = 10100, GIVEUPMAP = 10102,
+		GUILDBATTLEATTACK = 9488, GUILDBATTLERESULT = 9490;
 
 	// A new player reaches home; the popup over the new-brother form has its OK at one of two heights. The second
 	// player of a run finds the world saved. Back: a known player signs in again.
@@ -67,7 +68,7 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void CommunitySearchesAsksRanksAndKeepsTheOwnWall()
+	public void CommunitySearchesAsksRanksAndKeepsTheOwnWallAndTheRequestIsRefused()
 	{
 		using var run = TwoPlayers();
 		string o = run.Play(Back + "tap CommunityButton\nframes 5\n" +
@@ -80,10 +81,16 @@ public class SocialTests
 			"click 575 446\ntype Nobody\nframes 2\nclick 719 445\n" + Wait("CharacterObject_121") +
 			"click 575 446\ntype Alice\nframes 2\nclick 719 445\nuntil Lv.1 600\nclick 682 153\n" + Wait("CharacterObject_322") +
 			"click 27 320\nuntil 1Lv 600\nscreen\n", "bob");
+		// Alice refuses the request in her inbox (the popup's second button), then deletes it; it stays gone at her next visit
+		const string Inbox = "tap MessageButton\nframes 5\n";
+		string alice = run.Play(Back + Inbox + "click 200 150\nframes 40\nclick 509 341\n" + Wait("CharacterObject_333") + "click 731 150\nframes 10\n", "alice");
+		string alice2 = run.Play(Back + Inbox + "until UIMessage_0 100\n", "alice");
 		foreach (string key in new[] { "CharacterObject_418", "CharacterObject_411", "CharacterObject_417", "Alice", "CharacterObject_121", "CharacterObject_322" })
 			Assert.Contains(Seen(key), o);
 		Assert.Contains("Label (252,192 250x56) \"Alice\"", o);	// second in the ranking
-		foreach (ushort id in new[] { ADDMYCOMMENT, DELETECOMMENT, MATCHFRIEND, REQUESTFRIEND, RANKLIST })
+		Assert.Contains(Seen("CharacterObject_333"), alice);	// refused
+		Assert.Contains(Seen("UIMessage_0"), alice2);	// the inbox is empty
+		foreach (ushort id in new[] { ADDMYCOMMENT, DELETECOMMENT, MATCHFRIEND, REQUESTFRIEND, RANKLIST, REPLYFRIEND, UPDATEMESSAGE })
 			Assert.Contains(id, run.Server.Received);
 		Assert.Equal(2, run.Server.Received.Count(id => id == SEARCHFRIEND));
 	}
@@ -152,5 +159,21 @@ public class SocialTests
 		Assert.Equal(2, run.Server.Received.Count(id => id == BUYMAP));
 		Assert.Contains(GUILDBATTLEAPPLY, run.Server.Received);
 		Assert.Contains(GIVEUPMAP, run.Server.Received);
+	}
+
+	[Fact]
+	public void WarOnAGuildsPlaceIsAcceptedInTheInboxAndAnEnemyFought()
+	{
+		using var run = new GameRun();
+		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
+		run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + "frames 30\n", "alice");
+		// Bob accepts the offer (the first of three buttons), then his guild's war tab lists the enemy; he fights her
+		string o = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 317 341\nframes 60\n" +
+			"tap HomeButton\nframes 10\ntap GuildButton\nframes 30\nclick 27 220\nuntil Alice 600\nscreen\nclick 200 145\nframes 10\nclick 303 447\n" + Battle, "bob");
+		Assert.Contains("Label (142.90933,124 200x40) \"Alice\"", o);	// the war enemy listed
+		Assert.Contains("\"Rivals\"", o.Substring(o.IndexOf(Seen("Alice"))));	// the attacking guild's score line
+		Assert.Contains("until: \"[scene] InfoMode\" after", o);
+		foreach (ushort id in new[] { GUILDBATTLEAPPLY, GUILDBATTLEACCEPT, GUILDBATTLEATTACK, GUILDBATTLERESULT })
+			Assert.Contains(id, run.Server.Received);
 	}
 }
