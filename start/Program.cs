@@ -25,6 +25,7 @@ public static class Program
 		StandIn.LogWritten += line => { lock (seen) seen.Add(line); };
 		Console.WriteLine("[start] loading scene " + Scenes.First);
 		StandIn.LoadScene(Scenes.First);
+		Frame();	// the first frame runs at launch, as the player's does: the first scene's Start logs before any command
 
 		TextReader script = opt.TryGetValue("--script", out var file) ? new StreamReader(file) : Console.In;
 		string line;

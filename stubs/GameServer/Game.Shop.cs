@@ -13,7 +13,7 @@ namespace GameServer
 		const ushort MyMarketList = 8511, GetItem = 8895, GetRandomItem = 8929;
 		const ushort GiftBox = 1012, LuckyPouch = 1021;	// type 56 kind 1 (gift choice) and kind 2 (lotto card)
 		static readonly ushort[] Prizes = { 1010, 1005, 1002 };	// lucky card and box prizes, in turn
-		static readonly uint[] GuideRewards = { 0, 100, 200, 300 };	// gold for guide missions 1-4 (XMLData/GuideMissionTemplate.txt)
+		static readonly uint[] GuideRewards = { 0, 0, 0, 0, 0, 0, 0, 0, 100, 200, 300 };	// gold for guide missions 1-11 (XMLData/GuideMissionTemplate.txt)
 		const int MarketPage = 15;
 		const string CashShopPage = "http://127.0.0.1/naram";	// web shop the recharge opens; nothing is ever paid
 		readonly List<Listing> market = new List<Listing>();

@@ -118,7 +118,7 @@ namespace GameServer
 			var a = accounts.Find(p => p.Login == name);
 			if (a != null) return a;
 			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = StartCash, Tutorial = srv.FirstTutorialStep,
-				Guide = (ushort)(srv.FirstTutorialStep >= 10 ? 1 : 0) };	// guide mission 1 is the tutorial's
+				Guide = (ushort)(srv.FirstTutorialStep >= 10 ? 8 : 0) };	// guide missions 1-8 are the tutorial's
 			a.Invs.Add(NewInv(1, 12, 1, 0));	// elder equipment (slot = template m_bPos, up to 11)
 			a.Invs.Add(NewInv(2, 6, 6, 0));	// sack
 			a.Invs.Add(NewInv(3, 3, WareRows[0], 0));	// warehouse (Data1 = grade)

@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using GameServer;
 
+// One game at a time: each run's frames wait on real server answers, so runs side by side on a small machine slow each other.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 // Runs the game as the start joins it (scene table, engine stand-in loop, scripted input) in its own process,
 // against the game server stand-in started in-process on free loopback ports.
 public sealed class GameRun : IDisposable
