@@ -51,5 +51,4 @@ public static class Scenes
 		go.AddComponent<GUILayer>();
 		return go;
 	}
-
 }

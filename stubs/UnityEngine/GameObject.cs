@@ -9,7 +9,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> m_Components = new List<Component>();
-		internal bool m_Active = true, m_InScene = true, m_Keep, m_Awoken;
+		internal bool m_Active = true, m_InScene = true, m_Keep;
 		Transform m_Transform;
 		public string tag = "Untagged";
 		public int layer;

@@ -44,10 +44,10 @@ namespace UnityEngine
 			if (type.IsAssignableFrom(typeof(TextAsset)))
 				foreach (string ext in new[] { ".txt", ".xml", ".bytes" })
 					if (File.Exists(b + ext)) return new TextAsset(Path.GetFileName(path), File.ReadAllBytes(b + ext));
-			if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D(2, 2) { name = path };
-			// An art file kept as an empty <path>.png marker: an untyped load gives its placeholder texture too.
-			if (type == typeof(Object) && File.Exists(b + ".png")) return new Texture2D(2, 2) { name = path };
-			// Missing art: a material or font is a blank placeholder named by its path, as textures are.
+			// Missing art is a blank placeholder named by its path: a texture (an untyped load too, where an empty
+			// <path>.png marker says the art is a texture), a material, a font.
+			if (type == typeof(Texture) || type == typeof(Texture2D) || type == typeof(Object) && File.Exists(b + ".png"))
+				return new Texture2D(2, 2) { name = path };
 			if (type == typeof(Material)) return new Material((Shader)null) { name = path };
 			if (type == typeof(Font)) return new Font { name = path };
 			return null;
