@@ -37,10 +37,10 @@ namespace GameServer
 
 		static W SchedRec(W w, Sched s) => w.U32(s.Id).U16(s.Tpl).U8(s.Status).U16(s.Remain).T6(s.Start);
 		static W EvtRec(W w, Evt e) => w.U32(e.Id).U16(e.Tpl).U8(0).U32(0).U16(1).U16(0).U32(10).U32(20).T7(e.Time);
-		static W PowerRec(W w, Bro b) => w.U16(1).U16(b.Hp).U16(b.HpMax).U16(b.Status).U16(10).U16(10).U16(0).U16(0);
+		static W PowerRec(W w, Bro b) => w.U16(b.Level).U16(b.Hp).U16(b.HpMax).U16(b.Status).U16(10).U16(10).U16(0).U16(0);
 		static W BountyRec(W w, Bounty b)
 		{
-			w.U32(b.Id).U32(b.On.Id).Str(b.On.Elder).U16(ElderLevel).U32(b.By.Sum(p => p.Money)).U32(10).U16(600).U16(b.By.Count);
+			w.U32(b.Id).U32(b.On.Id).Str(b.On.Elder).U16(b.On.Level).U32(b.By.Sum(p => p.Money)).U32(10).U16(600).U16(b.By.Count);
 			b.By.ForEach(p => w.U32(p.By.Id).Str(p.By.Elder).U32(p.Money));
 			return w;
 		}
@@ -167,7 +167,7 @@ namespace GameServer
 			H["IF_REVENGELOGLIST"] = x =>
 			{
 				x.W.U8(x.A.RevLogs.Count);
-				x.A.RevLogs.ForEach(l => x.W.U32(l.Who.Id).U32(l.Who.Bro?.Id ?? 0).Str(l.Who.Elder).U8(l.Type).U8(l.Result).U16(ElderLevel).T7(l.Time));
+				x.A.RevLogs.ForEach(l => x.W.U32(l.Who.Id).U32(l.Who.Bro?.Id ?? 0).Str(l.Who.Elder).U8(l.Type).U8(l.Result).U16(l.Who.Level).T7(l.Time));
 			};
 			H["BT_REVENGEATTACK"] = x =>
 			{
@@ -215,9 +215,9 @@ namespace GameServer
 			{
 				var list = accounts.Where(p => p.Bro != null).OrderByDescending(p => p.Wins).ToList();
 				var me = x.A;
-				x.Also(SURVIVALRANKINFO).U32(me.Id).Str(me.Elder).U16(ElderLevel).U32(me.Wins > 0 ? list.IndexOf(me) + 1 : 0).U32(me.Wins).T6(me.WinDate);
+				x.Also(SURVIVALRANKINFO).U32(me.Id).Str(me.Elder).U16(me.Level).U32(me.Wins > 0 ? list.IndexOf(me) + 1 : 0).U32(me.Wins).T6(me.WinDate);
 				x.W.U16(list.Count);
-				for (int i = 0; i < list.Count; i++) x.W.U32(list[i].Id).Str(list[i].Elder).U16(ElderLevel).U32(i + 1).U32(list[i].Wins).T6(list[i].WinDate);
+				for (int i = 0; i < list.Count; i++) x.W.U32(list[i].Id).Str(list[i].Elder).U16(list[i].Level).U32(i + 1).U32(list[i].Wins).T6(list[i].WinDate);
 			};
 			H["BT_SURVIVALATTACK"] = x =>
 			{

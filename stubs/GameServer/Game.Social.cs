@@ -42,9 +42,9 @@ namespace GameServer
 		static W GCmtRec(W w, Cmt c) => w.U32(c.Id).U8(c.Type).U32(c.From.Id).Str(c.From.Elder).Str(c.Text).T7(c.Time);
 
 		static W Member(W w, Guild g, Account a) =>
-			w.U8(a == g.Master ? 1 : 4).U32(a.Id).Str(a.Elder).U16(1).U32(a.Bro?.Id ?? 0).Str(a.Bro?.Name ?? "").U16(1).U8(a.Online ? 1 : 0);
+			w.U8(a == g.Master ? 1 : 4).U32(a.Id).Str(a.Elder).U16(a.Level).U32(a.Bro?.Id ?? 0).Str(a.Bro?.Name ?? "").U16(a.Bro?.Level ?? 1).U8(a.Online ? 1 : 0);
 
-		static W MemberShort(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(1).U8(a.Online ? 1 : 0);
+		static W MemberShort(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(a.Level).U8(a.Online ? 1 : 0);
 
 		static W GuildRec(W w, Guild g) =>
 			Member(w.U32(g.Id).Str(g.Name).U32(g.Master.Id).U32(0).U16(0).U16(1).U32(0).U32(0).U32(1).U16(30).U16(g.Members.Count)
@@ -57,7 +57,7 @@ namespace GameServer
 			w.U32(g.Id).Str(g.Name).U32(g.Master.Id).Str(g.Master.Elder).U16(1).U16(1).U32(0).U32(0).U16(30).U16(g.Members.Count).U32(rank);
 
 		// search / match record: id, name, level, close, distance, (skipped), connected, rank, title
-		static W Found(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(1).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(0).U16(a.Title);
+		static W Found(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(a.Level).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(0).U16(a.Title);
 
 		void Users(Ctx x, bool wide)
 		{

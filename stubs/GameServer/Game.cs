@@ -34,7 +34,7 @@ namespace GameServer
 
 	sealed class Item { public uint Id; public ushort Ref, Amount, Look; public byte Enh; public uint LookId; }
 	sealed class Inv { public uint Id, Data1; public byte Type, W, H; public SortedDictionary<byte, Item> Items = new SortedDictionary<byte, Item>(); }
-	sealed class Bro { public uint Id; public string Name; public byte Type; public ushort Hp = 100, HpMax = 100, Status; }
+	sealed class Bro { public uint Id; public string Name; public byte Type; public ushort Hp = 100, HpMax = 100, Status, Level = 1; public uint Exp; }
 	sealed class Sched { public uint Id; public ushort Tpl, Remain = Game.SchedTime; public byte Status; public DateTime Start; }
 	sealed class Mis { public uint Id, Target; public ushort Tpl; public byte Status, Type = Game.NpcTarget; public string Name = ""; }
 	sealed class Msg { public uint Id, Ref; public byte Type, Status; public Account From; public string Text; public DateTime Time = DateTime.Now; public ushort Item, Amount; }
@@ -50,7 +50,7 @@ namespace GameServer
 	sealed class Account
 	{
 		public uint Id, Key, Today, Total; public string Login, Elder; public Bro Bro; public bool Activated;
-		public long Gold; public uint Cash; public ushort Hp = 100, HpMax = 100, Course, Guide, Title; public byte Tutorial;
+		public long Gold; public uint Cash, Exp; public ushort Hp = 100, HpMax = 100, Course, Guide, Title, Level = Game.ElderLevel; public byte Tutorial;	// Level, Exp: the elder's
 		public byte[] Opt = { 1, 1, 80, 1, 80, 1, 0 };
 		// achievement id -> progress; id 0 holds the total points (UIAchievement)
 		public Dictionary<ushort, (ulong Value, bool Done, DateTime At)> Achieve = new Dictionary<ushort, (ulong, bool, DateTime)>
@@ -171,16 +171,16 @@ namespace GameServer
 		static void MoneyPush(Ctx x, long paid) => x.Also(Ids.MONEYNEW).U8(1).U32(0).U8(100).U32(Math.Abs(paid)).U64((ulong)x.A.Gold);
 
 		static W Goi(W w, Account a) =>
-			w.U32(a.Id).U8(1).Str(a.Elder).U16(ElderLevel).U16(10).U16(10).U16(10).U16(10).U16(10).U16(a.Hp).U16(a.HpMax).U16(a.Ap).U16(ApMax)
+			w.U32(a.Id).U8(1).Str(a.Elder).U16(a.Level).U16(10).U16(10).U16(10).U16(10).U16(10).U16(a.Hp).U16(a.HpMax).U16(a.Ap).U16(ApMax)
 			 .U32(a.Gold).U64(0).U16(30).U16(10).U16(0).U16(0).U16(0).U16(0).U64(0).U64(100).U16(0).U16(0).U16(0).U32(0);
 
 		static W GoiShort(W w, Account a) =>
-			w.U32(a.Id).U8(1).Str(a.Elder).U16(ElderLevel).U16(a.Hp).U16(a.HpMax).U16(10).U16(10).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U32(0);
+			w.U32(a.Id).U8(1).Str(a.Elder).U16(a.Level).U16(a.Hp).U16(a.HpMax).U16(10).U16(10).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U32(0);
 
 		static W Boi(W w, Account a)
 		{
 			var b = a.Bro;
-			return w.U32(b.Id).U8(0).Str(b.Name).U8(b.Type).U16(1).U16(10).U16(10).U16(10).U16(10).U16(10).U16(b.Hp).U16(b.HpMax)
+			return w.U32(b.Id).U8(0).Str(b.Name).U8(b.Type).U16(b.Level).U16(10).U16(10).U16(10).U16(10).U16(10).U16(b.Hp).U16(b.HpMax)
 				.U32(0).U64(0).U16(50).U16(0).U16(10).U16(0).U16(0).U8(0).U16(b.Status).U16(10).U16(10).U16(0).U16(0).U64(0).U64(100)
 				.U32(a.Guild?.Id ?? 0).U16(a.Title).U32(a.Today).U32(a.Total);
 		}
@@ -188,14 +188,14 @@ namespace GameServer
 		static W BoiShort(W w, Account a)
 		{
 			var b = a.Bro ?? new Bro { Name = "" };
-			return w.U32(b.Id).U8(0).Str(b.Name).U8(b.Type).U16(1).U16(b.Hp).U16(b.HpMax).U16(b.Status).U16(10).U16(10).U16(0).U16(0)
+			return w.U32(b.Id).U8(0).Str(b.Name).U8(b.Type).U16(b.Level).U16(b.Hp).U16(b.HpMax).U16(b.Status).U16(10).U16(10).U16(0).U16(0)
 				.U32(a.Guild?.Id ?? 0).U16(a.Title).U32(a.Today).U32(a.Total);
 		}
 
 		static W InvRec(W w, Inv i) => w.U32(i.Id).U8(i.Type).U8(0).U8(i.W).U8(i.H).U8(0).U32(i.Data1);
 
 		W User(W w, Account a, int rank) =>
-			w.U32(a.Id).Str(a.Elder).U16(1).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(rank).U16(a.Title);
+			w.U32(a.Id).Str(a.Elder).U16(a.Level).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(rank).U16(a.Title);
 
 		// ---- the answers, one small handler per request family; any request not listed gets result 0 ----
 		public Game(StandInServer srv)
