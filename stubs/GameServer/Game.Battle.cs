@@ -53,6 +53,9 @@ namespace GameServer
 
 		static void Earn(Ctx x, long gold) { x.A.Gold += gold; MoneyPush(x, gold); }
 
+		// EXP won by the player's elder (elder) or brother, as the answer that reports it says.
+		void GainExp(Ctx x, bool elder, uint exp) { if (elder) x.A.Exp += exp; else if (x.A.Bro != null) x.A.Bro.Exp += exp; }
+
 		// A new brother is met by the newest other player's brother: a revenge mission, an enemy and a revenge-log line.
 		void Rivals(Account a)
 		{
