@@ -57,6 +57,7 @@ public static class Program
 					break;
 				case "screen":
 					foreach (var c in StandIn.LastFrameControls) Console.WriteLine("  " + c);
+					foreach (var c in Shown()) Console.WriteLine("  " + c);
 					break;
 				case "until":
 					Until(rest, seen);
@@ -88,6 +89,29 @@ public static class Program
 		catch (Exception e) { Debug.LogException(e); }	// as the frame loop does: one fault does not stop the run
 	}
 
+	// What NGUI shows (its stand-in draws nothing): each active label's text and sprite's name, and each active object
+	// with onClick by the path `tap` finds it by (the shortest that GameObject.Find takes to it).
+	static IEnumerable<string> Shown()
+	{
+		foreach (var c in UnityEngine.Object.FindObjectsOfType<Behaviour>().Where(Shows))
+			if (c is UILabel l) yield return "UILabel " + l.name + (l.text == "" ? "" : " \"" + l.text + "\"");
+			else if (c is UISprite s) yield return "UISprite " + s.name + (string.IsNullOrEmpty(s.spriteName) ? "" : " [" + s.spriteName + "]");
+			else if (c is UIEventListener e && e.onClick != null)
+			{
+				string path = e.name;
+				for (var t = e.transform.parent; GameObject.Find(path) != e.gameObject && t != null; t = t.parent) path = t.name + "/" + path;
+				if (GameObject.Find(path) != e.gameObject) path = "/" + path;
+				if (GameObject.Find(path) == e.gameObject) yield return "Tap " + path;
+			}
+	}
+	// Active as the game shows it: the component enabled, its object and every parent active.
+	static bool Shows(Behaviour c)
+	{
+		if (!c.enabled) return false;
+		for (var t = c.transform; t != null; t = t.parent) if (!t.gameObject.active) return false;
+		return true;
+	}
+
 	static void Until(string rest, List<string> seen)
 	{
 		int max = 3000;
@@ -100,7 +124,8 @@ public static class Program
 			Frame();
 			bool found;
 			lock (seen) found = seen.Skip(start).Any(l => l.Contains(rest));
-			found = found || StandIn.LastFrameControls.Any(c => (c.Text ?? "").Contains(rest));
+			found = found || StandIn.LastFrameControls.Any(c => (c.Text ?? "").Contains(rest))
+				|| UnityEngine.Object.FindObjectsOfType<UILabel>().Any(l => l.text.Contains(rest) && Shows(l));
 			if (found) { Console.WriteLine("[start] until: \"" + rest + "\" after " + f + " frames"); return; }
 		}
 		Console.WriteLine("[start] until: \"" + rest + "\" not seen in " + max + " frames");

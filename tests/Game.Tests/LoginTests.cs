@@ -33,6 +33,8 @@ public class LoginTests
 		Assert.Contains("until: \"[scene] LoadBrother\" after", o);
 		Assert.Contains("[UI/Main_UI/main_button_mission]", o);	// the home HUD
 		Assert.DoesNotContain("tap: no active object", o);	// the top bar's switch to the status bar
+		foreach (string label in new[] { "UserNameTxt \"Elder1\"", "SisterNameTxt \"Bro1\"", "UserLevelTxt \"5\"", "SisterLevelTxt \"1\"", "UserGoldTxt \"1,000\"" })
+			Assert.Contains("UILabel " + label, o);	// the status bar (FCNGUITopStatus)
 		Assert.DoesNotContain("[Exception]", o);
 		Assert.Contains(NEWCHAR, run.Server.Received);
 		Assert.Contains(STARTGAME, run.Server.Received);
