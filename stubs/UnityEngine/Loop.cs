@@ -185,16 +185,21 @@ namespace UnityEngine
 				foreach (Coroutine c in b.m_Coroutines.ToArray())
 					if (c.m_Frame != Time.frameCount && !b.m_Destroyed && b.gameObject.Live) c.Step();
 			Pass("LateUpdate");
+			// As Unity: OnGUI by the GUI.depth each script set in its last OnGUI, repaint (and layout) from the highest depth
+			// down, input from the lowest (the one on top) up, and an input event once used goes to no one below.
 			foreach (EventType t in Input.GuiEvents())
 			{
 				Event.Begin(t);
-				foreach (MonoBehaviour b in Running())
+				List<MonoBehaviour> order = Running().Where(b => FindMethod(b.GetType(), "OnGUI", 0) != null).OrderByDescending(b => b.m_GuiDepth).ToList();
+				if (t != EventType.Layout && t != EventType.Repaint) order.Reverse();
+				foreach (MonoBehaviour b in order)
 				{
+					if (Event.current.type == EventType.Used) break;
 					if (b.m_Destroyed || b.m_Doomed || !b.enabled || !b.gameObject.Live) continue;
-					MethodInfo mi = FindMethod(b.GetType(), "OnGUI", 0);
-					if (mi == null) continue;
 					GUI.BeginCall();
-					Call(b, mi, null);
+					GUI.depth = b.m_GuiDepth;
+					Call(b, FindMethod(b.GetType(), "OnGUI", 0), null);
+					b.m_GuiDepth = GUI.depth;
 				}
 			}
 			RunDestroys();

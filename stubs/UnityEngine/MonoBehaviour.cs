@@ -8,6 +8,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool m_Awoken, m_Started;
+		internal int m_GuiDepth;	// the GUI.depth its last OnGUI left
 		internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
 		public static void print(object message) { Debug.Log(message); }
