@@ -5,14 +5,6 @@ using UnityEngine;
 
 public static class IABAndroid
 {
-	static string s_PaidForTest;
-
-	// Tests only: the next purchase of this product answers paid, once.
-	public static void MarkNextPurchasePaidForTest(string productId)
-	{
-		s_PaidForTest = productId;
-	}
-
 	public static void init(string publicKey)
 	{
 	}
@@ -26,19 +18,7 @@ public static class IABAndroid
 	public static void purchaseProduct(object[] args)
 	{
 		string productId = args.Length > 0 ? Convert.ToString(args[0]) : "";
-		if (s_PaidForTest != null && s_PaidForTest == productId)
-		{
-			s_PaidForTest = null;
-			IABAndroidManager.Post(() =>
-			{
-				IABAndroidManager.purchaseSignatureVerifiedEvent?.Invoke("{\"productId\":\"" + productId + "\",\"test\":true}", "test");
-				IABAndroidManager.purchaseSucceededEvent?.Invoke(productId);
-			});
-		}
-		else
-		{
-			IABAndroidManager.Post(() => IABAndroidManager.purchaseFailedEvent?.Invoke(productId));
-		}
+		IABAndroidManager.Post(() => IABAndroidManager.purchaseFailedEvent?.Invoke(productId));
 	}
 }
 

@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal bool m_Destroyed, m_Doomed;
 		string m_Name = "";
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
-		public int GetInstanceID() { return m_Id; }
 		internal Object CloneAsset() { Object c = (Object)MemberwiseClone(); c.m_Id = ++s_NextId; return c; }
 
 		static bool IsNull(Object o) { return (object)o == null || o.m_Destroyed; }

@@ -151,8 +151,8 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
+	// Named by the game's using directives only.
 	public static class SceneManager
 	{
-		public static void LoadScene(string name) { Application.LoadLevel(name); }
 	}
 }
