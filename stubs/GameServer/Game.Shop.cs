@@ -15,6 +15,7 @@ namespace GameServer
 		static readonly ushort[] Prizes = { 1010, 1005, 1002 };	// lucky card and box prizes, in turn
 		static readonly uint[] GuideRewards = { 0, 0, 0, 0, 0, 0, 0, 0, 100, 200, 300 };	// gold for guide missions 1-11 (XMLData/GuideMissionTemplate.txt)
 		const int MarketPage = 15;
+		const byte Normal = 0;	// every item's grade (its m_bData[0]), as ItemRec sends it
 		const string CashShopPage = "http://127.0.0.1/naram";	// web shop the recharge opens; nothing is ever paid
 		readonly List<Listing> market = new List<Listing>();
 		readonly HashSet<Account> luckyTaken = new HashSet<Account>();
@@ -37,11 +38,12 @@ namespace GameServer
 		{
 			H["EC_SEARCHTRADEITEM"] = x =>
 			{
-				byte type = x.R.U8(), itemType = x.R.U8(); x.R.U8(); x.R.U16(); x.R.U16(); int page = Math.Max((int)x.R.U8(), 1);
+				byte type = x.R.U8(), itemType = x.R.U8(), grade = x.R.U8(); ushort low = x.R.U16(), high = x.R.U16(); int page = Math.Max((int)x.R.U8(), 1);
 				var mine = market.Where(l => l.Seller == x.A).ToList();
 				var my = x.Also(MyMarketList).U16(mine.Count);
 				mine.ForEach(l => ListingRec(my, l));
-				var found = market.Where(l => l.Market == type && (itemType == 255 || Tpl(l.It.Ref).Type == itemType)).ToList();
+				var found = market.Where(l => l.Market == type && (itemType == 255 || Tpl(l.It.Ref).Type == itemType) && (grade == 255 || grade == Normal)
+					&& Tables.Row("ItemTemplate", l.It.Ref).Num("m_wLevel") is long lv && lv >= low && lv <= high).ToList();
 				var shown = found.Skip((page - 1) * MarketPage).Take(MarketPage).ToList();
 				x.W.U8(type).U16(found.Count).U16((page - 1) * MarketPage).U8(shown.Count).U16(shown.Count);
 				shown.ForEach(l => ListingRec(x.W, l));
@@ -109,6 +111,15 @@ namespace GameServer
 			};
 			// the web-shop path: the client opens the page with these; no naram is credited
 			H["IF_PREPARECASHRECHARGE"] = x => x.W.U8(0).U32(x.A.Key).U8(1).U16(x.R.U16()).Str(CashShopPage).U16(1);
+		}
+
+		// Gold an item sells for, by the game's rule (Item.GetSellCost): a quarter of its cost, times the amount only for a
+		// use-up item (ItemTemplate.CanUseUpItem), at least 1.
+		static long SellCost(Item it)
+		{
+			var t = Tables.Row("ItemTemplate", it.Ref); long type = t.Num("m_bType"), cost = t.Num("m_dwCost");
+			bool useUp = type >= 50 && type < 100 || type == 150 && t.Num("m_bKind") != 12 || type == 120;
+			return Math.Max(useUp ? cost * it.Amount / (t.Num("m_wAmount") * 4) : cost / 4, 1);
 		}
 
 		// The item goes into the first free sack slot, under the same id.

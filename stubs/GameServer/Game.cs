@@ -337,7 +337,7 @@ namespace GameServer
 				var inv = x.A.Invs.Find(i => i.Id == invId);
 				if (inv == null || !inv.Items.TryGetValue(pos, out var it) || it.Id != itemId) { x.W.U8(1).U32(invId).U32(x.A.Cash).U8(pos); return; }
 				inv.Items.Remove(pos);
-				long gain = Math.Max(Tpl(it.Ref).Price * it.Amount / 4, 1);	// a quarter, as Item.GetSellCost shows it
+				long gain = SellCost(it);
 				x.A.Gold += gain;
 				MoneyPush(x, gain);
 				x.W.U8(0).U32(invId).U32(x.A.Cash).U8(pos);

@@ -9,6 +9,8 @@ public class ShopTests
 	// Shop spots (GUI coords): left tabs gold / market / naram / star, first and second shop slot, the buy button and the
 	// confirm popup's OK; bag tabs (weapons, consumables), first bag slot, the sell / list button; a message popup's OK.
 	const string Market = "tap MarketButton\nframes 30\n", Gold = "click 26 108\nframes 5\n", Individual = "click 26 178\nframes 30\n";
+	// The player market's search form (its level fields at 180,235 and 280,235; the same button then searches).
+	const string Search = "click 105 442\nframes 10\n";
 	const string Buy = "click 324 442\nframes 40\nclick 435 341\n", CloseMessage = "frames 40\nclick 509 341\nframes 60\n";
 	const string BagWeapons = "click 461 100\nframes 5\n", BagFirst = "click 490 164\nframes 3\n", SellButton = "click 594 442\nframes 40\n";
 
@@ -21,11 +23,15 @@ public class ShopTests
 	public void GoldShopBuysAndSellsAndRefusesWhatTheGoldCannotPay()
 	{
 		using var run = new GameRun();
-		string o = run.Play(LoginTests.LoginScript + Market + Gold + "click 120 164\nframes 3\n" + Buy + "until CharacterObject_225 600\n" + CloseMessage
-			+ BagWeapons + BagFirst + SellButton + "click 435 341\nuntil CharacterObject_228 600\n" + CloseMessage
+		// the bag one page on: the two Weapon Stones (not a use-up item) sell for what the bag shows, 25, not 2 x 25
+		const string Cap = "click 157 100\nframes 5\nclick 120 164\nframes 3\n" + Buy;
+		string o = run.Play(LoginTests.LoginScript + Market + Gold + "click 743 173\nframes 5\n" + BagFirst + "screen\n" + SellButton
+			+ "click 435 341\nuntil CharacterObject_228 600\n" + CloseMessage
 			+ SellButton	// nothing selected: no sell button, no request
-			+ "click 157 100\nframes 5\nclick 324 164\nframes 3\n" + Buy + "until CharacterObject_225 600\n" + CloseMessage	// backpack, 800
-			+ "click 91 100\nframes 5\nclick 222 164\nframes 3\n" + Buy + "until UICommunity_67 300\n");	// iron sword, 500 > 125 left
+			+ "click 157 100\nframes 5\nclick 324 164\nframes 3\n" + Buy + "until CharacterObject_225 600\n" + CloseMessage	// backpack, 800: 225 left
+			+ Cap + "until CharacterObject_225 600\n" + CloseMessage + Cap + "until UICommunity_67 300\n");	// leather cap, 120: 105 left, too few for another
+		Assert.Contains("Label (445,192 90x25) \"Weapon \"", o);
+		Assert.Contains("Label (460,169 90x25) \"25\"", o);
 		Assert.Contains("until: \"CharacterObject_228\" after", o);
 		Assert.Contains("until: \"UICommunity_67\" after", o);
 		Assert.Equal("2", Count(run, BUYITEM));
@@ -41,8 +47,10 @@ public class ShopTests
 			+ "click 500 442\nframes 45\nclick 300 120\nframes 3\nclick 415 416\nuntil CharacterObject_245 600\n" + CloseMessage + List, "seller");
 		// the same data folder keeps the world the seller picked, so the buyer goes straight to the brother form
 		string buyer = run.Play(LoginTests.SignIn + LoginTests.NewBrother("Elder2", "Bro2") + LoginTests.Home
-			+ Market + Individual + "until Elder1 300\nframes 5\nclick 200 160\nframes 3\n" + Buy + "until CharacterObject_250 600\n", "buyer");
+			+ Market + Individual + "until Elder1 300\n" + Search + "click 207 250\ntype 2\nframes 3\nclick 105 442\nuntil StringManager_45 300\n"	// levels 2-10: the level-1 sword is left out
+			+ Search + "click 207 250\ntype 1\nframes 3\nclick 105 442\nuntil Elder1 300\nframes 5\nclick 200 160\nframes 3\n" + Buy + "until CharacterObject_250 600\n", "buyer");	// 1-10: found
 		Assert.Contains("until: \"CharacterObject_245\" after", seller);
+		Assert.Contains("until: \"StringManager_45\" after", buyer);	// the empty list
 		Assert.Contains("until: \"CharacterObject_250\" after", buyer);
 		Assert.Equal("2", Count(run, ADDMARKET));
 		Assert.Equal("1", Count(run, DELMARKET));
