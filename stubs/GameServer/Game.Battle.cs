@@ -10,14 +10,14 @@ namespace GameServer
 	sealed class Fight { public int Foe; }
 	sealed class Bounty { public uint Id; public Account On; public List<(Account By, uint Money)> By = new List<(Account, uint)>(); }
 	sealed class RevLog { public Account Who; public byte Type, Result; public DateTime Time = DateTime.Now; }
-	sealed class Evt { public uint Id; public ushort Tpl; public DateTime Time = DateTime.Now; }
+	sealed class Evt { public uint Id; public ushort Tpl; public string Name; public DateTime Time = DateTime.Now; }	// Name: whom a type-2 event met
 
 	sealed partial class Game
 	{
 		// AP is full again at each login; 40 pays one revenge attack. An elder of level 5 may choose schedule courses.
 		internal const ushort ApMax = 40, ElderLevel = 5;
 		internal const byte NpcTarget = 3, BrotherTarget = 2;	// Mission.m_bTargetType: MISSION_TARGET.NPC / TROOPER
-		internal const ushort SchedTime = 600, SchedStep = 300, FoundEvent = 4;	// a place's time; what a ping takes off it; its event
+		internal const ushort SchedTime = 600, SchedStep = 300;	// a place's time; what a ping takes off it
 		// Answers pushed before the one asked for.
 		const ushort SCHEDULELIST = 8741, SCHEDULETIME = 8769, UPDATESCHEDULE = 8473, SCHEDULERESULT = 8491, BROTHERSTATUS = 8489,
 			NEWEVENT = 8751, OBJECTLIFE = 8717, CHANGEAPINFO = 8481, MISSIONATTACK = 9487, SURVIVALRANKINFO = 8885;
@@ -71,6 +71,13 @@ namespace GameServer
 			a.RevLogs.Insert(0, new RevLog { Who = by, Type = 0, Result = 1 });
 		}
 
+		// The event of a place (0: none): the one whose m_wRoomID is the schedule template's room, as the client relates them.
+		static ushort PlaceEvent(ushort sched)
+		{
+			long room = Tables.Row("ScheduleTemplate", sched).Num("m_wRoomID");
+			return room == 0 ? (ushort)0 : Tables.Rows("EventTemplate").FirstOrDefault(kv => kv.Value.Num("m_wRoomID") == room).Key;
+		}
+
 		// A ping ends half of the running place; a place done brings its event and the next place, the last one the result.
 		void Tick(Ctx x)
 		{
@@ -79,13 +86,21 @@ namespace GameServer
 			if ((s.Remain -= SchedStep) > 0) { x.Also(SCHEDULETIME).U32(s.Id).U16(s.Remain); return; }
 			s.Status = 3;
 			x.Also(UPDATESCHEDULE).U8(0).U32(s.Id).U16(s.Tpl).U8(3);
-			var e = new Evt { Id = Next(), Tpl = FoundEvent }; a.Events.Add(e);
-			EvtRec(x.Also(NEWEVENT), e);
+			ushort ev = PlaceEvent(s.Tpl);
+			if (ev != 0)
+			{
+				var e = new Evt { Id = Next(), Tpl = ev };
+				// a type-2 event met someone ("$$b"): the newest other player's brother, as in Rivals
+				if (Tables.Row("EventTemplate", ev).Num("m_bType") == 2) e.Name = accounts.LastOrDefault(p => p != a && p.Bro != null)?.Bro.Name ?? "";
+				a.Events.Add(e);
+				var w = EvtRec(x.Also(NEWEVENT), e);
+				if (e.Name != null) w.Str(e.Name);
+			}
 			var next = a.Scheds.Find(p => p.Status == 0);
 			if (next != null) { next.Status = 1; x.Also(UPDATESCHEDULE).U8(0).U32(next.Id).U16(next.Tpl).U8(1); return; }
 			int n = a.Scheds.Count;
 			Earn(x, 20 * n);
-			x.Also(SCHEDULERESULT).U16(n).U16(0).U32(10 * n).U32(20 * n).U8(0).U32(n).T7(DateTime.Now);
+			x.Also(SCHEDULERESULT).U16(a.Scheds.Count(p => PlaceEvent(p.Tpl) != 0)).U16(0).U32(10 * n).U32(20 * n).U8(0).U32(n).T7(DateTime.Now);
 			a.Scheds.Clear(); a.Course = 0; a.Bro.Status = 0;
 			x.Also(BROTHERSTATUS).U8(0).U32(a.Bro.Id).U16(0).U16(0).U16(0).U16(0).U16(0).U8(0).U16(0);
 		}
@@ -120,7 +135,12 @@ namespace GameServer
 				x.W.U8(s != null ? 0 : 1).U32(id).U16(s?.Tpl ?? 0);
 			};
 			H["IF_SCHEDULELIST"] = x => Scheds(x.W, x.A);
-			H["IF_EVENTLIST"] = x => { x.W.U16(x.A.Events.Count); x.A.Events.ForEach(e => EvtRec(x.W, e)); x.W.U16(0); };
+			H["IF_EVENTLIST"] = x =>
+			{
+				x.W.U16(x.A.Events.Count); x.A.Events.ForEach(e => EvtRec(x.W, e));
+				var met = x.A.Events.FindAll(e => e.Name != null);
+				x.W.U16(met.Count); met.ForEach(e => x.W.U32(e.Id).Str(e.Name));	// the names of the type-2 events
+			};
 			// ---- missions: opened, persuaded, threatened (it fights back), attacked, checked, won or lost ----
 			H["IF_MISSIONLIST"] = x => { x.W.U16(0).U16(x.A.Missions.Count); x.A.Missions.ForEach(m => MisRec(x.W, m)); };
 			H["IF_UPDATEMISSION"] = x =>
