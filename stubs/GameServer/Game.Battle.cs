@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 
 namespace GameServer
 {
@@ -28,11 +29,18 @@ namespace GameServer
 
 		static int FoeHp(int level) => 100 + 30 * level;	// the client's fallback for a foe of that level (balance table)
 
-		static W MisRec(W w, Mis m)
+		// A mission's AP: MissionTemplate m_wUseAp, 5 where the row has none (the client's default). The template holds no
+		// level, EXP or gold: those are its NPC's (NpcTemplate of m_wNpcType).
+		static ushort MisAp(Mis m) { long ap = Tables.Row("MissionTemplate", m.Tpl).Num("m_wUseAp"); return (ushort)(ap == 0 ? 5 : ap); }
+		static XElement MisNpc(Mis m) => Tables.Row("NpcTemplate", (ushort)Tables.Row("MissionTemplate", m.Tpl).Num("m_wNpcType"));
+
+		W MisRec(W w, Mis m)
 		{
 			w.U32(m.Id).U16(m.Tpl).U8(m.Type).U32(m.Target);
 			if (m.Type != NpcTarget) w.Str(m.Name);	// an NPC's name comes from the client's NPC table
-			return w.U16(1).U8(m.Status).U16(5).U16(0).U32(10).U32(50);
+			var npc = MisNpc(m);
+			ushort level = m.Type == NpcTarget ? (ushort)npc.Num("m_wLevel") : Find(m.Target)?.Bro?.Level ?? 1;
+			return w.U16(level).U8(m.Status).U16(MisAp(m)).U16(0).U32((uint)npc.Num("m_dwExp")).U32((uint)npc.Num("m_dwMoney"));
 		}
 
 		static W SchedRec(W w, Sched s) => w.U32(s.Id).U16(s.Tpl).U8(s.Status).U16(s.Remain).T6(s.Start);
@@ -152,20 +160,25 @@ namespace GameServer
 				switch (st)
 				{
 					case 0: to = 1; break;
-					case 1: to = 10; ap = 8; break;
-					case 2: to = 5; ap = 8; break;
-					case 3: case 4: to = 5; ap = 5; break;
-					case 5: to = 10; ap = 5; break;
+					case 1: to = 10; ap = 8; break;	// persuaded: the client's fixed 8
+					case 2: to = 5; ap = MisAp(m) + 3; break;	// threatened: the mission's AP + 3, as UIMission shows
+					case 3: case 4: to = 5; ap = MisAp(m); break;
+					case 5: to = 10; ap = MisAp(m); break;
 					case 9: case 10: to = st; break;
 					default: x.W.U8(6).U32(id).U8(st); return;	// not in a state for that
 				}
 				if (ap > 0) UseAp(x, ap);
 				m.Status = to;
-				if (to == 10) Earn(x, 50);
-				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				var rival = m.Type == NpcTarget ? null : Find(m.Target);
+				uint exp = (uint)MisNpc(m).Num("m_dwExp");
+				if (to == 10)
+				{
+					GainExp(x, true, st == 1 ? exp + exp * 30 / 100 : exp);	// persuading pays 30% more EXP, as the popup shows
+					Earn(x, MisNpc(m).Num("m_dwMoney"));
+				}
+				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				a.Fight = new Fight { Foe = rival?.Bro?.Hp ?? FoeHp(1) };
-				if (rival?.Bro != null) PowerRec(x.Also(MISSIONATTACK).U8(0).U32(m.Id).U32(10), rival.Bro).U8(0);	// a player's brother to fight
+				if (rival?.Bro != null) PowerRec(x.Also(MISSIONATTACK).U8(0).U32(m.Id).U32(exp), rival.Bro).U8(0);	// a player's brother to fight
 				x.W.U8(0).U32(id).U8(to).U16(a.Fight.Foe);
 			};
 			H["IF_DELMISSION"] = x => { uint id = x.R.U32(); x.W.U8(x.A.Missions.RemoveAll(p => p.Id == id) > 0 ? 0 : 1).U32(id); };

@@ -25,7 +25,7 @@ namespace GameServer
 		static readonly (ushort Id, byte Money, uint Cost)[] Costs = { (30001, 0, 500), (30003, 1, 10), (1, 1, 10), (2, 1, 20), (3, 1, 30) };	// then the naram shortcut of a mission (eCOST_ID)
 		const byte MaxEnhance = 5;
 		static readonly Dictionary<ushort, ushort> HpItems = new Dictionary<ushort, ushort> { [1010] = 50 };	// HP potion: HP restored
-		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the NPC template of that id
+		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the template's NPC
 		const uint StartGold = 1000, StartCash = 0;
 		// Failure codes sent (the client shows a popup for any non-zero code).
 		const byte NoGold = 2, BagFull = 3, NotFound = 3, BadName = 3, NameTaken = 11, HasChar = 21,
@@ -312,7 +312,7 @@ namespace GameServer
 			acc.Bro = new Bro { Id = Next(), Name = name, Type = type };
 			acc.Invs.Add(NewInv(1, 12, 1, acc.Bro.Id));	// brother equipment
 			acc.Invs.Add(NewInv(2, 6, 2, acc.Bro.Id));	// brother sack
-			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = MisId(acc), Tpl = t, Target = t });
+			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = MisId(acc), Tpl = t, Target = (uint)Tables.Row("MissionTemplate", t).Num("m_wNpcType") });
 			Rivals(acc);
 		}
 
