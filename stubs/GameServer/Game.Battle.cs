@@ -19,6 +19,11 @@ namespace GameServer
 		internal const ushort ApMax = 40, ElderLevel = 5;
 		internal const byte NpcTarget = 3, BrotherTarget = 2;	// Mission.m_bTargetType: MISSION_TARGET.NPC / TROOPER
 		internal const ushort SchedTime = 600, SchedStep = 300;	// a place's time; what a ping takes off it
+		// eREQUEST_TYPE, the kind of attack a revenge-log line shows: a revenge mission won (the challenge's accept reads
+		// UIMessage_6), an attack from the enemy list (its button reads UICommunity_49), a bounty taken (UICommunity_18).
+		const byte RqRevenge = 1, RqAmbush = 2, RqWanted = 3;
+		const byte ObjectTypeError = 4, AlreadyHostile = 21;	// MESSAGERESULT
+		const ushort UPDATEHOSTILE = 10001;	// RL_UPDATEHOSTILE_ACK, pushed when a reconcile is accepted
 		// Answers pushed before the one asked for.
 		const ushort SCHEDULELIST = 8741, SCHEDULETIME = 8769, UPDATESCHEDULE = 8473, SCHEDULERESULT = 8491, BROTHERSTATUS = 8489,
 			NEWEVENT = 8751, OBJECTLIFE = 8717, CHANGEAPINFO = 8481, MISSIONATTACK = 9487, SURVIVALRANKINFO = 8885;
@@ -44,6 +49,7 @@ namespace GameServer
 		}
 
 		static W SchedRec(W w, Sched s) => w.U32(s.Id).U16(s.Tpl).U8(s.Status).U16(s.Remain).T6(s.Start);
+		static W FoeRec(W w, Account f) => w.U32(f.Id).Str(f.Elder).U16(1000).U8(0).U32(0);
 		static W EvtRec(W w, Evt e) => w.U32(e.Id).U16(e.Tpl).U8(0).U32(0).U16(1).U16(0).U32(10).U32(20).T7(e.Time);
 		static W PowerRec(W w, Bro b) => w.U16(b.Level).U16(b.Hp).U16(b.HpMax).U16(b.Status).U16(10).U16(10).U16(0).U16(0);
 		static W BountyRec(W w, Bounty b)
@@ -68,15 +74,20 @@ namespace GameServer
 		void Rivals(Account a)
 		{
 			var r = accounts.LastOrDefault(p => p != a && p.Bro != null);
-			if (r == null) return;
-			a.Missions.Add(new Mis { Id = MisId(a), Tpl = 1, Type = BrotherTarget, Target = r.Bro.Id, Name = r.Bro.Name });
-			Attacked(a, r);
+			if (r != null) Revenge(a, r, RqAmbush);
 		}
 
-		static void Attacked(Account a, Account by)
+		// A player's brother beaten by another's: a revenge mission against the winner, as well as the attack recorded.
+		void Revenge(Account a, Account by, byte type)
 		{
-			if (!a.Foes.Contains(by)) a.Foes.Add(by);
-			a.RevLogs.Insert(0, new RevLog { Who = by, Type = 0, Result = 1 });
+			a.Missions.Add(new Mis { Id = MisId(a), Tpl = 1, Type = BrotherTarget, Target = by.Bro.Id, Name = by.Bro.Name });
+			Attacked(a, by, type);
+		}
+
+		void Attacked(Account victim, Account by, byte type)
+		{
+			if (!victim.Foes.Contains(by)) victim.Foes.Add(by);
+			victim.RevLogs.Insert(0, new RevLog { Who = by, Type = type, Result = 1 });
 		}
 
 		// The event of a place (0: none): the one whose m_wRoomID is the schedule template's room, as the client relates them.
@@ -175,6 +186,7 @@ namespace GameServer
 				{
 					GainExp(x, true, st == 1 ? exp + exp * 30 / 100 : exp);	// persuading pays 30% more EXP, as the popup shows
 					Earn(x, MisNpc(m).Num("m_dwMoney"));
+					if (rival?.Bro != null && a.Bro != null) Revenge(rival, a, RqRevenge);	// the beaten brother's player
 				}
 				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				a.Fight = new Fight { Foe = rival?.Bro?.Hp ?? FoeHp(1) };
@@ -199,7 +211,7 @@ namespace GameServer
 				x.W.U8(0).U8(kind).U32(id).U8(dead).U8(elderDead).U16(0);
 			};
 			// ---- enemies, revenge log, revenge attack ----
-			H["IF_HOSTILELIST"] = x => { x.W.U16(x.A.Foes.Count); x.A.Foes.ForEach(f => x.W.U32(f.Id).Str(f.Elder).U16(1000).U8(0).U32(0)); };
+			H["IF_HOSTILELIST"] = x => { x.W.U16(x.A.Foes.Count); x.A.Foes.ForEach(f => FoeRec(x.W, f)); };
 			H["IF_REVENGELOGLIST"] = x =>
 			{
 				x.W.U8(x.A.RevLogs.Count);
@@ -292,7 +304,8 @@ namespace GameServer
 				if (revenge) x.W.U8(9).U8(0).U32(0).U32(0).Str(""); else x.W.U8(9).U32(id);
 				return;
 			}
-			if (won) Attacked(rival, a); else Attacked(a, rival);
+			byte kind = revenge ? RqAmbush : RqWanted;
+			if (won) Attacked(rival, a, kind); else Attacked(a, rival, kind);
 			if (revenge)
 			{
 				var (w, l) = won ? (a, rival) : (rival, a);

@@ -16,7 +16,7 @@ namespace GameServer
 		{
 			w.U32(m.Id).U8(m.Type).U32(m.Ref).U32(m.From?.Id ?? 0).Str(m.From?.Elder ?? "").Str(m.Text).U8(m.Status).T7(m.Time);
 			if (m.Type == 10) w.U16(m.Item).U16(m.Amount);
-			return m.Type == 18 || m.Type == 21 ? w.U32(0) : w;
+			return m.Type == 18 || m.Type == 21 ? w.U32(m.Money) : w;
 		}
 
 		static W FriendRec(W w, Account f)
@@ -142,8 +142,47 @@ namespace GameServer
 			H["RL_VISITOTHERHOME"] = x => { uint id = x.R.U32(); var a = Find(id) ?? x.A; a.Today++; a.Total++; x.W.U32(id).U32(a.Today).U32(a.Total); };
 			H["RL_NEWPRAISE"] = x => { var to = Find(x.R.U32()); x.W.U8(to == null || to == x.A ? NotFound : 0).U8(1).U32(0); };	// type 1: the praiser's answer
 			H["RL_CHAT"] = x => x.W.U8(0).U8(1).Str(x.A.Elder).U32(x.A.Id).Str(DateTime.Now.ToString("HH:mm"));
-			H["RL_MAKEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
-			H["RL_UPDATEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
+			// enemies: one marked by name, one taken off the list (status 9, Hostile.HS_OUTED)
+			H["RL_MAKEHOSTILE"] = x =>
+			{
+				uint id = x.R.U32(); var t = Find(id, x.R.Str());
+				byte r = t?.Bro == null ? NotFound : t == x.A ? ObjectTypeError : x.A.Foes.Contains(t) ? AlreadyHostile : (byte)0;
+				if (r != 0) { x.W.U8(r).U32(t?.Id ?? id); return; }
+				x.A.Foes.Add(t);
+				FoeRec(x.W.U8(0), t);
+			};
+			H["RL_UPDATEHOSTILE"] = x =>
+			{
+				uint id = x.R.U32(); byte st = x.R.U8(); var f = x.A.Foes.Find(p => p.Id == id);
+				if (f == null) { x.W.U8(NotFound).U32(id); return; }
+				if (st == 9) x.A.Foes.Remove(f);
+				x.W.U8(0).U32(id).U8(st).U16(1000);
+			};
+			// reconcile: the offer (with its money, held until answered) reaches the enemy's inbox as message type 18
+			// (UIMessage); accepting (2) ends the enmity on both sides and pays the money, refusing (9) gives it back
+			H["IF_REQUESTMAKEUP"] = x =>
+			{
+				uint id = x.R.U32(), money = x.R.U32(); var f = x.A.Foes.Find(p => p.Id == id);
+				byte r = f == null ? NotFound : x.A.Gold < money ? NotEnoughMoney : (byte)0;
+				if (r != 0) { x.W.U8(r).U32(id).Str("").U32(0); return; }
+				if (money > 0) { x.A.Gold -= money; MoneyPush(x, money); }
+				f.Msgs.Add(new Msg { Id = Next(), Type = 18, From = x.A, Text = "", Money = money });
+				x.W.U8(0).U32(f.Id).Str(f.Elder).U32(f.Bro?.Id ?? 0);
+			};
+			H["IF_REPLYMAKEUP"] = x =>
+			{
+				uint id = x.R.U32(); byte st = x.R.U8(); var m = x.A.Msgs.Find(p => p.Id == id && p.Type == 18 && p.Status < 2);
+				if (m == null || st != 2 && st != 9) { x.W.U8(MsgNotExist).U32(id).U8(st); return; }
+				m.Status = st;
+				if (st == 2)
+				{
+					x.A.Foes.Remove(m.From); m.From.Foes.Remove(x.A);
+					if (m.Money > 0) Earn(x, m.Money);
+					After(x, UPDATEHOSTILE).U8(0).U32(m.From.Id).U8(9).U16(0);	// the client drops the enemy it holds
+				}
+				else m.From.Gold += m.Money;
+				x.W.U8(0).U32(id).U8(st);
+			};
 
 			// friends and messages: a request from one account is listed for the other
 			H["IF_MESSAGELIST"] = x => { x.W.U16(x.A.Msgs.Count); x.A.Msgs.ForEach(m => MsgRec(x.W, m)); };

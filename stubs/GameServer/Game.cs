@@ -37,7 +37,7 @@ namespace GameServer
 	sealed class Bro { public uint Id; public string Name; public byte Type; public ushort Hp = 100, HpMax = 100, Status, Level = 1; public uint Exp; }
 	sealed class Sched { public uint Id; public ushort Tpl, Remain = Game.SchedTime; public byte Status; public DateTime Start; }
 	sealed class Mis { public uint Id, Target; public ushort Tpl; public byte Status, Type = Game.NpcTarget; public string Name = ""; }
-	sealed class Msg { public uint Id, Ref; public byte Type, Status; public Account From; public string Text; public DateTime Time = DateTime.Now; public ushort Item, Amount; }
+	sealed class Msg { public uint Id, Ref, Money; public byte Type, Status; public Account From; public string Text; public DateTime Time = DateTime.Now; public ushort Item, Amount; }
 	sealed class Gift { public uint Id; public Account From, To; public ushort Ref; public byte Status; public DateTime Time = DateTime.Now; }
 	sealed class Post { public uint Id, Money; public Account From, To; public string Text; public byte Status; public bool Taken; public List<Item> Items = new List<Item>(); public DateTime Time = DateTime.Now; }
 	sealed class Cmt { public uint Id, Ref; public byte Type; public Account From; public string Text; public DateTime Time = DateTime.Now; }

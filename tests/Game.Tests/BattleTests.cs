@@ -85,6 +85,15 @@ public class BattleTests
 			Enemy + "click 363 419\nuntil CharacterObject_277 100\n", "p3");
 		Assert.Contains("until: \"[scene] InfoMode\" after", o3);
 		Assert.Contains("until: \"CharacterObject_277\" after", o3);
+		// the rival lost to Bro2 on Elder2's revenge mission: an enemy, a revenge mission against Bro2 and a third log line
+		var log = new System.Collections.Generic.List<string>();
+		run.Server.Log += s => { lock (log) log.Add(s); };
+		string o4 = run.Play("until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n" +
+			"tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nscreen\ntap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
+			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_TopRevengeLogLisgButton\nframes 60\n", "rival");
+		Assert.Contains("\"Elder2\"", o4);
+		Assert.DoesNotContain("tap: no active object", o4);
+		lock (log) Assert.Contains(log, l => l.EndsWith("IF_REVENGELOGLIST_ACK (97 bytes)"));	// 3 lines of 32 bytes (six-letter names)
 		Assert.Equal(1, Count(run, REVENGEATTACK));
 		Assert.Equal(1, Count(run, REVENGERESULT));
 		Assert.Equal(1, Count(run, MAKEWANTED));
