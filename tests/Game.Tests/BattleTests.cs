@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -86,7 +87,7 @@ public class BattleTests
 		Assert.Contains("until: \"[scene] InfoMode\" after", o3);
 		Assert.Contains("until: \"CharacterObject_277\" after", o3);
 		// the rival lost to Bro2 on Elder2's revenge mission: an enemy, a revenge mission against Bro2 and a third log line
-		var log = new System.Collections.Generic.List<string>();
+		var log = new List<string>();
 		run.Server.Log += s => { lock (log) log.Add(s); };
 		string o4 = run.Play("until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n" +
 			"tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nscreen\ntap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
