@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 
 namespace GameServer
 {
@@ -10,14 +11,19 @@ namespace GameServer
 	sealed class Fight { public int Foe; }
 	sealed class Bounty { public uint Id; public Account On; public List<(Account By, uint Money)> By = new List<(Account, uint)>(); }
 	sealed class RevLog { public Account Who; public byte Type, Result; public DateTime Time = DateTime.Now; }
-	sealed class Evt { public uint Id; public ushort Tpl; public DateTime Time = DateTime.Now; }
+	sealed class Evt { public uint Id; public ushort Tpl; public string Name; public DateTime Time = DateTime.Now; }	// Name: whom a type-2 event met
 
 	sealed partial class Game
 	{
 		// AP is full again at each login; 40 pays one revenge attack. An elder of level 5 may choose schedule courses.
 		internal const ushort ApMax = 40, ElderLevel = 5;
 		internal const byte NpcTarget = 3, BrotherTarget = 2;	// Mission.m_bTargetType: MISSION_TARGET.NPC / TROOPER
-		internal const ushort SchedTime = 600, SchedStep = 300, FoundEvent = 4;	// a place's time; what a ping takes off it; its event
+		internal const ushort SchedTime = 600, SchedStep = 300;	// a place's time; what a ping takes off it
+		// eREQUEST_TYPE, the kind of attack a revenge-log line shows: a revenge mission won (the challenge's accept reads
+		// UIMessage_6), an attack from the enemy list (its button reads UICommunity_49), a bounty taken (UICommunity_18).
+		const byte RqRevenge = 1, RqAmbush = 2, RqWanted = 3;
+		const byte ObjectTypeError = 4, AlreadyHostile = 21;	// MESSAGERESULT
+		const ushort UPDATEHOSTILE = 10001;	// RL_UPDATEHOSTILE_ACK, pushed when a reconcile is accepted
 		// Answers pushed before the one asked for.
 		const ushort SCHEDULELIST = 8741, SCHEDULETIME = 8769, UPDATESCHEDULE = 8473, SCHEDULERESULT = 8491, BROTHERSTATUS = 8489,
 			NEWEVENT = 8751, OBJECTLIFE = 8717, CHANGEAPINFO = 8481, MISSIONATTACK = 9487, SURVIVALRANKINFO = 8885;
@@ -28,14 +34,22 @@ namespace GameServer
 
 		static int FoeHp(int level) => 100 + 30 * level;	// the client's fallback for a foe of that level (balance table)
 
-		static W MisRec(W w, Mis m)
+		// A mission's AP: MissionTemplate m_wUseAp, 5 where the row has none (the client's default). The template holds no
+		// level, EXP or gold: those are its NPC's (NpcTemplate of m_wNpcType).
+		static ushort MisAp(Mis m) { long ap = Tables.Row("MissionTemplate", m.Tpl).Num("m_wUseAp"); return (ushort)(ap == 0 ? 5 : ap); }
+		static XElement MisNpc(Mis m) => Tables.Row("NpcTemplate", (ushort)Tables.Row("MissionTemplate", m.Tpl).Num("m_wNpcType"));
+
+		W MisRec(W w, Mis m)
 		{
 			w.U32(m.Id).U16(m.Tpl).U8(m.Type).U32(m.Target);
 			if (m.Type != NpcTarget) w.Str(m.Name);	// an NPC's name comes from the client's NPC table
-			return w.U16(1).U8(m.Status).U16(5).U16(0).U32(10).U32(50);
+			var npc = MisNpc(m);
+			ushort level = m.Type == NpcTarget ? (ushort)npc.Num("m_wLevel") : Find(m.Target)?.Bro?.Level ?? 1;
+			return w.U16(level).U8(m.Status).U16(MisAp(m)).U16(0).U32((uint)npc.Num("m_dwExp")).U32((uint)npc.Num("m_dwMoney"));
 		}
 
 		static W SchedRec(W w, Sched s) => w.U32(s.Id).U16(s.Tpl).U8(s.Status).U16(s.Remain).T6(s.Start);
+		static W FoeRec(W w, Account f) => w.U32(f.Id).Str(f.Elder).U16(1000).U8(0).U32(0);
 		static W EvtRec(W w, Evt e) => w.U32(e.Id).U16(e.Tpl).U8(0).U32(0).U16(1).U16(0).U32(10).U32(20).T7(e.Time);
 		static W PowerRec(W w, Bro b) => w.U16(b.Level).U16(b.Hp).U16(b.HpMax).U16(b.Status).U16(10).U16(10).U16(0).U16(0);
 		static W BountyRec(W w, Bounty b)
@@ -60,15 +74,27 @@ namespace GameServer
 		void Rivals(Account a)
 		{
 			var r = accounts.LastOrDefault(p => p != a && p.Bro != null);
-			if (r == null) return;
-			a.Missions.Add(new Mis { Id = MisId(a), Tpl = 1, Type = BrotherTarget, Target = r.Bro.Id, Name = r.Bro.Name });
-			Attacked(a, r);
+			if (r != null) Revenge(a, r, RqAmbush);
 		}
 
-		static void Attacked(Account a, Account by)
+		// A player's brother beaten by another's: a revenge mission against the winner, as well as the attack recorded.
+		void Revenge(Account a, Account by, byte type)
 		{
-			if (!a.Foes.Contains(by)) a.Foes.Add(by);
-			a.RevLogs.Insert(0, new RevLog { Who = by, Type = 0, Result = 1 });
+			a.Missions.Add(new Mis { Id = MisId(a), Tpl = 1, Type = BrotherTarget, Target = by.Bro.Id, Name = by.Bro.Name });
+			Attacked(a, by, type);
+		}
+
+		void Attacked(Account victim, Account by, byte type)
+		{
+			if (!victim.Foes.Contains(by)) victim.Foes.Add(by);
+			victim.RevLogs.Insert(0, new RevLog { Who = by, Type = type, Result = 1 });
+		}
+
+		// The event of a place (0: none): the one whose m_wRoomID is the schedule template's room, as the client relates them.
+		static ushort PlaceEvent(ushort sched)
+		{
+			long room = Tables.Row("ScheduleTemplate", sched).Num("m_wRoomID");
+			return room == 0 ? (ushort)0 : Tables.Rows("EventTemplate").FirstOrDefault(kv => kv.Value.Num("m_wRoomID") == room).Key;
 		}
 
 		// A ping ends half of the running place; a place done brings its event and the next place, the last one the result.
@@ -79,13 +105,21 @@ namespace GameServer
 			if ((s.Remain -= SchedStep) > 0) { x.Also(SCHEDULETIME).U32(s.Id).U16(s.Remain); return; }
 			s.Status = 3;
 			x.Also(UPDATESCHEDULE).U8(0).U32(s.Id).U16(s.Tpl).U8(3);
-			var e = new Evt { Id = Next(), Tpl = FoundEvent }; a.Events.Add(e);
-			EvtRec(x.Also(NEWEVENT), e);
+			ushort ev = PlaceEvent(s.Tpl);
+			if (ev != 0)
+			{
+				var e = new Evt { Id = Next(), Tpl = ev };
+				// a type-2 event met someone ("$$b"): the newest other player's brother, as in Rivals
+				if (Tables.Row("EventTemplate", ev).Num("m_bType") == 2) e.Name = accounts.LastOrDefault(p => p != a && p.Bro != null)?.Bro.Name ?? "";
+				a.Events.Add(e);
+				var w = EvtRec(x.Also(NEWEVENT), e);
+				if (e.Name != null) w.Str(e.Name);
+			}
 			var next = a.Scheds.Find(p => p.Status == 0);
 			if (next != null) { next.Status = 1; x.Also(UPDATESCHEDULE).U8(0).U32(next.Id).U16(next.Tpl).U8(1); return; }
 			int n = a.Scheds.Count;
 			Earn(x, 20 * n);
-			x.Also(SCHEDULERESULT).U16(n).U16(0).U32(10 * n).U32(20 * n).U8(0).U32(n).T7(DateTime.Now);
+			x.Also(SCHEDULERESULT).U16(a.Scheds.Count(p => PlaceEvent(p.Tpl) != 0)).U16(0).U32(10 * n).U32(20 * n).U8(0).U32(n).T7(DateTime.Now);
 			a.Scheds.Clear(); a.Course = 0; a.Bro.Status = 0;
 			x.Also(BROTHERSTATUS).U8(0).U32(a.Bro.Id).U16(0).U16(0).U16(0).U16(0).U16(0).U8(0).U16(0);
 		}
@@ -120,7 +154,12 @@ namespace GameServer
 				x.W.U8(s != null ? 0 : 1).U32(id).U16(s?.Tpl ?? 0);
 			};
 			H["IF_SCHEDULELIST"] = x => Scheds(x.W, x.A);
-			H["IF_EVENTLIST"] = x => { x.W.U16(x.A.Events.Count); x.A.Events.ForEach(e => EvtRec(x.W, e)); x.W.U16(0); };
+			H["IF_EVENTLIST"] = x =>
+			{
+				x.W.U16(x.A.Events.Count); x.A.Events.ForEach(e => EvtRec(x.W, e));
+				var met = x.A.Events.FindAll(e => e.Name != null);
+				x.W.U16(met.Count); met.ForEach(e => x.W.U32(e.Id).Str(e.Name));	// the names of the type-2 events
+			};
 			// ---- missions: opened, persuaded, threatened (it fights back), attacked, checked, won or lost ----
 			H["IF_MISSIONLIST"] = x => { x.W.U16(0).U16(x.A.Missions.Count); x.A.Missions.ForEach(m => MisRec(x.W, m)); };
 			H["IF_UPDATEMISSION"] = x =>
@@ -132,20 +171,26 @@ namespace GameServer
 				switch (st)
 				{
 					case 0: to = 1; break;
-					case 1: to = 10; ap = 8; break;
-					case 2: to = 5; ap = 8; break;
-					case 3: case 4: to = 5; ap = 5; break;
-					case 5: to = 10; ap = 5; break;
+					case 1: to = 10; ap = 8; break;	// persuaded: the client's fixed 8
+					case 2: to = 5; ap = MisAp(m) + 3; break;	// threatened: the mission's AP + 3, as UIMission shows
+					case 3: case 4: to = 5; ap = MisAp(m); break;
+					case 5: to = 10; ap = MisAp(m); break;
 					case 9: case 10: to = st; break;
 					default: x.W.U8(6).U32(id).U8(st); return;	// not in a state for that
 				}
 				if (ap > 0) UseAp(x, ap);
 				m.Status = to;
-				if (to == 10) Earn(x, 50);
-				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				var rival = m.Type == NpcTarget ? null : Find(m.Target);
+				uint exp = (uint)MisNpc(m).Num("m_dwExp");
+				if (to == 10)
+				{
+					GainExp(x, true, st == 1 ? exp + exp * 30 / 100 : exp);	// persuading pays 30% more EXP, as the popup shows
+					Earn(x, MisNpc(m).Num("m_dwMoney"));
+					if (rival?.Bro != null && a.Bro != null) Revenge(rival, a, RqRevenge);	// the beaten brother's player
+				}
+				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				a.Fight = new Fight { Foe = rival?.Bro?.Hp ?? FoeHp(1) };
-				if (rival?.Bro != null) PowerRec(x.Also(MISSIONATTACK).U8(0).U32(m.Id).U32(10), rival.Bro).U8(0);	// a player's brother to fight
+				if (rival?.Bro != null) PowerRec(x.Also(MISSIONATTACK).U8(0).U32(m.Id).U32(exp), rival.Bro).U8(0);	// a player's brother to fight
 				x.W.U8(0).U32(id).U8(to).U16(a.Fight.Foe);
 			};
 			H["IF_DELMISSION"] = x => { uint id = x.R.U32(); x.W.U8(x.A.Missions.RemoveAll(p => p.Id == id) > 0 ? 0 : 1).U32(id); };
@@ -166,7 +211,7 @@ namespace GameServer
 				x.W.U8(0).U8(kind).U32(id).U8(dead).U8(elderDead).U16(0);
 			};
 			// ---- enemies, revenge log, revenge attack ----
-			H["IF_HOSTILELIST"] = x => { x.W.U16(x.A.Foes.Count); x.A.Foes.ForEach(f => x.W.U32(f.Id).Str(f.Elder).U16(1000).U8(0).U32(0)); };
+			H["IF_HOSTILELIST"] = x => { x.W.U16(x.A.Foes.Count); x.A.Foes.ForEach(f => FoeRec(x.W, f)); };
 			H["IF_REVENGELOGLIST"] = x =>
 			{
 				x.W.U8(x.A.RevLogs.Count);
@@ -259,7 +304,8 @@ namespace GameServer
 				if (revenge) x.W.U8(9).U8(0).U32(0).U32(0).Str(""); else x.W.U8(9).U32(id);
 				return;
 			}
-			if (won) Attacked(rival, a); else Attacked(a, rival);
+			byte kind = revenge ? RqAmbush : RqWanted;
+			if (won) Attacked(rival, a, kind); else Attacked(a, rival, kind);
 			if (revenge)
 			{
 				var (w, l) = won ? (a, rival) : (rival, a);

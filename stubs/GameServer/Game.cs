@@ -25,7 +25,7 @@ namespace GameServer
 		static readonly (ushort Id, byte Money, uint Cost)[] Costs = { (30001, 0, 500), (30003, 1, 10), (1, 1, 10), (2, 1, 20), (3, 1, 30) };	// then the naram shortcut of a mission (eCOST_ID)
 		const byte MaxEnhance = 5;
 		static readonly Dictionary<ushort, ushort> HpItems = new Dictionary<ushort, ushort> { [1010] = 50 };	// HP potion: HP restored
-		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the NPC template of that id
+		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the template's NPC
 		const uint StartGold = 1000, StartCash = 0;
 		// Failure codes sent (the client shows a popup for any non-zero code).
 		const byte NoGold = 2, BagFull = 3, NotFound = 3, BadName = 3, NameTaken = 11, HasChar = 21,
@@ -37,7 +37,7 @@ namespace GameServer
 	sealed class Bro { public uint Id; public string Name; public byte Type; public ushort Hp = 100, HpMax = 100, Status, Level = 1; public uint Exp; }
 	sealed class Sched { public uint Id; public ushort Tpl, Remain = Game.SchedTime; public byte Status; public DateTime Start; }
 	sealed class Mis { public uint Id, Target; public ushort Tpl; public byte Status, Type = Game.NpcTarget; public string Name = ""; }
-	sealed class Msg { public uint Id, Ref; public byte Type, Status; public Account From; public string Text; public DateTime Time = DateTime.Now; public ushort Item, Amount; }
+	sealed class Msg { public uint Id, Ref, Money; public byte Type, Status; public Account From; public string Text; public DateTime Time = DateTime.Now; public ushort Item, Amount; }
 	sealed class Gift { public uint Id; public Account From, To; public ushort Ref; public byte Status; public DateTime Time = DateTime.Now; }
 	sealed class Post { public uint Id, Money; public Account From, To; public string Text; public byte Status; public bool Taken; public List<Item> Items = new List<Item>(); public DateTime Time = DateTime.Now; }
 	sealed class Cmt { public uint Id, Ref; public byte Type; public Account From; public string Text; public DateTime Time = DateTime.Now; }
@@ -312,7 +312,7 @@ namespace GameServer
 			acc.Bro = new Bro { Id = Next(), Name = name, Type = type };
 			acc.Invs.Add(NewInv(1, 12, 1, acc.Bro.Id));	// brother equipment
 			acc.Invs.Add(NewInv(2, 6, 2, acc.Bro.Id));	// brother sack
-			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = MisId(acc), Tpl = t, Target = t });
+			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = MisId(acc), Tpl = t, Target = (uint)Tables.Row("MissionTemplate", t).Num("m_wNpcType") });
 			Rivals(acc);
 		}
 
@@ -337,7 +337,7 @@ namespace GameServer
 				var inv = x.A.Invs.Find(i => i.Id == invId);
 				if (inv == null || !inv.Items.TryGetValue(pos, out var it) || it.Id != itemId) { x.W.U8(1).U32(invId).U32(x.A.Cash).U8(pos); return; }
 				inv.Items.Remove(pos);
-				long gain = Math.Max(Tpl(it.Ref).Price * it.Amount / 4, 1);	// a quarter, as Item.GetSellCost shows it
+				long gain = SellCost(it);
 				x.A.Gold += gain;
 				MoneyPush(x, gain);
 				x.W.U8(0).U32(invId).U32(x.A.Cash).U8(pos);
