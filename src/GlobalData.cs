@@ -94,7 +94,7 @@ public static partial class GlobalData
 	public static bool g_flagOptimization		= false;
 	public static byte g_bBgmVolume				= 10;
 	public static byte g_bEffectVolume			= 10;
-	public static byte g_nQualityOption			= (byte)QualityType.QT_High;
+	public static byte g_nQualityOption			= (byte)PlayerPrefs.GetInt("QualityOption", (int)QualityType.QT_High);	// as SaveQualityOption left it
 
 	public static bool g_BLoaded;
 	public static bool g_flagInGame;

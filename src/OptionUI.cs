@@ -201,35 +201,35 @@ public class OptionUI : FCPopUpUI
 
     protected void ImageLoad()
     {
-        m_TexSoundTap               = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_sound");
-        m_TexSoundTapEffect         = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_sound_effect");
-        m_TexMessageTap             = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_push");
-        m_TexMessageTapEffect       = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_push_effect");
-        m_TexOptimizationTap        = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_optimize");
-        m_TexOptimizationTapEffect  = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_optimize_effect");
+        m_TexSoundTap               = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_sound", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexSoundTapEffect         = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_sound_effect", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexMessageTap             = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_push", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexMessageTapEffect       = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_push_effect", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexOptimizationTap        = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_optimize", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexOptimizationTapEffect  = VALRERENAtlasManager.Instance.getVALRERENSprite("option_top_optimize_effect", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
 
         /// <summary>
         /// ShowPad & Optimization button
         /// </summary>
         /// 
-        m_TexOptionOnBtn            = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check_yes");
-        m_TexOptionOffBtn           = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check");
+        m_TexOptionOnBtn            = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check_yes", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexOptionOffBtn           = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
 
         /// <summary>
         /// Sound
         /// </summary>
         /// 
         
-        m_TexVolumeDownArrow_effect = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_left_effect");
-        m_TexVolumeDownArrow        = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_left");
-        m_TexVolumeUpArrow_effect   = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_right_effect");
-        m_TexVolumeUpArrow          = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_right");
-        m_TexVolumeStick            = VALRERENAtlasManager.Instance.getVALRERENSprite("button_S_effect");
-        m_TexVolumeStickBackground  = VALRERENAtlasManager.Instance.getVALRERENSprite("Frame_Bg_alpha_2");
+        m_TexVolumeDownArrow_effect = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_left_effect", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexVolumeDownArrow        = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_left", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexVolumeUpArrow_effect   = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_right_effect", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexVolumeUpArrow          = VALRERENAtlasManager.Instance.getVALRERENSprite("movebutton_right", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexVolumeStick            = VALRERENAtlasManager.Instance.getVALRERENSprite("button_S_effect", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexVolumeStickBackground  = VALRERENAtlasManager.Instance.getVALRERENSprite("Frame_Bg_alpha_2", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
 
 
-        m_TexOnBtn                  = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check_yes");
-        m_TexOffBtn                 = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check");
+        m_TexOnBtn                  = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check_yes", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
+        m_TexOffBtn                 = VALRERENAtlasManager.Instance.getVALRERENSprite("login_id_check", VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Option);
     }
 
     protected void OnGUI()
