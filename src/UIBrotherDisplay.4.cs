@@ -5,9 +5,9 @@ public partial class UIBrotherDisplay
 	//--------------------------------------inform결과--------------------------------------//
 	public void OnViewResultBeBrother()
 	{
-		// The panel is built only while the remembered UI scene is the schedule. In any other
+		// The panel is built only while the remembered UI scene is the home view. In any other
 		// scene this returns without creating or showing anything.
-		if( SingleTon.MyChar.UIModeMemoriedScene != (byte)eUIMM_Mode.SCHEDULE ) return;
+		if( SingleTon.MyChar.UIModeMemoriedScene != (byte)eUIMM_Mode.BASIC ) return;
 		//////////////////GUI띄우기///////////////////
 		if (m_pResultRSGuiMgr.GetCount() > 0)
 		{
@@ -194,7 +194,7 @@ public partial class UIBrotherDisplay
 	{
 		// This has the same scene guard as the caller, because it is also called on its own to
 		// refresh the gauge.
-		if( SingleTon.MyChar.UIModeMemoriedScene != (byte)eUIMM_Mode.SCHEDULE ) return;
+		if( SingleTon.MyChar.UIModeMemoriedScene != (byte)eUIMM_Mode.BASIC ) return;
 		
 		ushort BrotherAngel = SingleTon.m_Brother.m_BrotherInfo.m_wAngel;		//0~200
 		ushort BrotherDevil = SingleTon.m_Brother.m_BrotherInfo.m_wDevil;		//0~200
