@@ -1938,6 +1938,7 @@ public class FCNGUIMission : FCNGUIBase
 	{
 		RevengeLogListAllClear();
 
+		NGUITools.SetActive(m_objRevengeLogSlotTemplate.gameObject, true);
 		for(int i = 0; i < pRevengeLogList.Count; ++i)
 		{
 			UIRevengeLogList refRecengeLogList = new UIRevengeLogList(m_Grid_RevengeLogList.gameObject, m_objRevengeLogSlotTemplate);
