@@ -173,7 +173,8 @@ public static class CONST
 	public enum eOBJECTINFO_OBJTYPE : byte { OOT_MONSTER = 1 }
 	public enum NOTICE_TYPE : byte { NT_NORMAL = 0, NT_SYSTEM = 1, NT_MISSION = 2 }
 	public enum eMISSION_LIST : ushort { MISSION_NO = 0 }
-	public enum eTUTORIAL_STEP : byte { TUTORIAL_STEP_28_MISSION_NEW = 28, TUTORIAL_STEP_29_MISSION_NEW = 29 }
+	// The tutorial's steps (0-10): 8 allows only the mission's Naram shortcut (FCNGUIMission.cs), whose answer moves it to 9.
+	public enum eTUTORIAL_STEP : byte { TUTORIAL_STEP_28_MISSION_NEW = 8, TUTORIAL_STEP_29_MISSION_NEW = 9 }
 	public enum eOBJECTLIFE_RESULT : byte { OR_NOT_ENOUGH_BAG = 1, OR_NOT_ENOUGH_DEPOSIT, OR_FORBID_USE_IN_TUTORIAL }
 	// Object type bytes of the IF_OBJECT* acks: 1 is the player's own character (OBJECTLIFE tests 1), 2 the brother.
 	public enum eOBJECTSTATUS_TYPE : byte { OT_ME = 1, OT_BROTHER = 2, OT_OTHER = 3 }

@@ -26,7 +26,7 @@ namespace GameServer
 		const byte MaxEnhance = 5;
 		static readonly Dictionary<ushort, ushort> HpItems = new Dictionary<ushort, ushort> { [1010] = 50 };	// HP potion: HP restored
 		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the NPC template of that id
-		const uint StartGold = 1000, StartCash = 0;
+		const uint StartGold = 1000, StartCash = 10;	// Naram, for an account that starts in the tutorial: what step 8's mission shortcut costs (cost 1)
 		// Failure codes sent (the client shows a popup for any non-zero code).
 		const byte NoGold = 2, BagFull = 3, NotFound = 3, BadName = 3, NameTaken = 11, HasChar = 21,
 			NoCash = 3, CashBagFull = 5, MsgNotExist = 14, AlreadyAdd = 7, NotFriend = 26, NotEnoughMoney = 34, SameName = 49, IsGuild = 50, StoreFail = 4;
@@ -117,7 +117,7 @@ namespace GameServer
 		{
 			var a = accounts.Find(p => p.Login == name);
 			if (a != null) return a;
-			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = StartCash, Tutorial = srv.FirstTutorialStep,
+			a = new Account { Id = Next(), Key = Next(), Login = name, Elder = name, Gold = StartGold, Cash = srv.FirstTutorialStep < 10 ? StartCash : 0, Tutorial = srv.FirstTutorialStep,
 				Guide = (ushort)(srv.FirstTutorialStep >= 10 ? 8 : 0) };	// guide missions 1-8 are the tutorial's
 			a.Invs.Add(NewInv(1, 12, 1, 0));	// elder equipment (slot = template m_bPos, up to 11)
 			a.Invs.Add(NewInv(2, 6, 6, 0));	// sack
