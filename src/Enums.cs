@@ -380,8 +380,7 @@ internal enum eUIMM_Mode : byte
 	OTHER_FRIEND,
 	
 	/// <summary>
-	/// NONE is the last member, so its value equals the number of modes in front of it, and the
-	/// enum is stored as a byte.
+	/// NONE's value equals the number of modes in front of it, and the enum is stored as a byte.
 	/// </summary>
 	NONE, SELECTING_BROTHER
 

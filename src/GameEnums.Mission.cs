@@ -63,7 +63,6 @@ public enum E_MISSION_TARGET_TYPE
 public enum eTARGET_TYPE
 {
 	ETT_BROTHER		= 2,
-	TT_CHARACTER	= 2,
 	ETT_MONSTER		= 4,	// not MISSION_TARGET.NPC: FCNGUIMission leaves these out of the mission list
 }
 

@@ -386,7 +386,7 @@ public partial class UIMission
     UIComponent _SurvivalRank_txt_userBestWinCountDate_static;
     UIComponent _SurvivalRank_down_txt_userBestWinCountDate;
     /// <summary>
-    /// Survival popup state: none, the wanted popup open, or that popup closing.
+    /// Survival popup state: none, or the popup asking whether to play survival open.
     /// </summary>
     eSurvivalPopUp _eSPU = eSurvivalPopUp.eSPU_None;
 

@@ -500,7 +500,7 @@ public class VALRERENAtlasManager
         eFNAN_LuckyCard,
 
         /// <summary>
-        /// Must stay last; it sizes the prefab path array and bounds UnLoadAllAtlas.
+        /// Must stay the highest value; it sizes the prefab path array and bounds UnLoadAllAtlas.
         /// </summary>
         eFNAN_Max,
         eS_Unknown = eFNAN_None,
