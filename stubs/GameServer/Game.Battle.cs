@@ -137,6 +137,10 @@ namespace GameServer
 					case 3: case 4: to = 5; ap = 5; break;
 					case 5: to = 10; ap = 5; break;
 					case 9: case 10: to = st; break;
+					case 20:	// the Naram shortcut: every mission is sent at level 1, so it costs what a normal mission does (cost 1)
+						uint cost = Costs.First(c => c.Id == 1).Cost;
+						if (a.Cash < cost) { x.W.U8(NoCash).U32(id).U8(st); return; }
+						a.Cash -= cost; x.Also(Ids.CASHINFO).U32(a.Cash); to = 10; break;
 					default: x.W.U8(6).U32(id).U8(st); return;	// not in a state for that
 				}
 				if (ap > 0) UseAp(x, ap);
