@@ -5,7 +5,7 @@ using Xunit;
 public class BattleTests
 {
 	const ushort MAKESCHEDULE = 8470, CANCELSCHEDULE = 8476, UPDATEMISSION = 8758, DELMISSION = 8760, OBJECTLIFE = 8716,
-		ATTACK = 9472, REVENGEATTACK = 9476, REVENGERESULT = 9478, MAKEWANTED = 8814, REVENGELOGLIST = 8824, WANTEDATTACK = 9480, WANTEDRESULT = 9482,
+		ATTACK = 9472, REVENGEATTACK = 9476, REVENGERESULT = 9478, MAKEWANTED = 8814, WANTEDATTACK = 9480, WANTEDRESULT = 9482,
 		SURVIVALRANKLIST = 8882, SURVIVALATTACK = 9492, SURVIVALRESULT = 9494;
 
 	// A new player reaches the home screen: the first of a run picks World 1 (later ones find it saved); the popup over
@@ -37,10 +37,12 @@ public class BattleTests
 			"tap CourseButton\nframes 3\ntap 1/SelectButton\nframes 3\ntap Explain_OKButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil CharacterObject_33 600\n" +
 			"tap ScheduleButton\nframes 5\ntap EventLogButton\nframes 5\ntap PopupCloseButton\nframes 3\ntap AllCancleButton\nframes 30\ntap HomeButton\nuntil CharacterObject_45 600\n" +
 			"tap ScheduleButton\nframes 5\ntap AllCancleButton\nframes 3\ntap PlaceListButton\nframes 5\ntap 2/SelectButton\nframes 3\ntap PopupCloseButton\nframes 3\n" +
-			"tap StartButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil 62% 2000\nuntil CharacterObject_54 1000\nscreen\n");
+			"tap StartButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil 62% 2000\nuntil CharacterObject_54 1000\nscreen\n" +
+			"tap ScheduleButton\nframes 5\ntap HomeButton\nframes 30\nscreen\n");	// home again after the day
 		foreach (string seen in new[] { "CharacterObject_36", "CharacterObject_33", "CharacterObject_45", "62%", "CharacterObject_54" })
 			Assert.Contains("until: \"" + seen + "\" after", o);
 		Assert.Contains("\"CharacterObject_136\"", o);	// the place's event
+		Assert.Contains("[UI/Main_UI/Frame_schedule_result]", o);	// the day's result panel (events, EXP, gold, alignment gauge)
 		Assert.Equal(3, Count(run, MAKESCHEDULE));
 		Assert.Equal(1, Count(run, CANCELSCHEDULE));
 	}
@@ -74,11 +76,11 @@ public class BattleTests
 		string o2 = run.Play(Login("Elder2", "Bro2", false) + Enemy + "click 363 419\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
 			"tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
 			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_WantedButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_97 600\n" +
-			"tap Revenge_TopRevengeLogLisgButton\nframes 100\ntap Revenge_TopRevengeListButton\nframes 5\n" +
+			"tap Revenge_TopRevengeLogLisgButton\nuntil Elder1[Lv 100\ntap Revenge_TopRevengeListButton\nframes 5\n" +
 			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_AttackButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close, "p2");
 		Assert.Contains("until: \"CharacterObject_97\" after", o2);	// the bounty posted
 		Assert.Contains("until: \"[scene] InfoMode\" after", o2);
-		Assert.Contains(REVENGELOGLIST, run.Server.Received);
+		Assert.Contains("until: \"Elder1[Lv\" after", o2);	// the log row: the rival's elder and level
 		// a third player takes the bounty from the board; then 30 AP are left, too few to hit back at an enemy (40)
 		string o3 = run.Play(Login("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\n" +
 			"tap WantedListSlotTemplate(Clone)\nframes 3\ntap PerformanceButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +

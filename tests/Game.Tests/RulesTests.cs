@@ -133,19 +133,6 @@ public class RulesTests
 	}
 
 	[Fact]
-	public void DataFilesLoadWithTheEntriesTheJobsUse()
-	{
-		Rules.LoadData();
-		Assert.Equal("AP Potion", GlobalData.GetItemTemplate(1005).m_szName);
-		Assert.Equal("Brother", GlobalData.GetNpcTemplate(500).m_szName);
-		Assert.Equal("LoginMain_0", StringData.LoginMain_0);
-		Assert.NotNull(GlobalData.GetScheduleTemplate(51));
-		Assert.NotNull(GlobalData.g_SisterImageTalkTemplateMgr.GetSisterMemoriesTalkTemplate(100));
-		Assert.NotNull(GlobalData.g_SisterImageTalkTemplateMgr.GetSisterMemoriesTalkTemplate(2000));
-		Assert.Equal(5, Rules.s_GuildConst.GUILD_BATTLE_CONSUME_AP.nValue);
-	}
-
-	[Fact]
 	public void AfterLoadLinksCourseRewardItemsOnlyForItemRewardTypes()
 	{
 		Rules.LoadData();

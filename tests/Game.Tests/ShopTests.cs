@@ -101,19 +101,4 @@ public class ShopTests
 		Assert.Equal("1", Count(run, SELECTANGELDEVIL));
 		Assert.Equal("3", Count(run, GUIDECOMPLETE));
 	}
-
-	[Fact]
-	public void TutorialStepFollowsTheFirstGuideMissionAndLocksTheTopMenu()
-	{
-		using var run = new GameRun();
-		run.Server.FirstTutorialStep = 0;	// a new player in the tutorial; guide mission 1 (use an AP potion) moves it to step 1
-		string o = run.Play(LoginTests.LoginScript + "frames 30\ntap InformationButton\nframes 40\nclick 659 100\nframes 10\n" + BagFirst
-			+ "click 569 442\nuntil CharacterObject_186 600\n" + CloseMessage + "frames 90\ntap btnNext\nframes 30\ntap btnNext\nframes 30\n"
-			+ "tap MarketButton\nframes 10\ntap MissionButton\nframes 30\n");
-		Assert.Contains("m_bTutorialStep : 0 From Server : 1", o);
-		Assert.DoesNotContain("named btnNext", o);	// the step-1 talk (100, then 101)
-		Assert.Contains("tap: no active object with onClick named MarketButton", o);	// only the mission button is left
-		Assert.DoesNotContain("named MissionButton", o);
-		Assert.Equal("1", Count(run, GUIDECOMPLETE));
-	}
 }

@@ -80,13 +80,20 @@ public class StatusTests
 	}
 
 	[Fact]
-	public void OptionsAreSetOnTheirTabsAndSavedToTheServer()
+	public void OptionsAreSetOnTheirTabsAndComeBackOnTheNextLogin()
 	{
 		using var run = new GameRun();
+		// the sound, push and optimization tabs; on the last, optimization on and low quality
 		string o = run.Play(Login + "click 747 454\nframes 20\n" +
 			"click 548 160\nframes 2\nclick 258 308\nframes 2\nclick 400 105\nframes 2\nclick 553 215\nframes 2\nclick 525 105\nframes 2\nclick 548 175\nframes 2\n" +
-			"until OptionUI_5 5\nclick 400 385\nframes 30\n");
+			"click 548 235\nuntil OptionUI_5 5\nclick 400 385\nframes 30\n");
 		Seen(o, "OptionUI_5");
-		Assert.Equal(1, Count(run, UPDATENEWOPTION));
+		Assert.DoesNotContain("VALRERENAtlasManager_6", o);	// each sprite of the popup is asked of its atlas
+		// the next login loads the low atlas, which holds every sprite the login, home and options look up
+		string again = run.Play(LoginTests.SignIn + LoginTests.Home + "click 747 454\nframes 20\nclick 400 385\nframes 30\n");
+		Assert.Contains("Add Atlas : NGUI/Atlas/Low/TotalLowNGUI/LowNGUIAtlas", again);
+		Assert.DoesNotContain("Has No Sprite", again);
+		Assert.DoesNotContain("VALRERENAtlasManager_6", again);
+		Assert.Equal(2, Count(run, UPDATENEWOPTION));
 	}
 }

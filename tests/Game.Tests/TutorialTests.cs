@@ -1,31 +1,40 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
-// The tutorial past its first steps (job 22) and the mission screen's naram shortcut when short of naram (jobs 10, 15).
+// The tutorial from its first step to its end (job 22) and the mission screen's naram shortcut when short of naram (jobs 10, 15).
 public class TutorialTests
 {
 	const ushort GUIDECOMPLETE = 8908, TUTORIALNEW = 8544, UPDATEMISSION = 8758, PREPARECASH = 8916;
 
 	[Fact]
-	public void TutorialMissionIsOnlyAttackedAndItsWinAndTheStepTalksCarryTheTutorialToStepFive()
+	public void TutorialRunsFromItsFirstStepToItsEndAndFreesTheTopMenu()
 	{
 		using var run = new GameRun();
-		run.Server.FirstTutorialStep = 0;	// guide mission 1 (an AP potion) sets step 1, guide mission 2 step 2; it clears on the won tutorial battle (step 3), 3 and 4 when their step talks end
-		string o = run.Play(LoginTests.LoginScript + "frames 30\ntap InformationButton\nframes 40\nclick 659 100\nframes 10\nclick 490 164\nframes 3\n"
-			+ "click 569 442\nuntil CharacterObject_186 600\nframes 40\nclick 509 341\nframes 60\ntap btnNext\nframes 30\ntap btnNext\nframes 30\n"
+		run.Server.FirstTutorialStep = 0;	// each guide mission's clear moves the step on: 1 an AP potion, 2 the won tutorial battle, 3 and 8 their talks,
+		// 4 the armour on, 5 the costume over it, 6 a schedule, 7 back home; step 8's mission Naram shortcut moves it to 9
+		string o = run.Play(LoginTests.SignIn + LoginTests.PickWorld + LoginTests.NewBrother("Elder1", "Bro1") + "until [scene] InfoMode 600\nframes 60\n"
+			+ "tap InformationButton\nframes 40\nclick 659 100\nframes 10\nclick 490 164\nframes 3\nclick 569 442\nuntil CharacterObject_186 600\nframes 40\nclick 509 341\n"
+			+ "frames 60\ntap btnNext\nframes 30\ntap btnNext\nframes 30\ntap MarketButton\nframes 3\n"
 			+ "tap MissionButton\nframes 30\ntap Mission_PersuadeButton\nframes 3\ntap Mission_AttackButton\nframes 3\ntap Main_SurvivalButton\nframes 3\n"
 			+ "tap PopUpOkButton\nuntil [scene] LoadBattleObject 600\nframes 60\nclick 424 416\nframes 40\n"
 			+ string.Concat(Enumerable.Repeat("click 736 336\nframes 30\n", 12)) + "until LoginMain_17 600\nframes 30\nclick 518 341\nuntil [scene] InfoMode 300\n"
-			+ "until From Server : 3 300\nframes 60\ntap btnNext\nuntil From Server : 4 300\nframes 60\ntap btnNext\nuntil From Server : 5 300\nframes 60\ntap btnNext\nframes 30\n");
-		Assert.Contains("m_bTutorialStep : 1 From Server : 2", o);
-		Assert.Contains("tap: no active object with onClick named Mission_PersuadeButton", o);	// the tutorial leaves only attack, then OK
-		Assert.Contains("tap: no active object with onClick named Main_SurvivalButton", o);
-		Assert.Contains("m_bMissionTutorialStep : 2", o);
+			+ "until From Server : 3 300\nframes 60\ntap btnNext\nuntil From Server : 4 300\nframes 60\ntap btnNext\nframes 30\n"
+			+ "tap InformationButton\nframes 40\nclick 479 442\nuntil From Server : 5 300\nframes 60\ntap btnNext\nframes 30\n"
+			+ "click 569 442\nframes 10\nclick 340 320\nuntil From Server : 6 300\nframes 60\ntap btnNext\nframes 30\n"
+			+ "tap ScheduleButton\nframes 30\ntap 2/SelectButton\nframes 3\ntap StartButton\nframes 3\ntap LastPopupOKButton\nuntil From Server : 7 600\nframes 60\ntap btnNext\nframes 30\n"
+			+ "tap HomeButton\nuntil From Server : 8 300\nframes 30\ntap btnNext\nframes 30\ntap MissionButton\nframes 60\ntap Mission_NaramButton\nuntil From Server : 9 300\n"
+			+ "frames 60\ntap btnNext\nuntil From Server : 10 300\nframes 30\ntap btnNext\nframes 30\ntap MarketButton\nframes 30\n");
+		Assert.Contains("m_bTutorialStep : 0 From Server : 1", o);
 		Assert.Contains("Mission ID : 2, eClearType : eGMCT_Mission, nData1 : 1", o);
-		Assert.Contains("until: \"From Server : 5\" after", o);
-		Assert.Equal(2, o.Split("tap: no active object").Length - 1);
-		Assert.Equal(5, run.Server.Received.Count(r => r == TUTORIALNEW));
-		Assert.Equal(4, run.Server.Received.Count(r => r == GUIDECOMPLETE));
+		Assert.Contains("Mission ID : 4, eClearType : eGMCT_Equip, nData1 : 1003", o);
+		Assert.Contains("m_bTutorialStep : 9 From Server : 10", o);
+		// every talk had its Next; locked were only the market (step 1: the mission button is left) and persuade and survival
+		// (step 2: attack, then OK), and the market no more at the end
+		Assert.Equal(new[] { "MarketButton", "Mission_PersuadeButton", "Main_SurvivalButton" },
+			Regex.Matches(o, "no active object with onClick named (.+)").Select(m => m.Groups[1].Value.Trim()));
+		Assert.Equal(10, run.Server.Received.Count(r => r == TUTORIALNEW));
+		Assert.Equal(8, run.Server.Received.Count(r => r == GUIDECOMPLETE));
 	}
 
 	[Fact]
