@@ -39,13 +39,14 @@ namespace GameServer
 		static ushort MisAp(Mis m) { long ap = Tables.Row("MissionTemplate", m.Tpl).Num("m_wUseAp"); return (ushort)(ap == 0 ? 5 : ap); }
 		static XElement MisNpc(Mis m) => Tables.Row("NpcTemplate", (ushort)Tables.Row("MissionTemplate", m.Tpl).Num("m_wNpcType"));
 
+		ushort MisLevel(Mis m) => m.Type == NpcTarget ? (ushort)MisNpc(m).Num("m_wLevel") : Find(m.Target)?.Bro?.Level ?? 1;
+
 		W MisRec(W w, Mis m)
 		{
 			w.U32(m.Id).U16(m.Tpl).U8(m.Type).U32(m.Target);
 			if (m.Type != NpcTarget) w.Str(m.Name);	// an NPC's name comes from the client's NPC table
 			var npc = MisNpc(m);
-			ushort level = m.Type == NpcTarget ? (ushort)npc.Num("m_wLevel") : Find(m.Target)?.Bro?.Level ?? 1;
-			return w.U16(level).U8(m.Status).U16(MisAp(m)).U16(0).U32((uint)npc.Num("m_dwExp")).U32((uint)npc.Num("m_dwMoney"));
+			return w.U16(MisLevel(m)).U8(m.Status).U16(MisAp(m)).U16(0).U32((uint)npc.Num("m_dwExp")).U32((uint)npc.Num("m_dwMoney"));
 		}
 
 		static W SchedRec(W w, Sched s) => w.U32(s.Id).U16(s.Tpl).U8(s.Status).U16(s.Remain).T6(s.Start);
@@ -176,6 +177,10 @@ namespace GameServer
 					case 3: case 4: to = 5; ap = MisAp(m); break;
 					case 5: to = 10; ap = MisAp(m); break;
 					case 9: case 10: to = st; break;
+					case 20:	// the Naram shortcut, priced as UIMissionList prices it: cost 1, or 2 (3 for an NPC of type 3) above the elder's level
+						uint cost = Costs.First(c => c.Id == (a.Level >= MisLevel(m) ? 1 : MisNpc(m).Num("m_bType") == 3 ? 3 : 2)).Cost;
+						if (a.Cash < cost) { x.W.U8(NoCash).U32(id).U8(st); return; }
+						a.Cash -= cost; x.Also(Ids.CASHINFO).U32(a.Cash); to = 10; break;
 					default: x.W.U8(6).U32(id).U8(st); return;	// not in a state for that
 				}
 				if (ap > 0) UseAp(x, ap);
