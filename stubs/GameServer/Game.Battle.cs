@@ -68,6 +68,7 @@ namespace GameServer
 		static void Attacked(Account a, Account by)
 		{
 			if (!a.Foes.Contains(by)) a.Foes.Add(by);
+			by.Notoriety++;	// attacks won: the notoriety ranking
 			a.RevLogs.Insert(0, new RevLog { Who = by, Type = 0, Result = 1 });
 		}
 
@@ -92,7 +93,7 @@ namespace GameServer
 
 		void Battle()
 		{
-			H["MY_PING"] = x => { x.W.U32(x.R.U32()); Tick(x); };
+			H["MY_PING"] = x => { x.W.U32(x.R.U32()); Tick(x); EndWar(x); };
 			// ---- schedules ----
 			H["MY_MAKESCHEDULE"] = x =>
 			{

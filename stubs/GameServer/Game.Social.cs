@@ -5,11 +5,14 @@ using System.Linq;
 
 namespace GameServer
 {
-	sealed class War { public uint Id; public ushort Map; public Guild Occ, Chal; public bool On; public Dictionary<Account, (uint W, uint L)> Score = new Dictionary<Account, (uint, uint)>(); }
+	sealed class War { public uint Id; public ushort Map; public Guild Occ, Chal; public bool On; public DateTime Start; public Dictionary<Account, (uint W, uint L)> Score = new Dictionary<Account, (uint, uint)>(); }
 
 	sealed partial class Game
 	{
-		const ushort DELITEM = 9221, MYGUILDINFO = 8527;	// IM_DELITEM_ACK, MY_MYGUILDINFO_ACK, pushed
+		const ushort DELITEM = 9221, MYGUILDINFO = 8527, NEWPRAISE = 10015, FAMEINFO = 8501;	// IM_DELITEM_ACK, MY_MYGUILDINFO_ACK, RL_NEWPRAISE_ACK, MY_FAMEINFO_ACK, pushed
+		// A new member's grade: GuildMemberList.eGMG_Invite, which the manage popup's grade button switches with 3
+		// (eGMG_ProfessionManager); MESSAGERESULT_ALREADYUSE: praised today already.
+		const byte MemberGrade = 5, AlreadyUsed = 2;
 		readonly Dictionary<Account, Cmt> greets = new Dictionary<Account, Cmt>();	// the greeting (title comment) on one's own wall
 
 		static W MsgRec(W w, Msg m)
@@ -42,7 +45,7 @@ namespace GameServer
 		static W GCmtRec(W w, Cmt c) => w.U32(c.Id).U8(c.Type).U32(c.From.Id).Str(c.From.Elder).Str(c.Text).T7(c.Time);
 
 		static W Member(W w, Guild g, Account a) =>
-			w.U8(a == g.Master ? 1 : 4).U32(a.Id).Str(a.Elder).U16(a.Level).U32(a.Bro?.Id ?? 0).Str(a.Bro?.Name ?? "").U16(a.Bro?.Level ?? 1).U8(a.Online ? 1 : 0);
+			w.U8(a == g.Master ? 1 : g.Grades.GetValueOrDefault(a, MemberGrade)).U32(a.Id).Str(a.Elder).U16(a.Level).U32(a.Bro?.Id ?? 0).Str(a.Bro?.Name ?? "").U16(a.Bro?.Level ?? 1).U8(a.Online ? 1 : 0);
 
 		static W MemberShort(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(a.Level).U8(a.Online ? 1 : 0);
 
@@ -59,9 +62,14 @@ namespace GameServer
 		// search / match record: id, name, level, close, distance, (skipped), connected, rank, title
 		static W Found(W w, Account a) => w.U32(a.Id).Str(a.Elder).U16(a.Level).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(0).U16(a.Title);
 
-		void Users(Ctx x, bool wide)
+		// The rankings, highest value first and sign-up order among equals: by level and EXP (the elder's), fame, notoriety.
+		static long ByLevel(Account a) => ((long)a.Level << 32) + a.Exp;
+		List<Account> Ranked(Func<Account, long> value) => accounts.Where(a => a.Bro != null).OrderByDescending(value).ToList();
+		int Rank(Account a) => Ranked(ByLevel).IndexOf(a) + 1;
+
+		void Users(Ctx x, bool wide, Func<Account, long> value)
 		{
-			var list = accounts.Where(a => a.Bro != null).ToList();
+			var list = Ranked(value);
 			if (wide) x.W.U8(0).U32(list.Count).U16(list.Count); else x.W.U8(0).U8(x.R.U8()).U8(list.Count);
 			for (int i = 0; i < list.Count; i++) User(x.W, list[i], i + 1);
 		}
@@ -73,13 +81,13 @@ namespace GameServer
 			me.Guild.Members.Where(a => a != me && a.Bro != null).SelectMany(a => a.Missions.Where(m => m.Status < 9).Select(m => (a, m)));
 
 		// guild war: pushed to the one whose request starts it or scores in it, and with a warring guild's member list
-		const ushort WARSTART = 8867, WARINFO = 8875, WARSCORE = 8877;	// IF_GUILDBATTLESTART/INFO/SCORE_ACK
+		const ushort WARSTART = 8867, WAREND = 8869, WARINFO = 8875, WARSCORE = 8877;	// IF_GUILDBATTLESTART/END/INFO/SCORE_ACK
 		readonly List<War> wars = new List<War>();
 		War WarOf(Account a) => wars.Find(w => w.On && a.Guild != null && (w.Occ == a.Guild || w.Chal == a.Guild));
 		static uint Points(War w, Guild g) => (uint)w.Score.Where(kv => kv.Key.Guild == g).Sum(kv => kv.Value.W);
 
-		static W WarResult(W s, War w) =>
-			s.U32(w.Id).U16(w.Map).U32(w.Occ.Id).U32(Points(w, w.Occ)).U32(0).U32(0).U32(w.Chal.Id).U32(Points(w, w.Chal)).U32(0).U32(0).U32(0);
+		static W WarResult(W s, War w, Guild win = null) =>
+			s.U32(w.Id).U16(w.Map).U32(w.Occ.Id).U32(Points(w, w.Occ)).U32(0).U32(0).U32(w.Chal.Id).U32(Points(w, w.Chal)).U32(0).U32(0).U32(win?.Id ?? 0);
 
 		static W Score(W s, War w, Account a)
 		{
@@ -89,10 +97,24 @@ namespace GameServer
 
 		void WarInfo(Ctx x, War w)
 		{
-			var s = After(x, WARINFO).U32(w.Id).U32(1800000).T6(DateTime.Now).T6(DateTime.Now).U32(0);
+			var s = After(x, WARINFO).U32(w.Id).U32((uint)Math.Max(0, (w.Start.AddMinutes(srv.WarMinutes) - DateTime.Now).TotalMilliseconds)).T6(DateTime.Now).T6(DateTime.Now).U32(0);
 			var all = w.Occ.Members.Concat(w.Chal.Members).ToList();
 			s.U16(all.Count); all.ForEach(a => Member(s, a.Guild, a));
 			WarResult(s, w).U16(0);
+		}
+
+		// A war whose time is up ends at a ping from one of its players: the side with more points wins (a draw leaves the
+		// place where it was), the place goes to the winner, and the end (IF_GUILDBATTLEEND) goes to both sides' players
+		// signed in.
+		void EndWar(Ctx x)
+		{
+			var w = x.A == null ? null : WarOf(x.A);
+			if (w == null || DateTime.Now < w.Start.AddMinutes(srv.WarMinutes)) return;
+			uint occ = Points(w, w.Occ), chal = Points(w, w.Chal);
+			var win = occ > chal ? w.Occ : chal > occ ? w.Chal : null;
+			if (win != null) maps[w.Map] = win;
+			wars.Remove(w);
+			foreach (var a in w.Occ.Members.Concat(w.Chal.Members)) WarResult(x.Tell(a, WAREND), w, win);
 		}
 
 		void Social()
@@ -105,7 +127,13 @@ namespace GameServer
 				if (a == null) { x.W.U8(1).U8(0).U8(0).U32(id); return; }
 				BoiShort(GoiShort(x.W.U8(0).U8(1).U8(1), a), a).U8(0);
 			};
-			H["IF_OBJECTEQUIPINFO"] = x => x.W.U8(1).U32(x.R.U32()).U8(0).U16(50).U16(0).U16(10).U16(0).U16(0).U8(0).U16(0);
+			H["IF_OBJECTEQUIPINFO"] = x =>	// a brother's worn items (slot, ref, look), then his status as Boi sends it
+			{
+				uint id = x.R.U32(); var a = Find(id); var inv = a?.Bro?.Id == id ? Worn(a, true) : null;
+				x.W.U8(1).U32(id).U8(inv?.Items.Count ?? 0);
+				inv?.Items.ToList().ForEach(kv => x.W.U8(kv.Key).U16(kv.Value.Ref).U16(kv.Value.Look));
+				x.W.U16(50).U16(0).U16(10).U16(0).U16(0).U8(0).U16(inv != null ? a.Bro.Status : 0);
+			};
 			H["IF_SEARCHFRIEND"] = x =>
 			{
 				x.R.U8(); string name = x.R.Str();
@@ -118,12 +146,12 @@ namespace GameServer
 				var hits = accounts.Where(a => a != x.A && a.Bro != null && !x.A.Friends.Contains(a)).Take(x.R.U8()).ToList();
 				x.W.U8(0).U8(hits.Count); hits.ForEach(a => Found(x.W, a));
 			};
-			H["MY_RANKLIST"] = x => Users(x, true);
-			H["MY_HONORLIST"] = x => Users(x, true);
-			H["MY_NOTORIOUSLIST"] = x => Users(x, true);
-			H["IF_RANKLIST"] = x => Users(x, false);
-			H["IF_HONORLIST"] = x => Users(x, false);
-			H["IF_NOTORIOUSLIST"] = x => Users(x, false);
+			H["MY_RANKLIST"] = x => Users(x, true, ByLevel);
+			H["MY_HONORLIST"] = x => Users(x, true, a => a.Fame);
+			H["MY_NOTORIOUSLIST"] = x => Users(x, true, a => a.Notoriety);
+			H["IF_RANKLIST"] = x => Users(x, false, ByLevel);
+			H["IF_HONORLIST"] = x => Users(x, false, a => a.Fame);
+			H["IF_NOTORIOUSLIST"] = x => Users(x, false, a => a.Notoriety);
 			H["IF_COMMENTLIST"] = x =>
 			{
 				uint id = x.R.U32(); var a = Find(id) ?? x.A;
@@ -140,7 +168,16 @@ namespace GameServer
 			H["RL_ADDMYCOMMENT"] = x => { var c = new Cmt { Id = Next(), From = x.A, Text = x.R.Str() }; greets[x.A] = c; CmtRec(x.W.U8(0), c); };
 			H["RL_DELETECOMMENT"] = x => { uint id = x.R.U32(); x.W.U8(x.A.Wall.RemoveAll(c => c.Id == id) > 0 ? 0 : 1).U32(id); };
 			H["RL_VISITOTHERHOME"] = x => { uint id = x.R.U32(); var a = Find(id) ?? x.A; a.Today++; a.Total++; x.W.U32(id).U32(a.Today).U32(a.Total); };
-			H["RL_NEWPRAISE"] = x => { var to = Find(x.R.U32()); x.W.U8(to == null || to == x.A ? NotFound : 0).U8(1).U32(0); };	// type 1: the praiser's answer
+			H["RL_NEWPRAISE"] = x =>	// once a day a player; a point of fame, and the praised player hears of it (type 0) if signed in
+			{
+				var to = Find(x.R.U32());
+				byte r = to == null || to == x.A ? NotFound : x.A.Praised.GetValueOrDefault(to) == DateTime.Today ? AlreadyUsed : (byte)0;
+				if (r != 0) { x.W.U8(r).U8(1).U32(to?.Id ?? 0); return; }
+				x.A.Praised[to] = DateTime.Today; to.Fame++; uint id = Next();
+				x.Tell(to, NEWPRAISE).U8(0).U8(0).U32(id).U32(x.A.Id).Str(x.A.Elder).U8(0).T7(DateTime.Now);
+				x.Tell(to, FAMEINFO).U8(1).U16(1).U16(to.Fame);
+				x.W.U8(0).U8(1).U32(id);	// type 1: the praiser's answer
+			};
 			H["RL_CHAT"] = x => x.W.U8(0).U8(1).Str(x.A.Elder).U32(x.A.Id).Str(DateTime.Now.ToString("HH:mm"));
 			H["RL_MAKEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
 			H["RL_UPDATEHOSTILE"] = x => x.W.U8(1).U32(x.R.U32());
@@ -287,6 +324,7 @@ namespace GameServer
 				byte type = x.R.U8(); var a = Find(x.R.U32()); var g = x.A.Guild;
 				if (g == null || a == null || a == g.Master) { x.W.U8(1).U8(type).U32(a?.Id ?? 0); return; }
 				if (g.Members.Remove(a)) a.Guild = null;
+				g.Grades.Remove(a);
 				g.Entries.Remove(a);
 				x.W.U8(0).U8(type).U32(a.Id);
 			};
@@ -324,7 +362,13 @@ namespace GameServer
 			H["RL_CHANGEGUILDDESCRIPTION"] = x => { string s = x.R.Str(); if (x.A.Guild == null) x.W.U8(1); else x.W.U8(0).Str(x.A.Guild.Desc = s); };
 			H["RL_ENTERGUILDROOM"] = x => x.W.U8(x.A.Guild == null ? 1 : 0).U32(0);	// sent with or without a guild; the others hear who came, the sender no one
 			H["RL_LEAVEGUILDROOM"] = x => x.W.U8(x.A.Guild == null ? 1 : 0).U32(0);
-			H["RL_CHANGEGUILDMEMBERLEVEL"] = x => x.W.U8(0).U32(x.R.U32()).U8(x.R.U8());
+			H["RL_CHANGEGUILDMEMBERLEVEL"] = x =>	// the master gives another member a grade
+			{
+				var a = Find(x.R.U32()); byte grade = x.R.U8(); var g = x.A.Guild;
+				bool ok = g != null && g.Master == x.A && a != x.A && g.Members.Contains(a);
+				if (ok) g.Grades[a] = grade;
+				x.W.U8(ok ? 0 : 1).U32(a?.Id ?? 0).U8(grade);
+			};
 			H["RL_GUILDCOMMENTLIST"] = x =>
 			{
 				var w = x.A.Guild?.Wall; x.W.U8(0).U16(x.R.U8()).U8(1).U16(w?.Count ?? 0); w?.ForEach(c => GCmtRec(x.W, c));
@@ -374,11 +418,12 @@ namespace GameServer
 				x.W.U32(g.Id).U32(0).Str(g.Name).U32(g.Master.Id).Str(g.Master.Elder).U16(1).U32(guilds.IndexOf(g) + 1)
 					.U16(g.Members.Count).U16(maps.Count(kv => kv.Value == g)).U8(0).T6(g.Created);
 			};
-			H["EC_BUYMAP"] = x =>
+			H["EC_BUYMAP"] = x =>	// a free place for a guild, for its PlaceTemplate.txt cost in gold (2: not enough)
 			{
-				ushort map = x.R.U16(); bool ok = x.A.Guild != null && !maps.ContainsKey(map);
-				if (ok) maps[map] = x.A.Guild;
-				x.W.U8(ok ? 0 : 1).U16(map);
+				ushort map = x.R.U16();
+				byte r = x.A.Guild == null || maps.ContainsKey(map) ? (byte)1 : !Pay(x, (uint)Tables.Row("PlaceTemplate", map).Num("m_dwBuyCost")) ? NoGold : (byte)0;
+				if (r == 0) maps[map] = x.A.Guild;
+				x.W.U8(r).U16(map);
 			};
 			H["RL_GUILDBATTLEAPPLY"] = x =>	// a war declared on another guild's place (1: not possible); its master gets the offer (message 40)
 			{
@@ -391,7 +436,7 @@ namespace GameServer
 				uint id = x.R.U32(); byte type = x.R.U8(); var w = wars.Find(p => p.Id == id && !p.On && p.Occ.Master == x.A);
 				if (w == null) { x.W.U8(1).U32(0).U8(type); return; }
 				x.A.Msgs.Where(m => m.Type == 40 && m.Ref == id).ToList().ForEach(m => m.Status = (byte)(type == 1 ? 2 : 9));
-				if (type == 1) { w.On = true; After(x, WARSTART).U32(w.Id); WarInfo(x, w); } else wars.Remove(w);
+				if (type == 1) { w.On = true; w.Start = DateTime.Now; After(x, WARSTART).U32(w.Id); WarInfo(x, w); } else wars.Remove(w);
 				x.W.U8(0).U32(0).U8(type);
 			};
 			H["BT_GUILDBATTLEATTACK"] = x =>	// a member of one side fights a member of the other

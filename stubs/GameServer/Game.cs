@@ -45,6 +45,7 @@ namespace GameServer
 	{
 		public uint Id; public string Name, Desc, Notice = ""; public Account Master; public DateTime Created = DateTime.Now;
 		public List<Account> Members = new List<Account>(), Entries = new List<Account>(); public List<Cmt> Wall = new List<Cmt>();
+		public Dictionary<Account, byte> Grades = new Dictionary<Account, byte>();	// members the master gave another grade
 	}
 
 	sealed class Account
@@ -60,16 +61,20 @@ namespace GameServer
 		public Guild Guild; public bool Online; public DateTime Seen = DateTime.Now;
 		public ushort Ap = Game.ApMax, Stage, Wins; public DateTime WinDate = DateTime.Now; public Fight Fight;	// Game.Battle.cs
 		public List<Account> Foes = new List<Account>(); public List<RevLog> RevLogs = new List<RevLog>(); public List<Evt> Events = new List<Evt>();
+		public ushort Fame, Notoriety; public Dictionary<Account, DateTime> Praised = new Dictionary<Account, DateTime>();	// Game.Social.cs: praise got, attacks won; whom one praised, when
 		public Inv Sack => Invs[1];
 	}
 
-	// One request being answered: W is the ACK payload; Push frames go out before the ACK, After frames after it.
+	// One request being answered: W is the ACK payload; Push frames go out before the ACK, After frames after it,
+	// Tell frames to other players' sessions after those.
 	sealed class Ctx
 	{
 		public Conn C; public R R; public W W = new W(); public bool Close;
 		public readonly List<(ushort, W)> Push = new List<(ushort, W)>(), After = new List<(ushort, W)>();
+		public readonly List<(Account, ushort, W)> Others = new List<(Account, ushort, W)>();
 		public Account A => C.Acc;
 		public W Also(ushort id) { var w = new W(); Push.Add((id, w)); return w; }
+		public W Tell(Account a, ushort id) { var w = new W(); if (a.Online) Others.Add((a, id, w)); return w; }	// to a player signed in
 	}
 
 	sealed partial class Game
@@ -94,7 +99,7 @@ namespace GameServer
 			{
 				try
 				{
-					if (H.TryGetValue(name, out var h)) h(x); else x.W.U8(0);	// generic: result 0, zero counts
+					if (H.TryGetValue(name, out var h)) h(x); else { srv.Say($"{c.Name}: {name} has no handler, answering result 1"); x.W.U8(1); }
 				}
 				catch (Exception e)
 				{
@@ -105,6 +110,7 @@ namespace GameServer
 			foreach (var (pid, pw) in x.Push) c.Send(pid, pw);
 			c.Send((ushort)(id + 1), x.W);
 			foreach (var (pid, pw) in x.After) c.Send(pid, pw);
+			foreach (var (oa, oid, ow) in x.Others) srv.Push(oa.Login, oid, ow);
 			return !x.Close;
 		}
 
@@ -142,6 +148,17 @@ namespace GameServer
 			return null;
 		}
 
+		// Inventory.GetFullItemInfoPacket: u16 count, count x {u8 slot, u16 ref, ITEM}.
+		static W ItemList(W w, Inv inv)
+		{
+			w.U16(inv.Items.Count);
+			foreach (var kv in inv.Items) ItemRec(w.U8(kv.Key).U16(kv.Value.Ref), kv.Value);
+			return w;
+		}
+
+		// The equipment an elder (bro false) or his brother wears; null without that account or brother.
+		static Inv Worn(Account a, bool bro) => a == null || bro && a.Bro == null ? null : a.Invs.Find(i => i.Type == 1 && i.Data1 == (bro ? a.Bro.Id : 0));
+
 		static byte PosOf(Inv inv, Item it) => inv.Items.First(kv => kv.Value == it).Key;
 
 		Account Find(uint id, string name = null) =>
@@ -170,12 +187,12 @@ namespace GameServer
 
 		static void MoneyPush(Ctx x, long paid) => x.Also(Ids.MONEYNEW).U8(1).U32(0).U8(100).U32(Math.Abs(paid)).U64((ulong)x.A.Gold);
 
-		static W Goi(W w, Account a) =>
+		W Goi(W w, Account a) =>
 			w.U32(a.Id).U8(1).Str(a.Elder).U16(a.Level).U16(10).U16(10).U16(10).U16(10).U16(10).U16(a.Hp).U16(a.HpMax).U16(a.Ap).U16(ApMax)
-			 .U32(a.Gold).U64(0).U16(30).U16(10).U16(0).U16(0).U16(0).U16(0).U64(0).U64(100).U16(0).U16(0).U16(0).U32(0);
+			 .U32(a.Gold).U64(0).U16(30).U16(10).U16(a.Notoriety).U16(0).U16(0).U16(0).U64(0).U64(100).U16(a.Fame).U16(0).U16(0).U32(Rank(a));
 
-		static W GoiShort(W w, Account a) =>
-			w.U32(a.Id).U8(1).Str(a.Elder).U16(a.Level).U16(a.Hp).U16(a.HpMax).U16(10).U16(10).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U32(0);
+		W GoiShort(W w, Account a) =>
+			w.U32(a.Id).U8(1).Str(a.Elder).U16(a.Level).U16(a.Hp).U16(a.HpMax).U16(10).U16(10).U16(0).U16(0).U16(a.Notoriety).U16(0).U16(a.Fame).U16(0).U16(0).U32(Rank(a));
 
 		static W Boi(W w, Account a)
 		{
@@ -194,10 +211,11 @@ namespace GameServer
 
 		static W InvRec(W w, Inv i) => w.U32(i.Id).U8(i.Type).U8(0).U8(i.W).U8(i.H).U8(0).U32(i.Data1);
 
+		// UserInfo: the ranking's points are the elder's EXP
 		W User(W w, Account a, int rank) =>
-			w.U32(a.Id).Str(a.Elder).U16(a.Level).U16(0).U16(0).U16(0).U8(a.Online ? 1 : 0).U32(rank).U16(a.Title);
+			w.U32(a.Id).Str(a.Elder).U16(a.Level).U16(a.Fame).U16(a.Notoriety).U16((int)Math.Min(a.Exp, ushort.MaxValue)).U8(a.Online ? 1 : 0).U32(rank).U16(a.Title);
 
-		// ---- the answers, one small handler per request family; any request not listed gets result 0 ----
+		// ---- the answers, one small handler per request family; any request not listed gets result 1 ----
 		public Game(StandInServer srv)
 		{
 			this.srv = srv;
@@ -241,21 +259,18 @@ namespace GameServer
 				},
 				["MY_LOGOUT"] = x => x.Close = true,
 				["MY_MYINFO"] = x => { x.A.Ap = ApMax; Goi(x.W.U8(0), x.A).U8(1).U8(0).U8(x.A.Opt[5]).U8(1).U32(x.A.Cash).U8(x.A.Tutorial); },	// AP full again at each login
-				["MY_NEWMYINFO"] = x => x.W.U8(0).Str(x.A.Login),
 				["MY_NEWOPTIONINFO"] = x => { x.W.U8(0); foreach (byte b in x.A.Opt) x.W.U8(b); },
 				["MY_UPDATENEWOPTION"] = x => { x.W.U8(0); for (int i = 0; i < 7; i++) x.W.U8(x.A.Opt[i] = x.R.U8()); },
 				["MY_CHARLIST"] = x => { x.W.U8(0).U8(x.A.Bro != null ? 1 : 0); if (x.A.Bro != null) Boi(x.W, x.A); },
 				["MY_NEWCHAR"] = x => NewChar(x, x.R.U8(), x.R.Str().Trim(), x.R.Str().Trim()),
 				["MY_CHARINFO"] = x => { uint id = x.R.U32(); if (x.A.Bro?.Id == id) Boi(x.W.U8(0), x.A); else x.W.U8(1); },
 				["IF_INVENTORYINFOLIST"] = x => { x.W.U8(x.A.Invs.Count); x.A.Invs.ForEach(i => InvRec(x.W, i)); },
-				["IF_INVENTORYINFO"] = x => { uint id = x.R.U32(); InvRec(x.W, x.A.Invs.Find(i => i.Id == id) ?? x.A.Sack); },
 				["IM_INVENTORYITEMLIST"] = x =>
 				{
 					uint id = x.R.U32();
 					var inv = x.A.Invs.Find(i => i.Id == id);
 					if (inv == null) { x.W.U8(1).U32(id); return; }
-					x.W.U8(0).U32(id).U16(inv.Items.Count);
-					foreach (var kv in inv.Items) ItemRec(x.W.U8(kv.Key).U16(kv.Value.Ref), kv.Value);
+					ItemList(x.W.U8(0).U32(id), inv);
 				},
 				["IF_POSITIVEEFFECTLIST"] = x => x.W.U16(0).U16(0),
 				["IF_COSTINFOLIST"] = x => { x.W.U16(Costs.Length); foreach (var c in Costs) x.W.U16(c.Id).U8(c.Money).U32(c.Cost); },
@@ -264,7 +279,6 @@ namespace GameServer
 				["IF_VERSIONOPTION"] = x => x.W.U32(x.R.U32()).U32(0),
 				["IF_GUIDEMISSION"] = x => x.W.U8(0).U16(x.A.Guide),
 				["IF_SELECTANGELDEVIL"] = x => x.W.U8(0).U8(x.R.U8()),
-				["MY_UPDATETUTORIAL"] = Tutorial,
 				["MY_UPDATETUTORIALNEW"] = Tutorial,
 				["MY_UPDATETITLEINFO"] = x =>
 				{
@@ -286,7 +300,6 @@ namespace GameServer
 					else x.W.U8(type).U32(id).U16(hp).U16(Math.Max(hp, (ushort)1)).U8(0);
 				},
 				// billing stays unpaid
-				["EC_APPLEBUYITEM"] = x => x.W.U8(StoreFail),
 				["EC_TSTOREBUYITEM"] = x => x.W.U8(StoreFail),
 				["EC_OLLEHBUYITEM"] = x => x.W.U8(StoreFail),
 				["EC_GOOGLEBUYITEM"] = x => x.W.U8(StoreFail),
@@ -420,11 +433,14 @@ namespace GameServer
 				it.Look = 0; it.LookId = 0;
 				ItemRec(x.W.U8(0).U32(it.Id), it);
 			};
-			H["IM_OBJECTINVENTORYITEMLIST"] = x => { x.R.U8(); x.W.U8(0).U32(x.R.U32()).U32(0).U16(0); };
+			H["IM_OBJECTINVENTORYITEMLIST"] = x =>	// another player's worn items: owner type 1 his brother's, 0 his elder's
+			{
+				bool bro = x.R.U8() == 1; uint id = x.R.U32(); var inv = Worn(Find(id), bro);
+				if (inv == null) x.W.U8(1).U32(id).U32(0).U16(0); else ItemList(x.W.U8(0).U32(id).U32(inv.W * inv.H), inv);
+			};
 			// not modelled: stat change -> a failure code the handler shows
 			foreach (string n in new[] { "IM_ITEMSTATCHANGE" })
 				H[n] = x => x.W.U8(1);
-			H["EC_SEARCHMARKETITEM"] = x => { byte t = x.R.U8(); x.W.U8(t).U8(t).U16(0).U16(0).U16(0).U8(0).U16(0); };
 		}
 
 		void Buy(Ctx x, uint invId, ushort r, ushort amount, bool cash)

@@ -1,5 +1,5 @@
 // Stand-in for the game's auth and session servers: console entry.
-// dotnet run --project stubs/GameServer -- [--auth-port 9310] [--session-port 9320] [--tutorial-step 10]
+// dotnet run --project stubs/GameServer -- [--auth-port 9310] [--session-port 9320] [--tutorial-step 10] [--war-minutes 30]
 using System;
 using System.IO;
 using System.Threading;
@@ -10,12 +10,14 @@ namespace GameServer
 	{
 		static void Main(string[] args)
 		{
-			int authPort = 9310, sessionPort = 9320; byte tutorial = 10;
+			int authPort = 9310, sessionPort = 9320; byte tutorial = 10; string war = null;
 			for (int i = 0; i + 1 < args.Length; i++)
 				if (args[i] == "--auth-port") authPort = int.Parse(args[++i]);
 				else if (args[i] == "--session-port") sessionPort = int.Parse(args[++i]);
 				else if (args[i] == "--tutorial-step") tutorial = byte.Parse(args[++i]);
+				else if (args[i] == "--war-minutes") war = args[++i];
 			using var server = new StandInServer(authPort, sessionPort) { FirstTutorialStep = tutorial };
+			if (war != null) server.WarMinutes = double.Parse(war, System.Globalization.CultureInfo.InvariantCulture);
 			server.Log += Console.WriteLine;
 			server.Start();
 			Console.WriteLine($"stand-in servers: auth 127.0.0.1:{server.AuthPort}, session 127.0.0.1:{server.SessionPort}");

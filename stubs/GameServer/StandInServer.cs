@@ -38,6 +38,8 @@ namespace GameServer
 		public string ActivationCode = "TEST-CODE";
 		// The tutorial step new accounts start at (MY_MYINFO): 10 = done; under 10 a new player starts in the tutorial.
 		public byte FirstTutorialStep = 10;
+		// How long a guild war lasts (GuildBattleConstData.txt); it ends at a ping from one of its players after that.
+		public double WarMinutes = Tables.Root("GuildBattleConstData").Element("GUILD_BATTLE_DURATION_TIME_MINUTE").Num("nValue");
 
 		public void Start()
 		{
@@ -73,6 +75,12 @@ namespace GameServer
 		public bool LevelUp(string login, byte type, ushort level) => Game.LevelUp(Session(login), type, level);
 		public bool Alert(string login, ushort code) => Game.Alert(Session(login), code);
 		Conn Session(string login) { lock (conns) return conns.FindLast(c => c.Acc?.Login == login); }
+
+		// A frame for another player's session (a praise, a war's end); a session closing meanwhile misses it.
+		internal void Push(string login, ushort id, W w)
+		{
+			try { Session(login)?.Send(id, w); } catch (Exception e) when (e is SocketException || e is ObjectDisposedException) { }
+		}
 
 		internal void Say(string s) => Log?.Invoke(s);
 		internal void Got(ushort id) { lock (received) received.Add(id); }

@@ -8,7 +8,7 @@ public class SocialTests
 	const ushort SEARCHFRIEND = 8820, MATCHFRIEND = 8822, RANKLIST = 8832, UPDATEMESSAGE = 9988, REQUESTFRIEND = 9990, REPLYFRIEND = 9992,
 		SENDGIFT = 10002, SENDPOST = 10008, NEWPRAISE = 10014, MAKECOMMENT = 10030, DELETECOMMENT = 10032, ADDMYCOMMENT = 10034,
 		VISITOTHERHOME = 10078, ADDGUILDCOMMENT = 10096, GUILDNOTICE = 10054, GUILDMISSIONRESULT = 10086,
-		GUILDCHALLENGERESULT = 10092, REMOVEMEMBER = 10042, BUYMAP = 9746, GUILDBATTLEAPPLY = 10098, GUILDBATTLEACCEPT = 10100, GIVEUPMAP = 10102,
+		GUILDCHALLENGERESULT = 10092, REMOVEMEMBER = 10042, CHANGEMEMBERLEVEL = 10070, BUYMAP = 9746, GUILDBATTLEAPPLY = 10098, GUILDBATTLEACCEPT = 10100, GIVEUPMAP = 10102,
 		GUILDBATTLEATTACK = 9488, GUILDBATTLERESULT = 9490;
 
 	// A new player reaches home; the popup over the new-brother form has its OK at one of two heights. The second
@@ -18,6 +18,8 @@ public class SocialTests
 		"until CharacterObject_19 600\nframes 60\nclick 470 380\nframes 5\nclick 470 330\nframes 30\n" +
 		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {bro}\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 30\n";
 	const string Back = "until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n";
+	// The status screen's Brother tab: the sword (first bag cell) put on.
+	const string WearSword = "tap InformationButton\nuntil UIBrotherStatus_1 30\nclick 22 195\nframes 20\nclick 490 172\nframes 3\nclick 479 442\nuntil SisterEmotionT 60\nframes 10\n";
 	static string Wait(string key) => $"until {key} 600\nframes 20\nclick 508 341\nframes 30\n";	// and OK on its popup
 	static string Seen(string key) => "until: \"" + key + "\" after";
 
@@ -46,19 +48,24 @@ public class SocialTests
 	{
 		using var run = TwoPlayers();
 		string bob = run.Play(Back + AskAlice + Wait("CharacterObject_322"), "bob");
-		// Alice accepts in her inbox, visits her new friend, praises him and leaves a present (item 1001)
+		// Alice accepts in her inbox, visits her new friend, praises him (a second time the same day is refused) and leaves
+		// a present (item 1001); the brother's thanks and refusal are speech bubbles, their keys wrapped after "CharacterObjec"
 		string alice = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_334") +
 			"tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 507 89\nframes 100\nclick 642 153\n" +
-			"until [scene] LoadOtherBrother 600\nframes 60\nclick 543 452\nframes 30\nclick 638 452\nframes 30\nclick 76 32\nframes 60\n", "alice");
-		// Bob takes the present, then posts his sword to Alice (post tab, send, friend, item, text, send)
+			"until [scene] LoadOtherBrother 600\nframes 60\nclick 543 452\nuntil t_396 100\nclick 543 452\nuntil t_399 100\nframes 30\nclick 638 452\nframes 30\nclick 76 32\nframes 60\n", "alice");
+		// Bob takes the present, then posts his sword to Alice (post tab, send, friend, item, text, send); his fame in the ranking
 		string bob2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_367") +
 			"click 27 232\nframes 10\nclick 711 446\nframes 30\nclick 300 105\nframes 3\nclick 408 411\nframes 30\n" +
-			"click 560 95\nframes 3\nclick 300 160\ntype A sword for you\nframes 2\nclick 313 428\n" + Wait("CharacterObject_371"), "bob");
+			"click 560 95\nframes 3\nclick 300 160\ntype A sword for you\nframes 2\nclick 313 428\n" + Wait("CharacterObject_371") +
+			"tap CommunityButton\nframes 5\nclick 27 320\nframes 10\nclick 627 89\nframes 30\nscreen\n", "bob");
 		// Alice opens the post, sees the sword and collects it
 		string alice2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 27 232\nframes 10\nclick 200 150\nuntil Wooden Sword 600\n" +
 			"frames 20\nclick 313 428\nuntil CharacterObject_382 600\n", "alice");
 		Assert.Contains(Seen("CharacterObject_322"), bob);	// request sent
 		Assert.Contains(Seen("CharacterObject_334"), alice);	// accepted
+		Assert.Contains(Seen("t_396"), alice);	// praised
+		Assert.Contains(Seen("t_399"), alice);	// not twice a day
+		Assert.Contains("Label (511,125 100x56) \"1\"", bob2);	// the fame ranking: one praise, Bob's (first row)
 		Assert.Contains(Seen("CharacterObject_367"), bob2);	// present taken
 		Assert.Contains(Seen("CharacterObject_371"), bob2);	// post sent
 		Assert.Contains(Seen("Wooden Sword"), alice2);
@@ -96,17 +103,22 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void AnotherPlayersHomeIsVisitedWrittenOnAndLeftByTheHomeButton()
+	public void AnotherPlayersHomeIsVisitedItsWornItemSeenWrittenOnAndLeftByTheHomeButton()
 	{
-		using var run = TwoPlayers();
-		// From the recommended list: not a friend, so praise is refused; a note on the wall; the home button
+		using var run = new GameRun();
+		run.Play(NewPlayer("Bobby", "BroBob"), "bob");
+		run.Play(NewPlayer("Alice", "BroAl", false) + WearSword, "alice");
+		// From the recommended list: not a friend, so praise is refused; a note on the wall; her brother's sword (its slot
+		// tapped); the home button
 		string o = run.Play(Back + "tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 627 89\nuntil Alice 600\nclick 647 153\n" +
 			"until [scene] LoadOtherBrother 600\nframes 60\nscreen\nclick 543 452\n" + Wait("UIOtherHome_1") +
-			"click 723 452\nframes 40\nclick 345 222\ntype Hi Alice\nframes 2\nclick 685 221\nuntil Hi Alice 600\nscreen\nclick 701 446\nframes 30\nclick 76 32\nframes 60\n", "bob");
+			"click 723 452\nframes 40\nclick 345 222\ntype Hi Alice\nframes 2\nclick 685 221\nuntil Hi Alice 600\nscreen\nclick 701 446\nframes 30\n" +
+			"click 77 179\nuntil Wooden Sword 100\nclick 76 32\nframes 60\n", "bob");
 		Assert.Contains("[scene] FriendInfoMode", o);
 		Assert.Contains("\"BroAl[Lv.1]\"", o);	// her brother's card
 		Assert.Contains(Seen("UIOtherHome_1"), o);
 		Assert.Contains("Label (320,265 300x56) \"Hi Alice\"", o);	// the note on her wall
+		Assert.Contains(Seen("Wooden Sword"), o);	// what her brother wears
 		Assert.Contains("end in scene InfoMode", o);
 		Assert.DoesNotContain("[Exception]", o);
 		Assert.Contains(VISITOTHERHOME, run.Server.Received);
@@ -127,33 +139,37 @@ public class SocialTests
 		// the guild's offer in her inbox; confirmed, her guild screen shows it
 		string alice2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\nframes 200\n" +
 			"tap HomeButton\nframes 10\ntap GuildButton\nuntil ( 1 / 2 ) 600\nscreen\n", "alice");
-		// Bob: notice, a member's mission helped with, the guild challenge, the wall, the ranking, then Alice removed
+		// Bob: notice, a member's mission helped with, the guild challenge, the wall, the ranking, then in the manage popup
+		// Alice's grade changed (a member, 5, becomes 3) and Alice removed
 		string bob = run.Play(Back + "tap GuildButton\nframes 30\nclick 330 245\nframes 5\nclick 220 180\ntype Meet at noon\nframes 2\nclick 245 245\nframes 30\n" +
 			"click 27 220\nuntil [Alice] 600\nclick 200 145\nframes 10\nclick 303 447\n" + Battle +
 			"tap GuildButton\nframes 30\nclick 416 448\n" + Battle +
 			"tap GuildButton\nframes 30\nclick 27 420\nframes 30\nclick 300 404\ntype Hello guild\nframes 2\nclick 692 404\nframes 30\nclick 27 320\nuntil [Bobby] 600\nclick 27 120\nframes 30\n" +
-			"click 138 448\nframes 30\nclick 238 188\nframes 5\nclick 145 452\nframes 20\nclick 260 330\nuntil StringManager_105 600\n", "bob");
+			"click 138 448\nframes 30\nclick 238 188\nframes 5\nclick 319 452\nuntil StringManager_93 100\nclick 145 452\nframes 20\nclick 260 330\nuntil StringManager_105 600\n", "bob");
 		Assert.Contains(Seen("CharacterObject_420"), alice);	// name taken
 		Assert.Contains(Seen("UIGuild_0"), alice);	// applied
 		Assert.Contains(Seen("( 1 / 2 )"), alice2);	// a member: two in the guild, one on line
 		Assert.Contains("\"Knights\"", alice2);
 		Assert.Equal(2, bob.Split("until: \"[scene] InfoMode\" after").Length - 1);	// both battles ended at home
 		Assert.Contains(Seen("[Bobby]"), bob);	// the guild ranking names its master
+		Assert.Contains(Seen("StringManager_93"), bob);	// her new grade
 		Assert.Contains(Seen("StringManager_105"), bob);	// removed
-		foreach (ushort id in new[] { GUILDNOTICE, GUILDMISSIONRESULT, GUILDCHALLENGERESULT, ADDGUILDCOMMENT, REMOVEMEMBER })
+		foreach (ushort id in new[] { GUILDNOTICE, GUILDMISSIONRESULT, GUILDCHALLENGERESULT, ADDGUILDCOMMENT, CHANGEMEMBERLEVEL, REMOVEMEMBER })
 			Assert.Contains(id, run.Server.Received);
 	}
 
 	[Fact]
-	public void PlacesAreBoughtWarDeclaredOnAnotherGuildsPlaceAndOneGivenUp()
+	public void PlacesAreBoughtForGoldWarDeclaredOnAnotherGuildsPlaceAndOneGivenUp()
 	{
 		using var run = new GameRun();
 		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
-		run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_559"), "alice");
-		string o = run.Play(Back + "tap GuildareaButton\nframes 30\nclick 200 199\nuntil Rivals 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n" +
-			PlaceAction(146, "Knights") + Wait("CharacterObject_644") + "click 200 146\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
-		Assert.Contains("Label (519.80566,294.49673 200x40) \"Rivals\"", o);	// Place 2's owner guild
-		Assert.Contains("\"UIAreaInfo_12\"", o);	// declare war, offered on another guild's place
+		// Alice's 1,000 gold do not pay for Place 2 (2,000); Place 1, the Knights', offers her a war
+		string a = run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_561") +
+			"click 200 146\nuntil Knights 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n", "alice");
+		string o = run.Play(Back + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + Wait("CharacterObject_644") + "click 200 146\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
+		Assert.Contains(Seen("CharacterObject_561"), a);	// not enough gold
+		Assert.Contains("Label (519.80566,294.49673 200x40) \"Knights\"", a);	// Place 1's owner guild
+		Assert.Contains("\"UIAreaInfo_12\"", a);	// declare war, offered on another guild's place
 		Assert.Contains(Seen("CharacterObject_644"), o);	// given up
 		Assert.Contains("\"UIAreaInfo_35\"", o.Substring(o.LastIndexOf(Seen("CharacterObject_644"))));	// Place 1 for sale again
 		Assert.Equal(2, run.Server.Received.Count(id => id == BUYMAP));
@@ -162,7 +178,7 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void WarOnAGuildsPlaceIsAcceptedInTheInboxAndAnEnemyFought()
+	public void WarOnAGuildsPlaceIsAcceptedInTheInboxAnEnemyFoughtAndItEndsInTime()
 	{
 		using var run = new GameRun();
 		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
@@ -170,9 +186,14 @@ public class SocialTests
 		// Bob accepts the offer (the first of three buttons), then his guild's war tab lists the enemy; he fights her
 		string o = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 317 341\nframes 60\n" +
 			"tap HomeButton\nframes 10\ntap GuildButton\nframes 30\nclick 27 220\nuntil Alice 600\nscreen\nclick 200 145\nframes 10\nclick 303 447\n" + Battle, "bob");
+		// The war's time is up: it ends at Alice's next ping (every 30 s of game time), the Knights ahead 1:0; the end's
+		// splash shows for 5 s
+		run.Server.WarMinutes = 0;
+		string end = run.Play(Back + string.Concat(Enumerable.Repeat("frames 100\nscreen\n", 12)), "alice");
 		Assert.Contains("Label (142.90933,124 200x40) \"Alice\"", o);	// the war enemy listed
 		Assert.Contains("\"Rivals\"", o.Substring(o.IndexOf(Seen("Alice"))));	// the attacking guild's score line
 		Assert.Contains("until: \"[scene] InfoMode\" after", o);
+		Assert.Contains("[UI/Guild/Frame_Big_GuildLose_K]", end);	// the Rivals lost
 		foreach (ushort id in new[] { GUILDBATTLEAPPLY, GUILDBATTLEACCEPT, GUILDBATTLEATTACK, GUILDBATTLERESULT })
 			Assert.Contains(id, run.Server.Received);
 	}
