@@ -88,6 +88,7 @@ namespace GameServer
 		void Attacked(Account victim, Account by, byte type)
 		{
 			if (!victim.Foes.Contains(by)) victim.Foes.Add(by);
+			by.Notoriety++;	// attacks won: the notoriety ranking
 			victim.RevLogs.Insert(0, new RevLog { Who = by, Type = type, Result = 1 });
 		}
 
@@ -127,7 +128,7 @@ namespace GameServer
 
 		void Battle()
 		{
-			H["MY_PING"] = x => { x.W.U32(x.R.U32()); Tick(x); };
+			H["MY_PING"] = x => { x.W.U32(x.R.U32()); Tick(x); EndWar(x); };
 			// ---- schedules ----
 			H["MY_MAKESCHEDULE"] = x =>
 			{
