@@ -108,7 +108,7 @@ public partial class UICommunity
             m_flagSecondPopup = true;
             m_szSendMessage = string.Empty;
 
-            SetPopupType((byte)UICommunityMode.HOSTILE);
+            SetPopupType(2);
         }
         if (FCGUIExtendStatic.Button(m_RectFirstPopupBtn4, m_ButtonStyle, StringData.GetStringData(StringData.LoginMain_20)))
         {

@@ -176,4 +176,30 @@ public class SocialTests
 		foreach (ushort id in new[] { GUILDBATTLEAPPLY, GUILDBATTLEACCEPT, GUILDBATTLEATTACK, GUILDBATTLERESULT })
 			Assert.Contains(id, run.Server.Received);
 	}
+
+	[Fact]
+	public void EnemyIsReconciledByAnOfferAcceptedInTheInbox()
+	{
+		const ushort MAKEHOSTILE = 9998, REQUESTMAKEUP = 8840, REPLYMAKEUP = 8842;
+		// Community, enemies tab; Reconcile: the first enemy's popup, its third button, the offer's money field, OK
+		const string Enemies = "tap CommunityButton\nframes 30\nclick 27 220\nframes 30\n";
+		static string Reconcile(int gold) => $"click 300 150\nframes 30\nclick 433 419\nframes 30\nclick 495 178\ntype {gold}\nframes 2\nclick 413 341\n";
+		using var run = new GameRun();
+		run.Play(NewPlayer("Bobby", "BroBob"), "bob");
+		// Alice, met by Bob's brother, offers more gold than her 1000 (refused), then 300
+		string alice = run.Play(NewPlayer("Alice", "BroAl", false) + Enemies + Reconcile(5000) + Wait("CharacterObject_89") + Reconcile(300) + Wait("CharacterObject_88"), "alice");
+		// Bob marks her as his enemy too, then accepts the offer in his inbox: both lose the other
+		string bob = run.Play(Back + Enemies + "click 719 445\nframes 30\nclick 345 178\ntype Alice\nframes 2\nclick 443 341\n" + Wait("CharacterObject_346") +
+			"tap MessageButton\nuntil Message_31 600\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_355") + Enemies + "until UICommunity_17 100\n", "bob");
+		string alice2 = run.Play(Back + Enemies + "until UICommunity_17 100\n", "alice");
+		Assert.Contains(Seen("CharacterObject_89"), alice);	// too much
+		Assert.Contains(Seen("CharacterObject_88"), alice);	// offered
+		Assert.Contains(Seen("CharacterObject_346"), bob);	// marked
+		Assert.Contains(Seen("CharacterObject_355"), bob);	// accepted: the enemy dropped
+		Assert.Contains(Seen("UICommunity_17"), bob);	// no enemies
+		Assert.Contains(Seen("UICommunity_17"), alice2);
+		Assert.Contains(MAKEHOSTILE, run.Server.Received);
+		Assert.Equal(2, run.Server.Received.Count(id => id == REQUESTMAKEUP));
+		Assert.Equal(1, run.Server.Received.Count(id => id == REPLYMAKEUP));
+	}
 }
