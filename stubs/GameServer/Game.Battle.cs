@@ -53,8 +53,21 @@ namespace GameServer
 
 		static void Earn(Ctx x, long gold) { x.A.Gold += gold; MoneyPush(x, gold); }
 
-		// EXP won by the player's elder (elder) or brother, as the answer that reports it says.
-		void GainExp(Ctx x, bool elder, uint exp) { if (elder) x.A.Exp += exp; else if (x.A.Bro != null) x.A.Bro.Exp += exp; }
+		// EXP won by the player's elder (elder) or brother, as the answer that reports it says: the EXP update, then a
+		// level-up (and a gift to take) each time the EXP reaches the next level's.
+		void GainExp(Ctx x, bool elder, uint exp)
+		{
+			var a = x.A; var b = a.Bro;
+			if (exp == 0 || !elder && b == null) return;
+			uint total = elder ? a.Exp += exp : b.Exp += exp;
+			Head(x.Also(OBJECTEXP), a, elder).U32(exp).U64(total);
+			while (total >= LevelExp((elder ? a.Level : b.Level) + 1))
+			{
+				if (elder) a.Level++; else b.Level++;
+				a.Gifts[elder ? 1 : 2]++;
+				Powers(Head(x.Also(LEVELUP), a, elder), a, elder);
+			}
+		}
 
 		// A new brother is met by the newest other player's brother: a revenge mission, an enemy and a revenge-log line.
 		void Rivals(Account a)
@@ -65,10 +78,11 @@ namespace GameServer
 			Attacked(a, r);
 		}
 
-		static void Attacked(Account a, Account by)
+		void Attacked(Account a, Account by)
 		{
 			if (!a.Foes.Contains(by)) a.Foes.Add(by);
 			a.RevLogs.Insert(0, new RevLog { Who = by, Type = 0, Result = 1 });
+			Alert(a, 1);
 		}
 
 		// A ping ends half of the running place; a place done brings its event and the next place, the last one the result.
@@ -84,7 +98,7 @@ namespace GameServer
 			var next = a.Scheds.Find(p => p.Status == 0);
 			if (next != null) { next.Status = 1; x.Also(UPDATESCHEDULE).U8(0).U32(next.Id).U16(next.Tpl).U8(1); return; }
 			int n = a.Scheds.Count;
-			Earn(x, 20 * n);
+			Earn(x, 20 * n); GainExp(x, false, (uint)(10 * n));
 			x.Also(SCHEDULERESULT).U16(n).U16(0).U32(10 * n).U32(20 * n).U8(0).U32(n).T7(DateTime.Now);
 			a.Scheds.Clear(); a.Course = 0; a.Bro.Status = 0;
 			x.Also(BROTHERSTATUS).U8(0).U32(a.Bro.Id).U16(0).U16(0).U16(0).U16(0).U16(0).U8(0).U16(0);
@@ -142,6 +156,7 @@ namespace GameServer
 				if (ap > 0) UseAp(x, ap);
 				m.Status = to;
 				if (to == 10) Earn(x, 50);
+				if (st == 10) Progress(x, BattlesWon, 1);	// 10: the fight won (9 lost)
 				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				var rival = m.Type == NpcTarget ? null : Find(m.Target);
 				a.Fight = new Fight { Foe = rival?.Bro?.Hp ?? FoeHp(1) };
@@ -235,7 +250,7 @@ namespace GameServer
 				var a = x.A; byte won = x.R.U8(); ushort stage = a.Stage;
 				if (won == 0)
 				{
-					Earn(x, 20 * ++a.Stage);
+					Earn(x, 20 * ++a.Stage); GainExp(x, true, 10u * a.Stage); Progress(x, BattlesWon, 1);
 					if (a.Stage > a.Wins) { a.Wins = a.Stage; a.WinDate = DateTime.Now; }
 				}
 				else a.Stage = 0;
@@ -263,7 +278,7 @@ namespace GameServer
 			if (revenge)
 			{
 				var (w, l) = won ? (a, rival) : (rival, a);
-				if (won) Earn(x, 10);
+				if (won) { Earn(x, 10); GainExp(x, true, 10); Progress(x, BattlesWon, 1); }	// the EXP the result reports
 				x.W.U8(0).U8(0).U32(w.Bro.Id).U32(l.Bro.Id).Str(l.Bro.Name).U32(10).U8(0).U8(0);
 				return;
 			}
@@ -271,7 +286,7 @@ namespace GameServer
 			if (!won || b == null) { x.W.U8(9).U32(id); return; }
 			uint money = (uint)b.By.Sum(p => p.Money);
 			bounties.Remove(b);
-			Earn(x, money);
+			Earn(x, money); GainExp(x, true, 10); Progress(x, BattlesWon, 1);
 			x.W.U8(0).U32(id).Str(rival.Elder).U32(money).U32(10);
 		}
 	}

@@ -13,7 +13,6 @@ namespace GameServer
 		const ushort MyMarketList = 8511, GetItem = 8895, GetRandomItem = 8929;
 		const ushort GiftBox = 1012, LuckyPouch = 1021;	// type 56 kind 1 (gift choice) and kind 2 (lotto card)
 		static readonly ushort[] Prizes = { 1010, 1005, 1002 };	// lucky card and box prizes, in turn
-		static readonly uint[] GuideRewards = { 0, 0, 0, 0, 0, 0, 0, 0, 100, 200, 300 };	// gold for guide missions 1-11 (XMLData/GuideMissionTemplate.txt)
 		const int MarketPage = 15;
 		const string CashShopPage = "http://127.0.0.1/naram";	// web shop the recharge opens; nothing is ever paid
 		readonly List<Listing> market = new List<Listing>();
@@ -72,6 +71,7 @@ namespace GameServer
 					x.A.Gold -= l.Cost; l.Seller.Gold += l.Cost;
 					MoneyPush(x, l.Cost);
 					PutBack(x, sack, l.It);
+					Progress(x, ItemsBought, 1);
 				}
 				x.W.U8(r).U32(id);
 			};
@@ -98,13 +98,13 @@ namespace GameServer
 			};
 			H["IF_GUIDEMISSIONCOMPLETE"] = x =>
 			{
-				ushort id = x.R.U16();
-				if (id == x.A.Guide + 1 && id <= GuideRewards.Length && GuideRewards[id - 1] > 0)
+				ushort id = x.R.U16(); var t = Tables.Row("GuideMissionTemplate", id);	// its reward: gold and the elder's EXP
+				if (id == x.A.Guide + 1 && t.Num("m_dwRewardMoney") is long g && g > 0)
 				{
-					uint g = GuideRewards[id - 1];
 					x.A.Gold += g;
 					x.Also(Ids.MONEYNEW).U8(1).U32(0).U8(0).U32(g).U64((ulong)x.A.Gold);	// mode 0: a gold notice
 				}
+				if (id == x.A.Guide + 1) GainExp(x, true, (uint)t.Num("m_dwRewardExp"));
 				x.W.U8(0).U16(x.A.Guide = Math.Max(x.A.Guide, id));
 			};
 			// the web-shop path: the client opens the page with these; no naram is credited

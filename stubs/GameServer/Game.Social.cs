@@ -355,6 +355,7 @@ namespace GameServer
 			{
 				uint id = x.R.U32(); byte st = x.R.U8(); var m = GuildMissions(x.A).FirstOrDefault(p => GmId(p.A, p.M) == id).M;
 				if (m != null) m.Status = st;
+				if (m != null && st == 10) { GainExp(x, true, 10); Progress(x, BattlesWon, 1); }	// the EXP RL_GUILDUPDATEMISSION offered
 				x.W.U8(m != null ? 0 : 4).U32(id).U8(st).U32(m != null && st == 10 ? 50 : 0);
 			};
 			H["RL_GUILDCHALLENGEMISSION"] = x =>
@@ -407,6 +408,7 @@ namespace GameServer
 				x.A.Fight = null;
 				if (w == null || foe?.Bro == null || x.A.Bro == null) { x.W.U8(9).U8(0).U32(0).U32(0).Str(""); return; }
 				var (win, lose) = won ? (x.A, foe) : (foe, x.A);
+				if (won) Progress(x, BattlesWon, 1);
 				w.Score[win] = (w.Score.GetValueOrDefault(win).W + 1, w.Score.GetValueOrDefault(win).L);
 				w.Score[lose] = (w.Score.GetValueOrDefault(lose).W, w.Score.GetValueOrDefault(lose).L + 1);
 				var s = WarResult(After(x, WARSCORE), w);

@@ -6,25 +6,17 @@ using System.Linq;
 
 namespace GameServer
 {
-	// Item ref ids the server hands out; align them with the item table in Resources/XMLData.
-	// Type is the template type (1-11 equipment, 50 recovery, 51 service, 100 lottery) and fixes the stat block sent;
-	// Price is gold (cash for type 51).
+	// Item ref ids the server hands out, from the item table in Resources/XMLData (ItemTemplate).
 	sealed partial class Game
 	{
-		static readonly (ushort Ref, byte Type, uint Price)[] ItemTable =
-		{
-			(1001, 1, 100), (1002, 2, 120), (1003, 4, 110), (1004, 10, 5000), (1005, 50, 20),
-			(1006, 11, 300), (1007, 5, 800), (1008, 51, 10), (1009, 100, 50), (1010, 50, 40),
-			(1013, 120, 50), (1014, 100, 100), (1015, 150, 200), (1016, 150, 30),
-			(1011, 1, 500), (1012, 56, 30), (1020, 50, 15), (1021, 56, 20), (1022, 50, 30),
-		};
 		// 1003 armour, 1013 costume (look socket), 1014 weapon stone, 1015 enhance reset, 1016 rename ticket: the status screen's items; 1012 gift box, 1021 lucky pouch: the boxes
 		static readonly (ushort Ref, ushort Amount)[] StartSack = { (1001, 1), (1002, 1), (1005, 5), (1010, 3), (1003, 1), (1013, 1), (1014, 2), (1015, 1), (1016, 1), (1012, 1), (1021, 2) };
 		// Warehouse slots by grade (IM_UPGRADEWAREHOUSE); grades 1-2 cost gold (cost 30001), 3-4 cash (cost 30003).
 		static readonly byte[] WareRows = { 1, 2, 3, 6, 9 };
 		static readonly (ushort Id, byte Money, uint Cost)[] Costs = { (30001, 0, 500), (30003, 1, 10), (1, 1, 10), (2, 1, 20), (3, 1, 30) };	// then the naram shortcut of a mission (eCOST_ID)
 		const byte MaxEnhance = 5;
-		static readonly Dictionary<ushort, ushort> HpItems = new Dictionary<ushort, ushort> { [1010] = 50 };	// HP potion: HP restored
+		static readonly ushort[] LevelGifts = { 1010, 1005, 1008 };	// a level-up's gift: the elder picks one of three, the brother gets the first
+		const int BuffMinutes = 60;	// how long a bought or used buff item lasts
 		static readonly ushort[] StartMissions = { 1, 2, 2, 3, 1 };	// mission template ids (2: persuade or threaten, 3: result check); the target is the NPC template of that id
 		const uint StartGold = 1000, StartCash = 0;
 		// Failure codes sent (the client shows a popup for any non-zero code).
@@ -32,7 +24,7 @@ namespace GameServer
 			NoCash = 3, CashBagFull = 5, MsgNotExist = 14, AlreadyAdd = 7, NotFriend = 26, NotEnoughMoney = 34, SameName = 49, IsGuild = 50, StoreFail = 4;
 	}
 
-	sealed class Item { public uint Id; public ushort Ref, Amount, Look; public byte Enh; public uint LookId; }
+	sealed class Item { public uint Id; public ushort Ref, Amount, Look; public byte Enh, Turn; public uint LookId; }
 	sealed class Inv { public uint Id, Data1; public byte Type, W, H; public SortedDictionary<byte, Item> Items = new SortedDictionary<byte, Item>(); }
 	sealed class Bro { public uint Id; public string Name; public byte Type; public ushort Hp = 100, HpMax = 100, Status, Level = 1; public uint Exp; }
 	sealed class Sched { public uint Id; public ushort Tpl, Remain = Game.SchedTime; public byte Status; public DateTime Start; }
@@ -50,11 +42,12 @@ namespace GameServer
 	sealed class Account
 	{
 		public uint Id, Key, Today, Total; public string Login, Elder; public Bro Bro; public bool Activated;
-		public long Gold; public uint Cash, Exp; public ushort Hp = 100, HpMax = 100, Course, Guide, Title, Level = Game.ElderLevel; public byte Tutorial;	// Level, Exp: the elder's
-		public byte[] Opt = { 1, 1, 80, 1, 80, 1, 0 };
+		public long Gold; public uint Cash, Exp = (uint)Game.LevelExp(Game.ElderLevel); public ushort Hp = 100, HpMax = 100, Course, Guide, Title, Level = Game.ElderLevel; public byte Tutorial;	// Level, Exp: the elder's
+		public byte[] Opt = { 1, 1, 8, 1, 8, 1, 0 };	// volumes 0..10 (OptionUI)
 		// achievement id -> progress; id 0 holds the total points (UIAchievement)
-		public Dictionary<ushort, (ulong Value, bool Done, DateTime At)> Achieve = new Dictionary<ushort, (ulong, bool, DateTime)>
-			{ [0] = (10, false, DateTime.Now), [1] = (1, true, DateTime.Now), [2] = (3, false, DateTime.Now) };
+		public Dictionary<ushort, (ulong Value, bool Done, DateTime At)> Achieve = new Dictionary<ushort, (ulong, bool, DateTime)>();
+		public List<(uint Id, ushort Ref, DateTime End)> Buffs = new List<(uint, ushort, DateTime)>();	// the brother's positive effects
+		public byte[] Gifts = new byte[3];	// level-up gifts not yet taken: [1] the elder's, [2] the brother's
 		public List<Inv> Invs = new List<Inv>(); public List<Sched> Scheds = new List<Sched>(); public List<Mis> Missions = new List<Mis>();
 		public List<Msg> Msgs = new List<Msg>(); public List<Account> Friends = new List<Account>(); public List<Cmt> Wall = new List<Cmt>();
 		public Guild Guild; public bool Online; public DateTime Seen = DateTime.Now;
@@ -129,11 +122,27 @@ namespace GameServer
 
 		Inv NewInv(byte type, byte w, byte h, uint data1) => new Inv { Id = Next(), Type = type, W = w, H = h, Data1 = data1 };
 
+		// Type is the template type (1-11 equipment, 50 recovery, 51 service, 100 lottery) and fixes the stat block sent;
+		// Price is gold (cash for a cash item).
 		static (ushort Ref, byte Type, uint Price) Tpl(ushort r)
 		{
-			foreach (var t in ItemTable) if (t.Ref == r) return t;
-			return (r, 0, 100);	// unknown ref: sent without the detail block
+			var t = Tables.Row("ItemTemplate", r);
+			return t == null ? (r, (byte)0, 100u) : (r, (byte)t.Num("m_bType"), (uint)t.Num("m_dwCost"));	// unknown ref: sent without the detail block
 		}
+
+		// The item's m_wData (0 power or HP, 1 AP, 2 str, 4 con, 6 dex, 8 int, 10 cha, 12 critical or block rate): each
+		// enhance adds 2 power; each stat change turns the five stats one place on.
+		static long[] Data(Item it)
+		{
+			var d = Tables.Row("ItemTemplate", it.Ref).Nums("m_wData");
+			if (d.Length == 0) d = new long[22];
+			int[] k = { 2, 6, 8, 4, 10 }; var v = k.Select(i => d[i]).ToArray();
+			for (int i = 0; i < 5; i++) d[k[(i + it.Turn) % 5]] = v[i];
+			d[0] += 2 * it.Enh;
+			return d;
+		}
+
+		static bool IsBuff(ushort r) => Tpl(r).Type == 51 || Tpl(r).Type == 50 && Tables.Row("ItemTemplate", r).Num("m_bKind") == 3;	// a service, a buff potion
 
 		Item Add(Inv inv, ushort r, ushort amount)
 		{
@@ -159,8 +168,9 @@ namespace GameServer
 			w.U8(1).U8(0).U32(t.Price);
 			if (t.Type > 11) return w;
 			w.U8(0).U16(it.Look).U32(it.LookId);	// sockets: count, look socket
-			w.U8(0).U8(it.Enh).U16(5 + 2 * it.Enh);	// grade, enhance, power
-			for (int i = 0; i < 6; i++) w.U16(0);
+			var d = Data(it);
+			w.U8(0).U8(it.Enh);	// grade, enhance
+			for (int i = 0; i <= 12; i += 2) w.U16((int)d[i]);
 			w.U16(it.Enh).U16(MaxEnhance);	// enhance count / maximum
 			return t.Type == 1 || t.Type == 2 || t.Type == 4 || t.Type == 5 ? w.U16(0) : w;
 		}
@@ -170,19 +180,66 @@ namespace GameServer
 
 		static void MoneyPush(Ctx x, long paid) => x.Also(Ids.MONEYNEW).U8(1).U32(0).U8(100).U32(Math.Abs(paid)).U64((ulong)x.A.Gold);
 
-		static W Goi(W w, Account a) =>
-			w.U32(a.Id).U8(1).Str(a.Elder).U16(a.Level).U16(10).U16(10).U16(10).U16(10).U16(10).U16(a.Hp).U16(a.HpMax).U16(a.Ap).U16(ApMax)
-			 .U32(a.Gold).U64(0).U16(30).U16(10).U16(0).U16(0).U16(0).U16(0).U64(0).U64(100).U16(0).U16(0).U16(0).U32(0);
+		// The EXP a level starts at (the EXP bar spans 10 x level; no table of the game holds it).
+		internal static long LevelExp(int level) => 5L * level * (level - 1);
+
+		// A character's str, dex, int, con, cha, attack, defence, block and critical rate: the stand-in's base, plus what it
+		// wears (weapons add attack and critical rate, armour defence and block rate).
+		static int[] Stats(Account a, bool elder)
+		{
+			int[] s = { 10, 10, 10, 10, 10, elder ? 30 : 10, 10, 0, 0 };
+			foreach (var it in a.Invs.Find(i => i.Type == 1 && i.Data1 == (elder ? 0 : a.Bro.Id)).Items.Values.Where(i => Tpl(i.Ref).Type <= 9))
+			{
+				var d = Data(it); bool weapon = Tpl(it.Ref).Type == 1;
+				s[0] += (int)d[2]; s[1] += (int)d[6]; s[2] += (int)d[8]; s[3] += (int)d[4]; s[4] += (int)d[10];
+				s[weapon ? 5 : 6] += (int)d[0]; s[weapon ? 8 : 7] += (int)d[12];
+			}
+			return s;
+		}
+
+		// GOIp (the elder) or BOIp (the brother): level, stats, HP, (AP,) gold, EXP, power, the level's EXP span (, fame).
+		static W Powers(W w, Account a, bool elder)
+		{
+			int[] s = Stats(a, elder); var b = a.Bro; int level = elder ? a.Level : b.Level;
+			w.U16(level).U16(s[0]).U16(s[1]).U16(s[2]).U16(s[3]).U16(s[4]);
+			if (elder) w.U16(a.Hp).U16(a.HpMax).U16(a.Ap).U16(ApMax).U32(a.Gold).U64(a.Exp).U16(s[5]).U16(s[6]).U16(0).U16(0).U16(s[7]).U16(s[8]);
+			else w.U16(b.Hp).U16(b.HpMax).U32(0).U64(b.Exp).U16(s[5]).U16(s[6]).U16(s[7]).U16(s[8]);
+			w.U64((ulong)LevelExp(level)).U64((ulong)LevelExp(level + 1));
+			return elder ? w.U16(0) : w;
+		}
+
+		// The head of IF_OBJECTEXP, IF_OBJECTPOWER and IF_LEVELUP: 1 and the elder's id, or 2 and the brother's.
+		static W Head(W w, Account a, bool elder) => w.U8(elder ? 1 : 2).U32(elder ? a.Id : a.Bro.Id);
+
+		static W Goi(W w, Account a) => Powers(w.U32(a.Id).U8(1).Str(a.Elder), a, true).U16(0).U16(0).U32(0);
 
 		static W GoiShort(W w, Account a) =>
 			w.U32(a.Id).U8(1).Str(a.Elder).U16(a.Level).U16(a.Hp).U16(a.HpMax).U16(10).U16(10).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U16(0).U32(0);
 
 		static W Boi(W w, Account a)
 		{
-			var b = a.Bro;
-			return w.U32(b.Id).U8(0).Str(b.Name).U8(b.Type).U16(b.Level).U16(10).U16(10).U16(10).U16(10).U16(10).U16(b.Hp).U16(b.HpMax)
-				.U32(0).U64(0).U16(50).U16(0).U16(10).U16(0).U16(0).U8(0).U16(b.Status).U16(10).U16(10).U16(0).U16(0).U64(0).U64(100)
-				.U32(a.Guild?.Id ?? 0).U16(a.Title).U32(a.Today).U32(a.Total);
+			var b = a.Bro; int[] s = Stats(a, false);
+			return w.U32(b.Id).U8(0).Str(b.Name).U8(b.Type).U16(b.Level).U16(s[0]).U16(s[1]).U16(s[2]).U16(s[3]).U16(s[4]).U16(b.Hp).U16(b.HpMax)
+				.U32(0).U64(b.Exp).U16(50).U16(0).U16(10).U16(0).U16(0).U8(0).U16(b.Status).U16(s[5]).U16(s[6]).U16(s[7]).U16(s[8])
+				.U64((ulong)LevelExp(b.Level)).U64((ulong)LevelExp(b.Level + 1)).U32(a.Guild?.Id ?? 0).U16(a.Title).U32(a.Today).U32(a.Total);
+		}
+
+		// PEMGR: the brother's buffs still running, each u32 id, u32 effect code (the item), u8 type (0: the client's
+		// generic buff), u32 minutes left.
+		static W Buffs(W w, Account a)
+		{
+			a?.Buffs.RemoveAll(e => e.End <= DateTime.Now);
+			w.U16(a?.Buffs.Count ?? 0);
+			a?.Buffs.ForEach(e => w.U32(e.Id).U32(e.Ref).U8(0).U32((uint)Math.Ceiling((e.End - DateTime.Now).TotalMinutes)));
+			return w;
+		}
+
+		// A buff item bought or used: a new buff for the brother (BT_POSITIVEEFFECT_ACK event 1: add).
+		void Buff(Ctx x, ushort r, int n)
+		{
+			var a = x.A; uint id = Next();
+			a.Buffs.Add((id, r, DateTime.Now.AddMinutes(BuffMinutes * n)));
+			x.Also(POSITIVEEFFECT).U8(0).U8(2).U32(a.Bro.Id).U8(1).U32(id).U32(r).U8(0).U32(BuffMinutes * n);
 		}
 
 		static W BoiShort(W w, Account a)
@@ -257,7 +314,8 @@ namespace GameServer
 					x.W.U8(0).U32(id).U16(inv.Items.Count);
 					foreach (var kv in inv.Items) ItemRec(x.W.U8(kv.Key).U16(kv.Value.Ref), kv.Value);
 				},
-				["IF_POSITIVEEFFECTLIST"] = x => x.W.U16(0).U16(0),
+				["IF_POSITIVEEFFECTLIST"] = x => Buffs(x.W.U16(0), x.A),	// the elder's (none), the brother's
+				["IF_OBJECTPOSITIVEEFFECT"] = x => { byte t = x.R.U8(); uint id = x.R.U32(); Buffs(x.W.U8(t).U32(id), Find(id)); },
 				["IF_COSTINFOLIST"] = x => { x.W.U16(Costs.Length); foreach (var c in Costs) x.W.U16(c.Id).U8(c.Money).U32(c.Cost); },
 				["MY_DATALOAD"] = x => x.W.U8(0),
 				["AU_STARTGAME"] = x => x.W.U8(0),
@@ -278,12 +336,17 @@ namespace GameServer
 					ushort id = x.R.U16(); x.A.Achieve.TryGetValue(id, out var v);
 					x.W.U16(id).U64(v.Value).U8(v.Done ? 1 : 0).T6(v.At == default ? DateTime.Now : v.At);
 				},
+				// a heal costs the HP it adds in gold, a level-1 brother's nothing (as the popups price it); gold short: 2
 				["IF_OBJECTLIFE"] = x =>
 				{
 					byte type = x.R.U8(); uint id = x.R.U32(); ushort hp = x.R.U16();
-					if (type == 1) { x.A.Hp = Math.Min(hp, x.A.HpMax); x.W.U8(1).U32(id).U16(x.A.Hp).U16(x.A.HpMax).U8(0); }
-					else if (x.A.Bro?.Id == id) { var b = x.A.Bro; b.Hp = Math.Min(hp, b.HpMax); x.W.U8(type).U32(id).U16(b.Hp).U16(b.HpMax).U8(0); }
-					else x.W.U8(type).U32(id).U16(hp).U16(Math.Max(hp, (ushort)1)).U8(0);
+					var a = x.A; var b = type == 1 ? null : a.Bro;
+					if (type != 1 && b?.Id != id) { x.W.U8(type).U32(id).U16(hp).U16(Math.Max(hp, (ushort)1)).U8(0); return; }
+					ushort cur = b?.Hp ?? a.Hp, max = b?.HpMax ?? a.HpMax, to = Math.Min(hp, max);
+					uint cost = b?.Level == 1 || to < cur ? 0u : (uint)(to - cur);
+					if (cost > 0 && !Pay(x, cost)) { x.W.U8(type).U32(id).U16(cur).U16(max).U8(2); return; }	// OR_NOT_ENOUGH_DEPOSIT
+					if (b == null) a.Hp = to; else b.Hp = to;
+					x.W.U8(type).U32(id).U16(to).U16(max).U8(0);
 				},
 				// billing stays unpaid
 				["EC_APPLEBUYITEM"] = x => x.W.U8(StoreFail),
@@ -347,7 +410,7 @@ namespace GameServer
 				uint src = x.R.U32(); x.R.U32(); byte sp = x.R.U8(); uint dst = x.R.U32(); byte dp = x.R.U8();
 				Inv a = x.A.Invs.Find(i => i.Id == src), b = x.A.Invs.Find(i => i.Id == dst);
 				byte r = a == null || b == null || !a.Items.ContainsKey(sp) ? (byte)3 : dp >= b.W * b.H || b.Items.ContainsKey(dp) ? (byte)8 : (byte)0;
-				if (r == 0) { b.Items[dp] = a.Items[sp]; a.Items.Remove(sp); }
+				if (r == 0) { b.Items[dp] = a.Items[sp]; a.Items.Remove(sp); Worn(x, a, b); }
 				x.W.U8(r).U32(src).U32(dst).U8(sp).U32(dst).U8(dp);
 			};
 			H["IM_CHANGEITEM"] = x =>
@@ -355,7 +418,7 @@ namespace GameServer
 				uint src = x.R.U32(); x.R.U32(); byte sp = x.R.U8(); uint dst = x.R.U32(); x.R.U32(); byte dp = x.R.U8();
 				Inv a = x.A.Invs.Find(i => i.Id == src), b = x.A.Invs.Find(i => i.Id == dst);
 				bool ok = a != null && b != null && a.Items.ContainsKey(sp) && b.Items.ContainsKey(dp);
-				if (ok) (a.Items[sp], b.Items[dp]) = (b.Items[dp], a.Items[sp]);
+				if (ok) { (a.Items[sp], b.Items[dp]) = (b.Items[dp], a.Items[sp]); Worn(x, a, b); }
 				x.W.U8(ok ? 0 : 4).U32(src).U32(dst).U8(sp).U32(dst).U32(0).U8(dp);
 			};
 			H["IM_DELITEM"] = x =>
@@ -421,9 +484,17 @@ namespace GameServer
 				ItemRec(x.W.U8(0).U32(it.Id), it);
 			};
 			H["IM_OBJECTINVENTORYITEMLIST"] = x => { x.R.U8(); x.W.U8(0).U32(x.R.U32()).U32(0).U16(0); };
-			// not modelled: stat change -> a failure code the handler shows
-			foreach (string n in new[] { "IM_ITEMSTATCHANGE" })
-				H[n] = x => x.W.U8(1);
+			// a stat scroll (type 150 kind 30) turns a sack item's stats one place on; 3 no such item, 4 no scroll at that
+			// place, 2 not a stat scroll or not equipment
+			H["IM_ITEMSTATCHANGE"] = x =>
+			{
+				uint target = x.R.U32(), src = x.R.U32(); byte pos = x.R.U8();
+				var sack = x.A.Sack; var it = FindItem(sack, target); var s = sack.Items.GetValueOrDefault(pos); var t = Tables.Row("ItemTemplate", s?.Ref ?? 0);
+				byte r = it == null ? (byte)3 : s?.Id != src ? (byte)4 : t.Num("m_bType") != 150 || t.Num("m_bKind") != 30 || Tpl(it.Ref).Type > 11 ? (byte)2 : (byte)0;
+				if (r != 0) { x.W.U8(r); return; }
+				UseUp(x, sack, s); it.Turn++;
+				ItemRec(x.W.U8(0).U32(it.Id), it);
+			};
 			H["EC_SEARCHMARKETITEM"] = x => { byte t = x.R.U8(); x.W.U8(t).U8(t).U16(0).U16(0).U16(0).U8(0).U16(0); };
 		}
 
@@ -435,10 +506,10 @@ namespace GameServer
 			byte res = (cash ? a.Cash : a.Gold) < price ? (cash ? NoCash : NoGold) : inv.Items.Count >= inv.W * inv.H ? (cash ? CashBagFull : BagFull) : (byte)0;
 			if (res == 0)
 			{
-				var it = Add(inv, r, amount);
 				if (cash) { a.Cash -= (uint)price; x.Also(Ids.CASHINFO).U32(a.Cash); }
 				else { a.Gold -= price; MoneyPush(x, price); }
-				NewItemPush(x, inv, it);
+				if (IsBuff(r)) Buff(x, r, amount); else NewItemPush(x, inv, Add(inv, r, amount));	// a buff starts at once
+				Progress(x, ItemsBought, amount);
 			}
 			x.W.U8(res).U16(r).U16(amount);
 		}
@@ -449,13 +520,20 @@ namespace GameServer
 			var inv = x.A.Invs.Find(i => i.Id == invId);
 			var it = inv?.Items.Values.FirstOrDefault(i => i.Id == itemId);
 			if (it == null) { x.W.U8(7).U32(invId).U32(itemId).U16(0); return; }
-			if (!cash && HpItems.TryGetValue(it.Ref, out ushort heal))
+			long heal = Data(it)[0], ap = Data(it)[1];	// what a recovery item restores
+			if (!cash && Tpl(it.Ref).Type == 50 && heal > 0)
 			{
 				// IM_USEITEM names its target (1 elder, 2 brother); the HP comes back as IF_OBJECTLIFE before the answer
 				byte t = x.R.U8(); var b = x.A.Bro;
 				if (t == 1) x.Also(Ids.OBJECTLIFE).U8(1).U32(x.A.Id).U16(x.A.Hp = (ushort)Math.Min(x.A.Hp + heal, x.A.HpMax)).U16(x.A.HpMax).U8(0);
 				else if (b != null) x.Also(Ids.OBJECTLIFE).U8(t).U32(b.Id).U16(b.Hp = (ushort)Math.Min(b.Hp + heal, b.HpMax)).U16(b.HpMax).U8(0);
 			}
+			if (!cash && Tpl(it.Ref).Type == 50 && ap > 0)
+			{
+				ushort n = (ushort)Math.Min(ap, ApMax - x.A.Ap);	// the elder's AP back (MY_CHANGEAPINFO type 1: recovered)
+				x.Also(CHANGEAPINFO).U8(0).U8(1).U16(n).U16(x.A.Ap += n).U16(ApMax);
+			}
+			if (IsBuff(it.Ref)) Buff(x, it.Ref, 1);
 			if (cash && x.R.Size > 9)
 			{
 				// MY_MYCHANGENAME rides on IM_USECASHITEM: u32, u32, u8, then elder and brother names; an empty name is refused
@@ -468,6 +546,12 @@ namespace GameServer
 			// a used-up item leaves the bag with IM_DELITEM after the answer (the answer's handler still looks the item up)
 			if (it.Amount == 0) { byte p = PosOf(inv, it); inv.Items.Remove(p); After(x, Ids.DELITEM).U8(0).U32(invId).U32(itemId).U8(p).U32(0); }
 			OpenBox(x, inv, it);
+		}
+
+		// A move or swap that touched an equipment inventory changes its wearer's stats: IF_OBJECTPOWER after the answer.
+		static void Worn(Ctx x, params Inv[] invs)
+		{
+			foreach (var i in invs.Where(i => i.Type == 1).Distinct()) Powers(Head(After(x, OBJECTPOWER), x.A, i.Data1 == 0), x.A, i.Data1 == 0);
 		}
 
 		// Gold an enhance or its reset costs: the item's price (the popup shows Item.m_dwCost).
@@ -488,11 +572,40 @@ namespace GameServer
 			x.Also(Ids.DELITEM).U8(0).U32(inv.Id).U32(it.Id).U8(pos).U32(0);
 		}
 
-		// ---- level-up gifts: not modelled, failure codes the handlers show (the guild ones are answered in Game.Social.cs) ----
+		// ---- level-up gifts: one waits for each level-up (1 none waiting, 3 no room in the sack) ----
 		void Play()
 		{
-			foreach (string n in new[] { "RL_GUILDCHALLENGEMISSION", "RL_GUILDCHALLENGEMISSIONRESULT", "IF_LEVELUPGIFT" })
-				H[n] = x => x.W.U8(1);
+			H["IF_LEVELUPGIFT"] = x =>
+			{
+				byte t = x.R.U8(), c = x.R.U8(); var a = x.A; Item it = null;
+				byte r = a.Gifts[t] == 0 ? (byte)1 : (it = Add(a.Sack, LevelGifts[t == 1 ? Math.Clamp(c - 1, 0, 2) : 0], 1)) == null ? (byte)3 : (byte)0;
+				if (r == 0) { a.Gifts[t]--; NewItemPush(x, a.Sack, it); }
+				x.W.U8(r).U8(t);
+				if (t == 1) x.W.U32(it?.Id ?? 0); else x.W.U16(it?.Ref ?? 0);	// the elder's gift by its sack item, the brother's by its ref
+			};
+		}
+
+		// Achievements count what their row's m_wAchievementType names; progress is pushed (MY_UPDATEACHIEVEMENT), a
+		// completion with the new point total (MY_ACHIEVEMENTCOMPLETE: the achievement, then id 0).
+		internal const ushort BattlesWon = 1, ItemsBought = 2;
+		const ushort UPDATEACHIEVEMENT = 8525, ACHIEVEMENTCOMPLETE = 8523;
+
+		static W AchRec(W w, (ulong Value, bool Done, DateTime At) v) => w.U64(v.Value).U8(v.Done ? 1 : 0).T6(v.At);
+
+		static void Progress(Ctx x, ushort type, ulong n)
+		{
+			var got = x.A.Achieve;
+			foreach (var (id, row) in Tables.Rows("AchievementTemplate").Where(kv => kv.Value.Num("m_wAchievementType") == type))
+			{
+				got.TryGetValue(id, out var v);
+				if (v.Done) continue;
+				ulong goal = (ulong)row.Num("m_biCompleteValue");
+				got[id] = v = (Math.Min(v.Value + n, goal), v.Value + n >= goal, DateTime.Now);
+				if (!v.Done) { AchRec(x.Also(UPDATEACHIEVEMENT).U16(id), v); continue; }
+				var p = got.GetValueOrDefault((ushort)0);
+				got[0] = p = (p.Value + (ulong)row.Num("m_dwAchievementPoint"), true, DateTime.Now);
+				AchRec(AchRec(x.Also(ACHIEVEMENTCOMPLETE).U16(id), v).U16(0), p);
+			}
 		}
 	}
 }

@@ -68,11 +68,8 @@ namespace GameServer
 			lock (conns) foreach (var c in conns) c.Close();
 		}
 
-		// Server events a test can cause, pushed to the session of the signed-in account `login`: a level-up of the elder
-		// (type 1) or the brother (2) to `level`, and a partner alert (MY_ALERT code). False when that player is not in.
-		public bool LevelUp(string login, byte type, ushort level) => Game.LevelUp(Session(login), type, level);
-		public bool Alert(string login, ushort code) => Game.Alert(Session(login), code);
-		Conn Session(string login) { lock (conns) return conns.FindLast(c => c.Acc?.Login == login); }
+		// The session of the signed-in account `login`, for what the server pushes to a player unasked.
+		internal Conn Session(string login) { lock (conns) return conns.FindLast(c => c.Acc?.Login == login); }
 
 		internal void Say(string s) => Log?.Invoke(s);
 		internal void Got(ushort id) { lock (received) received.Add(id); }

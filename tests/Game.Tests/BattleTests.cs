@@ -16,10 +16,10 @@ public class BattleTests
 		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {bro}\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 10\n";
 
 	// Into the battle just asked for and past its start button; Strike presses the weapon button once a second.
-	const string Fight = "until [scene] BattleMode 600\nframes 60\nclick 424 416\nframes 40\n";
-	static readonly string Strike = string.Concat(Enumerable.Repeat("click 736 336\nframes 30\n", 12));
+	public const string Fight = "until [scene] BattleMode 600\nframes 60\nclick 424 416\nframes 40\n";
+	public static readonly string Strike = string.Concat(Enumerable.Repeat("click 736 336\nframes 30\n", 12));
 	// OK on the result popup once it has settled, back to InfoMode.
-	const string Close = "frames 30\nclick 518 341\nuntil [scene] InfoMode 300\nframes 30\n";
+	public const string Close = "frames 30\nclick 518 341\nuntil [scene] InfoMode 300\nframes 30\n";
 
 	// The community screen's enemies tab, the first enemy's popup (its revenge button at 330,399 66x40).
 	const string Enemy = "tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nclick 300 150\nframes 30\n";
@@ -108,14 +108,24 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void LostBattleShowsTheFailPopupAndGoesBackToInfoMode()
+	public void LostBattleShowsTheFailPopupAndTheElderIsHealedForGoldOnly()
 	{
 		using var run = new GameRun();
+		var log = new System.Collections.Generic.List<string>();
+		run.Server.Log += s => { lock (log) log.Add(s); };
+		const string Buy = "frames 3\nclick 324 442\nframes 40\nclick 435 341\nuntil CharacterObject_225 600\nframes 40\nclick 509 341\nframes 60\n";
+		const string Heal = "tap Grid_MissionList/5\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\n";
 		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" +
-			Fight + "screen\nuntil Map_9 1500\nscreen\n" + Close);
+			Fight + "screen\nuntil Map_9 1500\nscreen\n" + Close +
+			// the elder is back at 0 HP; a backpack and a cap leave 80 gold, short of the heal's 100; a persuasion pays 50
+			"tap HomeButton\nframes 30\ntap MarketButton\nframes 30\nclick 26 108\nframes 5\nclick 157 100\nframes 5\nclick 324 164\n" + Buy + "click 120 164\n" + Buy +
+			"tap HomeButton\nframes 30\ntap MissionButton\nframes 30\n" + Heal + "until CharacterObject_164 100\nframes 20\nclick 508 341\nframes 20\n" +
+			"tap Grid_MissionList/2\nframes 3\ntap Mission_PersuadeButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_143 600\nframes 40\nclick 508 341\nframes 20\n" + Heal + "frames 30\n");
 		foreach (string drawn in new[] { "BT_Weapon_Off", "BT_Guard_Off", "BT_Kick_Off", "BT_Punch_Off", "HPBar_User", "HPBar_COM", "\"130/130\"", "\"0/100\"" })
 			Assert.Contains(drawn, o);
 		Assert.Contains("until: \"[scene] InfoMode\" after", o);
+		Assert.Contains("until: \"CharacterObject_164\" after", o);	// not enough gold
 		Assert.True(Count(run, ATTACK) > 5);	// the mob's hits on the elder
+		lock (log) Assert.Contains("MY_MONEYNEW_ACK", log[log.FindLastIndex(l => l.Contains("IF_OBJECTLIFE_REQ")) + 1]);	// the heal paid
 	}
 }

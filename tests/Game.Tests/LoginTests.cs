@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
 using Xunit;
 
 // The boot and login chain to the home screen and back (ref/scenes.md 3; jobs 1, 3, 4, 5, 24), through the start's scenes.
@@ -17,7 +15,7 @@ public class LoginTests
 	public static readonly string LoginScript = SignIn + PickWorld + NewBrother("Elder1", "Bro1") + Home;
 	// The home screen's exit button, then the exit popup's Quit / Log out buttons.
 	const string ExitPopup = "click 30 460\nframes 30\n", Quit = "click 317 341\nframes 5\n", LogOut = "click 413 341\n";
-	const ushort NEWCHAR = 8454, LOGOUT = 8450, ACTIVATE = 8250, STARTGAME = 8216, BUFFLIST = 8804;
+	const ushort NEWCHAR = 8454, LOGOUT = 8450, ACTIVATE = 8250, STARTGAME = 8216;
 
 	[Fact]
 	public void NewPlayerSignsInPicksWorldMakesBrotherAndReachesHome()
@@ -73,18 +71,23 @@ public class LoginTests
 	}
 
 	[Fact]
-	public void HomeShowsLevelUpAndAttackedAlerts()
+	public void HomeShowsAttackedAndLevelUpAlertsTheGiftAndItsBuff()
 	{
 		using var run = new GameRun();
-		var play = Task.Run(() => run.Play(LoginScript + "until LevelUpUI_1 6000\nframes 40\nscreen\n"));
-		// On the home screen once the brother view asked for the buffs (the second buff list request).
-		Assert.True(SpinWait.SpinUntil(() => run.Server.Received.Count(id => id == BUFFLIST) >= 2, 60000));
-		Assert.True(run.Server.LevelUp("player1", 1, 2));
-		Assert.True(run.Server.Alert("player1", 1));
-		string o = play.Result;
-		Assert.Contains("until: \"LevelUpUI_1\" after", o);
-		Assert.Contains("Label (220,300 360x40) \"LevelUpUI_1\"", o);
+		run.Play(LoginScript, "rival");
+		// the next player is met by the rival's brother (the attacked alert; its banner takes the first tap), then the guide
+		// missions' EXP (10, 20, 30) takes the elder to level 6; the gift picked is an Exp Service, used from the bag
+		const string Guide = "click 672 347\nframes 30\ntap btnNext\n";
+		string o = run.Play(SignIn + NewBrother("Elder2", "Bro2") + Home + "screen\nclick 400 200\nframes 60\n" + Guide + "frames 60\n" + Guide +
+			"frames 30\ntap btnAngel\nframes 5\ntap btnSelecte\nframes 10\ntap btn2\nframes 90\ntap btnOk\nframes 10\nclick 730 447\nframes 60\n" + Guide +
+			"frames 60\nclick 659 100\nframes 10\nclick 490 164\nframes 5\nclick 569 442\nuntil CharacterObject_186 600\nframes 40\nclick 509 341\nframes 60\n" +
+			"tap HomeButton\nframes 60\n" + Guide + "until LevelUpUI_1 300\nframes 10\nscreen\nclick 400 200\nframes 60\n" +
+			"click 672 417\nframes 30\nclick 400 241\nframes 30\nclick 501 252\nframes 5\nclick 400 341\nuntil Exp Service 300\nclick 521 341\nframes 30\n" +
+			"tap InformationButton\nuntil UIBrotherStatus_1 30\nframes 10\nclick 659 100\nframes 5\nclick 694 172\nframes 3\nclick 569 442\nframes 30\n" +
+			"click 508 341\nframes 20\ntap HomeButton\nuntil PositiveEffect_1 600\n", "p2");
 		Assert.Contains("[UI/Main_UI/revenge_01]", o);
+		Assert.Contains("Label (220,300 360x40) \"LevelUpUI_1\"", o);
+		Assert.Contains("until: \"PositiveEffect_1\" after", o);	// the buff's time left at home
 	}
 
 	[Fact]

@@ -28,7 +28,7 @@ public class StatusTests
 		string o = run.Play(Login + Info +
 			// the elder's detailed sheet (portrait), then the Brother tab: the sword on and off again
 			"click 300 250\nuntil UIBrotherStatus_42 30\nframes 15\nclick 501 441\nframes 20\nclick 22 195\nframes 20\n" +
-			Cell(1) + Btn(1) + "until SisterEmotionT 60\nframes 10\nclick 77 179\nframes 3\n" + Btn(1) + "until t_181 60\nframes 10\n" +
+			Cell(1) + Btn(1) + "until SisterEmotionT 60\nframes 10\nscreen\nclick 77 179\nframes 3\n" + Btn(1) + "until t_181 60\nframes 10\n" +
 			// bag tab 4: an HP potion for the brother at full HP is refused; an AP potion is used
 			"click 659 100\nframes 5\n" + Cell(3) + Btn(2) + "until UIBrotherStatus_35 30\n" + Ok + Cell(1) + Btn(2) + "until OnCS_IM_USEITEM_ACK : 0 60\n" + Ok +
 			// the name ticket: an empty brother name is refused (ticket kept), then both names
@@ -42,6 +42,7 @@ public class StatusTests
 			"frames 10\nclick 340 320\nuntil t_17 60\nframes 10\nclick 154 179\nframes 3\n" + Btn(3) + "frames 10\nclick 340 320\nframes 20\n" +
 			// bag tab 2: the leather cap prayed away
 			"click 527 100\nframes 5\n" + Cell(1) + Btn(3) + "frames 20\nclick 413 341\nframes 30\n");
+		Assert.Contains("\"\n1\n22\n10\n0\n3\n\"", o);	// the brother's level, attack, defence, block, critical with the sword (12, critical 3)
 		Seen(o, "UIBrotherStatus_42", "t_181", "UIBrotherStatus_35", "CharacterObject_546", "UIBrotherStatus_32", "CharacterObject_195", "t_17");
 		Assert.Equal(3, Count(run, MOVEITEM));
 		Assert.Equal(1, Count(run, USEITEM));
@@ -67,13 +68,18 @@ public class StatusTests
 	}
 
 	[Fact]
-	public void AchievementsListDetailsAndTitleWornAndTakenOff()
+	public void AchievementsCountABattleWonAndAnItemBoughtAndTheTitleWonIsWornAndTakenOff()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login + Info +
-			"click 300 450\nuntil StringManager_14 100\nframes 5\nclick 140 135\nuntil 3/10 100\nframes 5\nclick 140 90\nuntil StringManager_14 100\nframes 5\n" +
+		string o = run.Play(Login +
+			// a mission fight won, then a sword bought in the gold shop
+			"tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" +
+			BattleTests.Fight + BattleTests.Strike + "until LoginMain_17 600\n" + BattleTests.Close + "tap HomeButton\nframes 30\n" +
+			"tap MarketButton\nframes 30\nclick 26 108\nframes 5\nclick 120 164\nframes 3\nclick 324 442\nframes 40\nclick 435 341\nuntil CharacterObject_225 600\n" +
+			"frames 40\nclick 509 341\nframes 60\ntap HomeButton\nframes 30\n" + Info +
+			"click 300 450\nuntil StringManager_14 100\nframes 5\nclick 140 135\nuntil 1/10 100\nframes 5\nclick 140 90\nuntil StringManager_14 100\nframes 5\n" +
 			"click 580 360\nuntil StringManager_15 100\nframes 5\nclick 580 360\nuntil StringManager_14 100\nframes 5\nclick 730 27\nframes 10\n");
-		Seen(o, "3/10", "StringManager_15");
+		Seen(o, "1/10", "StringManager_15");
 		Assert.Equal(1, Count(run, ACHIEVEMENTLIST));
 		Assert.Equal(3, Count(run, ACHIEVEMENTDETAIL));
 		Assert.Equal(2, Count(run, UPDATETITLEINFO));
