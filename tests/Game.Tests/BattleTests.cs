@@ -58,8 +58,8 @@ public class BattleTests
 			"tap Grid_MissionList/4\nframes 3\ntap Mission_ResultCheckButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_145 600\n" +
 			"tap Grid_MissionList/5/XButton\nframes 30\n" +
 			"tap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
-			// the elder came back hurt: heal from the attack popup
-			"tap Grid_MissionList/3\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\nframes 60\n");
+			// the elder came back hurt, and a level up (the win's EXP) brings him home: heal from the attack popup
+			"tap MissionButton\nframes 30\ntap Grid_MissionList/3\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\nframes 60\n");
 		foreach (string seen in new[] { "CharacterObject_143", "CharacterObject_141", "CharacterObject_145", "[scene] InfoMode" })
 			Assert.Contains("until: \"" + seen + "\" after", o);
 		Assert.Equal(1, Count(run, DELMISSION));
