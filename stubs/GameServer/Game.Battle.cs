@@ -85,25 +85,25 @@ namespace GameServer
 		}
 
 		// A new brother is met by the newest other player's brother: a revenge mission, an enemy and a revenge-log line.
-		void Rivals(Account a)
+		void Rivals(Ctx x, Account a)
 		{
 			var r = accounts.LastOrDefault(p => p != a && p.Bro != null);
-			if (r != null) Revenge(a, r, RqAmbush);
+			if (r != null) Revenge(x, a, r, RqAmbush);
 		}
 
 		// A player's brother beaten by another's: a revenge mission against the winner, as well as the attack recorded.
-		void Revenge(Account a, Account by, byte type)
+		void Revenge(Ctx x, Account a, Account by, byte type)
 		{
 			a.Missions.Add(new Mis { Id = MisId(a), Tpl = 1, Type = BrotherTarget, Target = by.Bro.Id, Name = by.Bro.Name });
-			Attacked(a, by, type);
+			Attacked(x, a, by, type);
 		}
 
-		void Attacked(Account victim, Account by, byte type)
+		void Attacked(Ctx x, Account victim, Account by, byte type)
 		{
 			if (!victim.Foes.Contains(by)) victim.Foes.Add(by);
 			by.Notoriety++;	// attacks won: the notoriety ranking
 			victim.RevLogs.Insert(0, new RevLog { Who = by, Type = type, Result = 1 });
-			Alert(victim, 1);
+			x.Tell(victim, ALERT).U16(1);	// MY_ALERT 1: the brother is being attacked
 		}
 
 		// The event of a place (0: none): the one whose m_wRoomID is the schedule template's room, as the client relates them.
@@ -207,7 +207,7 @@ namespace GameServer
 				{
 					GainExp(x, true, st == 1 ? exp + exp * 30 / 100 : exp);	// persuading pays 30% more EXP, as the popup shows
 					Earn(x, MisNpc(m).Num("m_dwMoney"));
-					if (rival?.Bro != null && a.Bro != null) Revenge(rival, a, RqRevenge);	// the beaten brother's player
+					if (rival?.Bro != null && a.Bro != null) Revenge(x, rival, a, RqRevenge);	// the beaten brother's player
 				}
 				if (to != 5) { a.Fight = null; x.W.U8(0).U32(id).U8(to); return; }
 				a.Fight = new Fight { Foe = rival?.Bro?.Hp ?? FoeHp(1) };
@@ -326,7 +326,7 @@ namespace GameServer
 				return;
 			}
 			byte kind = revenge ? RqAmbush : RqWanted;
-			if (won) Attacked(rival, a, kind); else Attacked(a, rival, kind);
+			if (won) Attacked(x, rival, a, kind); else Attacked(x, a, rival, kind);
 			if (revenge)
 			{
 				var (w, l) = won ? (a, rival) : (rival, a);

@@ -5,11 +5,5 @@ namespace GameServer
 	{
 		// IF_LEVELUP_ACK, MY_ALERT_ACK, IF_OBJECTEXP_ACK, IF_OBJECTPOWER_ACK, BT_POSITIVEEFFECT_ACK
 		const ushort LEVELUP = 8749, ALERT = 8507, OBJECTEXP = 8721, OBJECTPOWER = 8725, POSITIVEEFFECT = 9475;
-
-		// MY_ALERT to a player who is in: 1, 4, 7 = the brother is being attacked; 2, 5, 8 = that is over.
-		void Alert(Account a, ushort code)
-		{
-			if (a.Online) srv.Session(a.Login)?.Send(ALERT, new W().U16(code));
-		}
 	}
 }

@@ -389,7 +389,7 @@ namespace GameServer
 			acc.Invs.Add(NewInv(1, 12, 1, acc.Bro.Id));	// brother equipment
 			acc.Invs.Add(NewInv(2, 6, 2, acc.Bro.Id));	// brother sack
 			foreach (ushort t in StartMissions) acc.Missions.Add(new Mis { Id = MisId(acc), Tpl = t, Target = (uint)Tables.Row("MissionTemplate", t).Num("m_wNpcType") });
-			Rivals(acc);
+			Rivals(x, acc);
 		}
 
 		void Tutorial(Ctx x)
