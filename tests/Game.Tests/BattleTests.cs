@@ -1,13 +1,12 @@
-using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Jobs 9-13: schedules, missions, revenge and bounties, survival, and the battle in the BattleMode scene.
 public class BattleTests
 {
-	const ushort MAKESCHEDULE = 8470, CANCELSCHEDULE = 8476, UPDATEMISSION = 8758, DELMISSION = 8760, OBJECTLIFE = 8716,
-		ATTACK = 9472, REVENGEATTACK = 9476, REVENGERESULT = 9478, MAKEWANTED = 8814, WANTEDATTACK = 9480, WANTEDRESULT = 9482,
-		SURVIVALRANKLIST = 8882, SURVIVALATTACK = 9492, SURVIVALRESULT = 9494;
+	const ushort MAKESCHEDULE = 8470, CANCELSCHEDULE = 8476, ATTACK = 9472, REVENGEATTACK = 9476, WANTEDATTACK = 9480,
+		SURVIVALATTACK = 9492, SURVIVALRESULT = 9494;
 
 	// A new player reaches the home screen: the first of a run picks World 1 (later ones find it saved); the popup over
 	// the new-brother form, if any, has its OK at one of two heights.
@@ -58,13 +57,17 @@ public class BattleTests
 			"tap Grid_MissionList/4\nframes 3\ntap Mission_ResultCheckButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_145 600\n" +
 			"tap Grid_MissionList/5/XButton\nframes 30\n" +
 			"tap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
-			// the elder came back hurt, and a level up (the win's EXP) brings him home: heal from the attack popup
-			"tap MissionButton\nframes 30\ntap Grid_MissionList/3\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\nframes 60\n");
+			// the elder came back hurt (70 HP), and a level up (the win's EXP) brings him home: heal from the attack popup
+			"tap MissionButton\nframes 30\ntap Grid_MissionList/3\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\nframes 60\n" +
+			"tap BarchangeButton\nframes 10\nscreen\n");
 		foreach (string seen in new[] { "CharacterObject_143", "CharacterObject_141", "CharacterObject_145", "[scene] InfoMode" })
 			Assert.Contains("until: \"" + seen + "\" after", o);
-		Assert.Equal(1, Count(run, DELMISSION));
-		Assert.Equal(1, Count(run, OBJECTLIFE));
-		Assert.True(Count(run, UPDATEMISSION) >= 6);	// opened, persuaded, threatened, checked, attacked, won
+		// the list's frames: won, persuaded, checked, given up; the threat failed into a battle not yet fought (3)
+		Assert.Contains("UILabel Label_Mission_Count \"4/5\"", o);
+		Assert.Equal(new[] { "5 giveup", "4 complete", "2 complete", "1 complete" },
+			Regex.Matches(o, @"Tap (\d)\n  UISprite Complete_Failed_GiveUp \[frame_mission_(\w+)\]").Select(m => m.Groups[1] + " " + m.Groups[2]));
+		Assert.Contains("UILabel UserHpTxt \"100\"", o);	// healed for 30 gold
+		Assert.Contains("UILabel UserGoldTxt \"1,070\"", o);
 	}
 
 	[Fact]
@@ -83,38 +86,37 @@ public class BattleTests
 		Assert.Contains("until: \"[scene] InfoMode\" after", o2);
 		Assert.Contains("until: \"Elder1[Lv\" after", o2);	// the log row: the rival's elder and level
 		// a third player takes the bounty from the board; then 30 AP are left, too few to hit back at an enemy (40)
-		string o3 = run.Play(Login("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\n" +
+		string o3 = run.Play(Login("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\nscreen\n" +
 			"tap WantedListSlotTemplate(Clone)\nframes 3\ntap PerformanceButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
 			Enemy + "click 363 419\nuntil CharacterObject_277 100\n", "p3");
+		Assert.Contains("UILabel LabelGold \"110\"\n  UILabel LabelLevel \"Lv5\"\n  UILabel LabelName \"Elder1\"", o3);	// Elder2's bounty on the board
 		Assert.Contains("until: \"[scene] InfoMode\" after", o3);
 		Assert.Contains("until: \"CharacterObject_277\" after", o3);
 		// the rival lost to Bro2 on Elder2's revenge mission: an enemy, a revenge mission against Bro2 and a third log line
-		var log = new List<string>();
-		run.Server.Log += s => { lock (log) log.Add(s); };
 		string o4 = run.Play("until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n" +
 			"tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nscreen\ntap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
-			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_TopRevengeLogLisgButton\nframes 60\n", "rival");
+			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_TopRevengeLogLisgButton\nframes 60\nscreen\n", "rival");
 		Assert.Contains("\"Elder2\"", o4);
 		Assert.DoesNotContain("tap: no active object", o4);
-		lock (log) Assert.Contains(log, l => l.EndsWith("IF_REVENGELOGLIST_ACK (97 bytes)"));	// 3 lines of 32 bytes (six-letter names)
-		Assert.Equal(1, Count(run, REVENGEATTACK));
-		Assert.Equal(1, Count(run, REVENGERESULT));
-		Assert.Equal(1, Count(run, MAKEWANTED));
+		// the rival's revenge log, newest first: the bounty taken, the revenge mission, the hit back from the enemies tab
+		Assert.Equal(new[] { "Elder3[Lv5] UICommunity_18", "Elder2[Lv5] UIMessage_6", "Elder2[Lv5] UICommunity_49" },
+			Regex.Matches(o4, "LabelNameLevel \"(.+)\"\n.+\n  UILabel LabelType \"(.+)\"").Select(m => m.Groups[1] + " " + m.Groups[2]));
+		Assert.Equal(1, Count(run, REVENGEATTACK));	// the hit back with too few AP asks nothing
 		Assert.Equal(1, Count(run, WANTEDATTACK));
-		Assert.Equal(1, Count(run, WANTEDRESULT));
 	}
 
 	[Fact]
 	public void SurvivalClearsAStageThenFailsTheNext()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Main_SurvivalButton\nframes 30\n" +
+		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Main_SurvivalButton\nframes 30\nscreen\n" +
 			"tap StartSurvivalButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\nscreen\n" +
 			"frames 30\nclick 518 341\n" + Fight + "until LoginMain_17 1500\nscreen\n" + Close);
 		Assert.Contains("[UI/Survival/Frame_suvival_success]", o);
 		Assert.Contains("[UI/Survival/Frame_suvival_failure]", o);
 		Assert.Contains("until: \"[scene] InfoMode\" after", o);
-		Assert.Contains(SURVIVALRANKLIST, run.Server.Received);
+		Assert.Contains("UILabel Label_Survival_MyNameLevel \"Elder1 [Lv5]\"", o);	// the panel's own line and its ranking
+		Assert.Contains("UILabel LabelName \"| Elder1\"", o);
 		Assert.Equal(2, Count(run, SURVIVALATTACK));
 		Assert.Equal(2, Count(run, SURVIVALRESULT));
 	}
@@ -123,21 +125,21 @@ public class BattleTests
 	public void LostBattleShowsTheFailPopupAndTheElderIsHealedForGoldOnly()
 	{
 		using var run = new GameRun();
-		var log = new System.Collections.Generic.List<string>();
-		run.Server.Log += s => { lock (log) log.Add(s); };
 		const string Buy = "frames 3\nclick 324 442\nframes 40\nclick 435 341\nuntil CharacterObject_225 600\nframes 40\nclick 509 341\nframes 60\n";
 		const string Heal = "tap Grid_MissionList/5\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\n";
 		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" +
 			Fight + "screen\nuntil Map_9 1500\nscreen\n" + Close +
-			// the elder is back at 0 HP; a backpack and a cap leave 80 gold, short of the heal's 100; a persuasion pays 50
+			// the elder is back at 0 HP; a backpack and a cap leave 80 gold, short of the heal's 100; a persuasion pays 20
 			"tap HomeButton\nframes 30\ntap MarketButton\nframes 30\nclick 26 108\nframes 5\nclick 157 100\nframes 5\nclick 324 164\n" + Buy + "click 120 164\n" + Buy +
 			"tap HomeButton\nframes 30\ntap MissionButton\nframes 30\n" + Heal + "until CharacterObject_164 100\nframes 20\nclick 508 341\nframes 20\n" +
-			"tap Grid_MissionList/2\nframes 3\ntap Mission_PersuadeButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_143 600\nframes 40\nclick 508 341\nframes 20\n" + Heal + "frames 30\n");
+			"tap Grid_MissionList/2\nframes 3\ntap Mission_PersuadeButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_143 600\nframes 40\nclick 508 341\nframes 20\n" + Heal + "frames 30\n" +
+			"tap BarchangeButton\nframes 10\nscreen\n");
 		foreach (string drawn in new[] { "BT_Weapon_Off", "BT_Guard_Off", "BT_Kick_Off", "BT_Punch_Off", "HPBar_User", "HPBar_COM", "\"130/130\"", "\"0/100\"" })
 			Assert.Contains(drawn, o);
 		Assert.Contains("until: \"[scene] InfoMode\" after", o);
 		Assert.Contains("until: \"CharacterObject_164\" after", o);	// not enough gold
 		Assert.True(Count(run, ATTACK) > 5);	// the mob's hits on the elder
-		lock (log) Assert.Contains("MY_MONEYNEW_ACK", log[log.FindLastIndex(l => l.Contains("IF_OBJECTLIFE_REQ")) + 1]);	// the heal paid
+		Assert.Contains("UILabel UserHpTxt \"100\"", o);	// healed, its 100 gold paid
+		Assert.Contains("UILabel UserGoldTxt \"0\"", o);
 	}
 }
