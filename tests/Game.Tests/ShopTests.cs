@@ -5,7 +5,7 @@ using Xunit;
 public class ShopTests
 {
 	const ushort BUYITEM = 9728, SELLITEM = 9730, ADDMARKET = 9732, DELMARKET = 9734, BUYMARKET = 9738, BUYCASH = 9742,
-		GETLUCKYCARD = 8912, GUIDECOMPLETE = 8908, SELECTANGELDEVIL = 8914, PREPARECASH = 8916, USEITEM = 9226, USECASHITEM = 9234;
+		GETLUCKYCARD = 8912, PREPARECASH = 8916, USEITEM = 9226, USECASHITEM = 9234;
 	// Shop spots (GUI coords): left tabs gold / market / naram / star, first and second shop slot, the buy button and the
 	// confirm popup's OK; bag tabs (weapons, consumables), first bag slot, the sell / list button; a message popup's OK.
 	const string Market = "tap MarketButton\nframes 30\n", Gold = "click 26 108\nframes 5\n", Individual = "click 26 178\nframes 30\n";
@@ -75,9 +75,10 @@ public class ShopTests
 	public void PresentBoxGivesTheLuckyCardOnce()
 	{
 		using var run = new GameRun();
-		string o = run.Play(LoginTests.LoginScript + "frames 30\nclick 237 379\nframes 150\ntap btnNext\nframes 150\ntap btnOk\nframes 60\nclick 237 379\nframes 60\n");
+		string o = run.Play(LoginTests.LoginScript + "frames 30\nclick 237 379\nframes 150\ntap btnNext\nframes 150\nscreen\ntap btnOk\nframes 60\nclick 237 379\nframes 60\n");
 		Assert.DoesNotContain("tap: no active object", o);	// the talk's Next, then the card's OK once revealed
-		Assert.Equal("1", Count(run, GETLUCKYCARD));
+		Assert.Contains("UISprite imgItemIcon [Icon_Potion_1001]\n  UILabel labelItemName \"HP Potion\"", o);	// the card's prize
+		Assert.Equal("1", Count(run, GETLUCKYCARD));	// the box tapped again asks no second card
 	}
 
 	[Fact]
@@ -86,12 +87,14 @@ public class ShopTests
 		using var run = new GameRun();
 		string o = run.Play(LoginTests.LoginScript + "tap InformationButton\nframes 40\nclick 659 100\nframes 10\n" + BagEnd
 			+ "click 592 164\nframes 5\nclick 659 442\nframes 10\nclick 304 252\nframes 3\nclick 397 340\nuntil HP Potion 600\nframes 10\nclick 460 340\n" + CloseMessage
-			+ BagEnd + "click 690 164\nframes 5\nclick 659 442\nframes 200\ntap btLottoRetry\nframes 250\n"
+			+ BagEnd + "click 690 164\nframes 5\nclick 659 442\nframes 200\nscreen\ntap btLottoRetry\nframes 250\nscreen\n"
 			+ "tap btLottoRetry\nframes 60\ntap btn2\nframes 60\nscreen\n");	// no pouch left: the offer to buy more opens the shop's star tab
 		Assert.Contains("until: \"HP Potion\" after", o);
 		Assert.DoesNotContain("tap: no active object", o);
 		Assert.Contains("\"UIShop_51\"", o);
-		Assert.Equal("3", (run.Server.Received.Count(r => r == USEITEM || r == USECASHITEM)).ToString());
+		Assert.Contains("UILabel labelItemName \"AP Potion\"", o);	// the pouch's two draws
+		Assert.Contains("UILabel labelItemName \"Leather Cap\"", o);
+		Assert.Equal("3", (run.Server.Received.Count(r => r == USEITEM || r == USECASHITEM)).ToString());	// the box and two pouches: none asked with no pouch left
 	}
 
 	[Fact]
@@ -100,13 +103,14 @@ public class ShopTests
 		using var run = new GameRun();
 		const string Guide = "click 672 347\nframes 30\ntap btnNext\n";
 		string o = run.Play(LoginTests.LoginScript + "frames 30\n" + Guide + "frames 60\n" + Guide
-			+ "frames 30\ntap btnAngel\nframes 5\ntap btnSelecte\nframes 10\ntap btn2\nframes 90\ntap btnOk\nframes 10\n"
+			+ "frames 30\ntap btnAngel\nframes 5\ntap btnSelecte\nframes 10\ntap btn2\nframes 90\nscreen\ntap btnOk\nframes 10\n"
 			+ "click 730 447\nframes 60\n" + Guide	// the beginner tip's close, then mission 3 sends the player to the bag
 			+ "frames 60\nclick 659 100\nframes 10\nclick 490 164\nframes 5\nclick 569 442\nuntil CharacterObject_186 600\n" + CloseMessage
-			+ "tap HomeButton\nframes 60\n" + Guide + "frames 30\n");
-		Assert.Contains("OnCS_IF_SELECTANGELDEVIL_ACK :  0", o);
+			+ "tap HomeButton\nframes 60\n" + Guide + "frames 30\ntap BarchangeButton\nframes 10\nscreen\n");
+		Assert.Contains("UISprite imgSelectedAngel", o);	// the server's answer: the angel picked
 		Assert.DoesNotContain("tap: no active object", o);
-		Assert.Equal("1", Count(run, SELECTANGELDEVIL));
-		Assert.Equal("3", Count(run, GUIDECOMPLETE));
+		// the three missions' rewards: 100, 200 and 300 gold, 10, 20 and 30 EXP
+		foreach (string label in new[] { "UserLevelTxt \"6\"", "UserExpTxt \"16%\"", "UserGoldTxt \"1,600\"" })
+			Assert.Contains("UILabel " + label, o);
 	}
 }
