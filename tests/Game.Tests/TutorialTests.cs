@@ -19,16 +19,18 @@ public class TutorialTests
 			+ "tap MissionButton\nframes 30\ntap Mission_PersuadeButton\nframes 3\ntap Mission_AttackButton\nframes 3\ntap Main_SurvivalButton\nframes 3\n"
 			+ "tap PopUpOkButton\nuntil [scene] LoadBattleObject 600\nframes 60\nclick 424 416\nframes 40\n"
 			+ string.Concat(Enumerable.Repeat("click 736 336\nframes 30\n", 12)) + "until LoginMain_17 600\nframes 30\nclick 518 341\nuntil [scene] InfoMode 300\n"
-			+ "until From Server : 3 300\nframes 60\ntap btnNext\nuntil From Server : 4 300\nframes 60\ntap btnNext\nframes 30\n"
-			+ "tap InformationButton\nframes 40\nclick 479 442\nuntil From Server : 5 300\nframes 60\ntap btnNext\nframes 30\n"
-			+ "click 569 442\nframes 10\nclick 340 320\nuntil From Server : 6 300\nframes 60\ntap btnNext\nframes 30\n"
-			+ "tap ScheduleButton\nframes 30\ntap 2/SelectButton\nframes 3\ntap StartButton\nframes 3\ntap LastPopupOKButton\nuntil From Server : 7 600\nframes 60\ntap btnNext\nframes 30\n"
-			+ "tap HomeButton\nuntil From Server : 8 300\nframes 30\ntap btnNext\nframes 30\ntap MissionButton\nframes 60\ntap Mission_NaramButton\nuntil From Server : 9 300\n"
+			+ "until Tutorial step 3. 300\nframes 60\ntap btnNext\nuntil Tutorial step 4. 300\nframes 60\ntap btnNext\nframes 30\n"
+			+ "tap InformationButton\nframes 40\nclick 479 442\nuntil Tutorial step 5. 300\nframes 60\ntap btnNext\nframes 30\n"
+			+ "click 569 442\nframes 10\nclick 340 320\nuntil Tutorial step 6. 300\nframes 60\ntap btnNext\nframes 30\n"
+			+ "tap ScheduleButton\nframes 30\ntap 2/SelectButton\nframes 3\ntap StartButton\nframes 3\ntap LastPopupOKButton\nuntil Tutorial step 7. 600\nframes 60\ntap btnNext\nframes 30\n"
+			+ "tap HomeButton\nuntil Tutorial step 8. 300\nframes 30\ntap btnNext\nframes 30\ntap MissionButton\nframes 60\ntap Mission_NaramButton\nuntil Tutorial step 9. 300\n"
 			+ "frames 60\ntap btnNext\nuntil From Server : 10 300\nframes 30\ntap btnNext\nframes 30\ntap MarketButton\nframes 30\n");
 		Assert.Contains("m_bTutorialStep : 0 From Server : 1", o);
 		Assert.Contains("Mission ID : 2, eClearType : eGMCT_Mission, nData1 : 1", o);
 		Assert.Contains("Mission ID : 4, eClearType : eGMCT_Equip, nData1 : 1003", o);
 		Assert.Contains("m_bTutorialStep : 9 From Server : 10", o);
+		for (int step = 3; step <= 9; step++)
+			Assert.Contains($"until: \"Tutorial step {step}.\" after", o);	// the sister's talk of each step
 		// every talk had its Next; locked were only the market (step 1: the mission button is left) and persuade and survival
 		// (step 2: attack, then OK), and the market no more at the end
 		Assert.Equal(new[] { "MarketButton", "Mission_PersuadeButton", "Main_SurvivalButton" },
