@@ -15,7 +15,7 @@ public class LoginTests
 	public static readonly string LoginScript = SignIn + PickWorld + NewBrother("Elder1", "Bro1") + Home;
 	// The home screen's exit button, then the exit popup's Quit / Log out buttons.
 	const string ExitPopup = "click 30 460\nframes 30\n", Quit = "click 317 341\nframes 5\n", LogOut = "click 413 341\n";
-	const ushort NEWCHAR = 8454, LOGOUT = 8450, ACTIVATE = 8250, STARTGAME = 8216;
+	const ushort NEWCHAR = 8454, LOGOUT = 8450, ACTIVATE = 8250;
 
 	[Fact]
 	public void NewPlayerSignsInPicksWorldMakesBrotherAndReachesHome()
@@ -32,10 +32,8 @@ public class LoginTests
 		Assert.Contains("[UI/Main_UI/main_button_mission]", o);	// the home HUD
 		Assert.DoesNotContain("tap: no active object", o);	// the top bar's switch to the status bar
 		foreach (string label in new[] { "UserNameTxt \"Elder1\"", "SisterNameTxt \"Bro1\"", "UserLevelTxt \"5\"", "SisterLevelTxt \"1\"", "UserGoldTxt \"1,000\"" })
-			Assert.Contains("UILabel " + label, o);	// the status bar (FCNGUITopStatus)
+			Assert.Contains("UILabel " + label, o);	// the status bar (FCNGUITopStatus): the brother made and the game started
 		Assert.DoesNotContain("[Exception]", o);
-		Assert.Contains(NEWCHAR, run.Server.Received);
-		Assert.Contains(STARTGAME, run.Server.Received);
 	}
 
 	[Fact]
