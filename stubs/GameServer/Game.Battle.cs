@@ -26,7 +26,7 @@ namespace GameServer
 		const ushort UPDATEHOSTILE = 10001;	// RL_UPDATEHOSTILE_ACK, pushed when a reconcile is accepted
 		// Answers pushed before the one asked for.
 		const ushort SCHEDULELIST = 8741, SCHEDULETIME = 8769, UPDATESCHEDULE = 8473, SCHEDULERESULT = 8491, BROTHERSTATUS = 8489,
-			NEWEVENT = 8751, OBJECTLIFE = 8717, CHANGEAPINFO = 8481, MISSIONATTACK = 9487, SURVIVALRANKINFO = 8885;
+			NEWEVENT = 8751, CHANGEAPINFO = 8481, MISSIONATTACK = 9487, SURVIVALRANKINFO = 8885;
 		readonly List<Bounty> bounties = new List<Bounty>();
 
 		// A player's missions are numbered 1, 2, ... (the mission screen names each slot by its id).
@@ -163,12 +163,6 @@ namespace GameServer
 				a.Scheds.Clear(); a.Course = 0; a.Bro.Status = 0;
 				x.W.U8(0);
 			};
-			H["MY_DELSCHEDULE"] = x =>
-			{
-				uint id = x.R.U32(); var s = x.A.Scheds.Find(p => p.Id == id);
-				if (s != null) x.A.Scheds.Remove(s);
-				x.W.U8(s != null ? 0 : 1).U32(id).U16(s?.Tpl ?? 0);
-			};
 			H["IF_SCHEDULELIST"] = x => Scheds(x.W, x.A);
 			H["IF_EVENTLIST"] = x =>
 			{
@@ -226,7 +220,7 @@ namespace GameServer
 				{
 					bool alive = a.Hp > 0;
 					a.Hp = (ushort)Math.Max(0, a.Hp - dmg);
-					x.Also(OBJECTLIFE).U8(1).U32(a.Id).U16(a.Hp).U16(a.HpMax).U8(0);
+					x.Also(Ids.OBJECTLIFE).U8(1).U32(a.Id).U16(a.Hp).U16(a.HpMax).U8(0);
 					if (alive && a.Hp == 0) { elderDead = 1; a.Fight = null; }	// the elder dies once
 				}
 				x.W.U8(0).U8(kind).U32(id).U8(dead).U8(elderDead).U16(0);

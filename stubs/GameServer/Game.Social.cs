@@ -9,7 +9,7 @@ namespace GameServer
 
 	sealed partial class Game
 	{
-		const ushort DELITEM = 9221, MYGUILDINFO = 8527, NEWPRAISE = 10015, FAMEINFO = 8501;	// IM_DELITEM_ACK, MY_MYGUILDINFO_ACK, RL_NEWPRAISE_ACK, MY_FAMEINFO_ACK, pushed
+		const ushort MYGUILDINFO = 8527, NEWPRAISE = 10015, FAMEINFO = 8501;	// MY_MYGUILDINFO_ACK, RL_NEWPRAISE_ACK, MY_FAMEINFO_ACK, pushed
 		// A new member's grade: GuildMemberList.eGMG_Invite, which the manage popup's grade button switches with 3
 		// (eGMG_ProfessionManager); MESSAGERESULT_ALREADYUSE: praised today already.
 		const byte MemberGrade = 5, AlreadyUsed = 2;
@@ -305,7 +305,7 @@ namespace GameServer
 						foreach (var kv in inv.Items.Where(kv => kv.Value.Id == i).ToList())
 						{
 							inv.Items.Remove(kv.Key); p.Items.Add(kv.Value);
-							x.Also(DELITEM).U8(0).U32(inv.Id).U32(i).U8(kv.Key).U32(0);	// the item leaves the sender's bag
+							x.Also(Ids.DELITEM).U8(0).U32(inv.Id).U32(i).U8(kv.Key).U32(0);	// the item leaves the sender's bag
 						}
 				if (money > 0) { x.A.Gold -= money; MoneyPush(x, money); }
 				posts.Add(p);

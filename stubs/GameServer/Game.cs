@@ -1,12 +1,13 @@
 // Stand-in for the game's auth and session servers: the in-memory state and the answers to each request,
-// laid out as the client's handlers in src/CharacterObject*.cs read them (ref/protocol.md 3).
+// laid out as the client's handlers in src/CharacterObject*.cs read them (../shared/ref/protocol.md 3).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace GameServer
 {
-	// Item ref ids the server hands out, from the item table in Resources/XMLData (ItemTemplate).
+	// The stand-in's settings: what a new account starts with, prices and limits, and the failure codes it sends. Items
+	// are named by their ref ids in the item table in Resources/XMLData (ItemTemplate).
 	sealed partial class Game
 	{
 		// 1003 armour, 1013 costume (look socket), 1014 weapon stone, 1015 enhance reset, 1016 rename ticket: the status screen's items; 1012 gift box, 1021 lucky pouch: the boxes
@@ -21,7 +22,7 @@ namespace GameServer
 		const uint StartGold = 1000, StartCash = 10;	// Naram, for an account that starts in the tutorial: what step 8's mission shortcut costs (cost 1)
 		// Failure codes sent (the client shows a popup for any non-zero code).
 		const byte NoGold = 2, BagFull = 3, NotFound = 3, BadName = 3, NameTaken = 11, HasChar = 21,
-			NoCash = 3, CashBagFull = 5, MsgNotExist = 14, AlreadyAdd = 7, NotFriend = 26, NotEnoughMoney = 34, SameName = 49, IsGuild = 50, StoreFail = 4;
+			NoCash = 3, CashBagFull = 5, MsgNotExist = 14, AlreadyAdd = 7, NotFriend = 26, NotEnoughMoney = 34, SameName = 49, IsGuild = 50;
 	}
 
 	sealed class Item { public uint Id; public ushort Ref, Amount, Look; public byte Enh, Turn; public uint LookId; }
@@ -291,12 +292,6 @@ namespace GameServer
 					if (ok) a.Activated = true;
 					x.W.U8(ok ? 0 : 1);	// 1: wrong code, the client shows the code view again
 				},
-				["AU_LOGIN"] = x => LoginAck(x, Login(x.R.Xor())),
-				["AU_NEWACCOUNT"] = x =>
-				{
-					string id = x.R.Xor();
-					if (id == "" || accounts.Exists(a => a.Login == id)) x.W.U8(1).U32(0).U32(0).Str(id); else LoginAck(x, Login(id));
-				},
 				["AU_WORLDINFOLIST"] = x =>
 				{
 					x.W.U8(2);
@@ -362,10 +357,6 @@ namespace GameServer
 					if (b == null) a.Hp = to; else b.Hp = to;
 					x.W.U8(type).U32(id).U16(to).U16(max).U8(0);
 				},
-				// billing stays unpaid
-				["EC_TSTOREBUYITEM"] = x => x.W.U8(StoreFail),
-				["EC_OLLEHBUYITEM"] = x => x.W.U8(StoreFail),
-				["EC_GOOGLEBUYITEM"] = x => x.W.U8(StoreFail),
 			};
 			Items();
 			Play();
@@ -373,8 +364,6 @@ namespace GameServer
 			Battle();
 			Shop();
 		}
-
-		void LoginAck(Ctx x, Account a) => x.W.U8(0).U32(a.Key).U32(a.Id).Str(a.Login);
 
 		void NewChar(Ctx x, byte type, string name, string elder)
 		{
@@ -423,7 +412,7 @@ namespace GameServer
 				uint src = x.R.U32(); x.R.U32(); byte sp = x.R.U8(); uint dst = x.R.U32(); byte dp = x.R.U8();
 				Inv a = x.A.Invs.Find(i => i.Id == src), b = x.A.Invs.Find(i => i.Id == dst);
 				byte r = a == null || b == null || !a.Items.ContainsKey(sp) ? (byte)3 : dp >= b.W * b.H || b.Items.ContainsKey(dp) ? (byte)8 : (byte)0;
-				if (r == 0) { b.Items[dp] = a.Items[sp]; a.Items.Remove(sp); Worn(x, a, b); }
+				if (r == 0) { b.Items[dp] = a.Items[sp]; a.Items.Remove(sp); WearerPowerPush(x, a, b); }
 				x.W.U8(r).U32(src).U32(dst).U8(sp).U32(dst).U8(dp);
 			};
 			H["IM_CHANGEITEM"] = x =>
@@ -431,7 +420,7 @@ namespace GameServer
 				uint src = x.R.U32(); x.R.U32(); byte sp = x.R.U8(); uint dst = x.R.U32(); x.R.U32(); byte dp = x.R.U8();
 				Inv a = x.A.Invs.Find(i => i.Id == src), b = x.A.Invs.Find(i => i.Id == dst);
 				bool ok = a != null && b != null && a.Items.ContainsKey(sp) && b.Items.ContainsKey(dp);
-				if (ok) { (a.Items[sp], b.Items[dp]) = (b.Items[dp], a.Items[sp]); Worn(x, a, b); }
+				if (ok) { (a.Items[sp], b.Items[dp]) = (b.Items[dp], a.Items[sp]); WearerPowerPush(x, a, b); }
 				x.W.U8(ok ? 0 : 4).U32(src).U32(dst).U8(sp).U32(dst).U32(0).U8(dp);
 			};
 			H["IM_DELITEM"] = x =>
@@ -565,7 +554,7 @@ namespace GameServer
 		}
 
 		// A move or swap that touched an equipment inventory changes its wearer's stats: IF_OBJECTPOWER after the answer.
-		static void Worn(Ctx x, params Inv[] invs)
+		static void WearerPowerPush(Ctx x, params Inv[] invs)
 		{
 			foreach (var i in invs.Where(i => i.Type == 1).Distinct()) Powers(Head(After(x, OBJECTPOWER), x.A, i.Data1 == 0), x.A, i.Data1 == 0);
 		}
@@ -604,7 +593,7 @@ namespace GameServer
 		// Achievements count what their row's m_wAchievementType names; progress is pushed (MY_UPDATEACHIEVEMENT), a
 		// completion with the new point total (MY_ACHIEVEMENTCOMPLETE: the achievement, then id 0).
 		internal const ushort BattlesWon = 1, ItemsBought = 2;
-		const ushort UPDATEACHIEVEMENT = 8525, ACHIEVEMENTCOMPLETE = 8523;
+		internal const ushort UPDATEACHIEVEMENT = 8525, ACHIEVEMENTCOMPLETE = 8523;
 
 		static W AchRec(W w, (ulong Value, bool Done, DateTime At) v) => w.U64(v.Value).U8(v.Done ? 1 : 0).T6(v.At);
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's auth and session servers: the request ids (ref/protocol.md 2.4; ACK = REQ + 1).
+// Stand-in for the game's auth and session servers: the request ids (../shared/ref/protocol.md 2.4; ACK = REQ + 1).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -60,7 +60,8 @@ RL_ADDGUILDCOMMENT RL_GUILDBATTLEAPPLY RL_GUILDBATTLEACCEPT RL_GIVEUPMAPOCCUPATI
 		{
 			[MONEYNEW] = "MY_MONEYNEW_ACK", [CASHINFO] = "MY_CASHINFO_ACK", [MYCHANGENAME] = "MY_MYCHANGENAME_ACK",
 			[NEWADDITEM] = "IM_NEWADDITEM_ACK", [MAKEFRIEND] = "RL_MAKEFRIEND_ACK", [ITEMAMOUNT] = "IM_ITEMAMOUNT_ACK",
-			[8507] = "MY_ALERT_ACK", [8523] = "MY_ACHIEVEMENTCOMPLETE_ACK", [8525] = "MY_UPDATEACHIEVEMENT_ACK", [9475] = "BT_POSITIVEEFFECT_ACK",
+			[Game.ALERT] = "MY_ALERT_ACK", [Game.ACHIEVEMENTCOMPLETE] = "MY_ACHIEVEMENTCOMPLETE_ACK", [Game.UPDATEACHIEVEMENT] = "MY_UPDATEACHIEVEMENT_ACK",
+			[Game.POSITIVEEFFECT] = "BT_POSITIVEEFFECT_ACK",
 		};
 
 		public static string Name(ushort id) =>
