@@ -52,6 +52,8 @@ namespace GameServer
 		static W SchedRec(W w, Sched s) => w.U32(s.Id).U16(s.Tpl).U8(s.Status).U16(s.Remain).T6(s.Start);
 		static W FoeRec(W w, Account f) => w.U32(f.Id).Str(f.Elder).U16(1000).U8(0).U32(0);
 		static W EvtRec(W w, Evt e) => w.U32(e.Id).U16(e.Tpl).U8(0).U32(0).U16(1).U16(0).U32(10).U32(20).T7(e.Time);
+		// MY_BROTHERSTATUS: happiness, boredom, attack power, angel and devil points as the brother info sends them, his side, his status.
+		static W BroStatus(W w, Bro b) => w.U8(0).U32(b.Id).U16(50).U16(0).U16(10).U16(0).U16(0).U8(b.Side).U16(b.Status);
 		static W PowerRec(W w, Bro b) => w.U16(b.Level).U16(b.Hp).U16(b.HpMax).U16(b.Status).U16(10).U16(10).U16(0).U16(0);
 		static W BountyRec(W w, Bounty b)
 		{
@@ -137,7 +139,8 @@ namespace GameServer
 			Earn(x, 20 * n); GainExp(x, false, (uint)(10 * n));
 			x.Also(SCHEDULERESULT).U16(a.Scheds.Count(p => PlaceEvent(p.Tpl) != 0)).U16(0).U32(10 * n).U32(20 * n).U8(0).U32(n).T7(DateTime.Now);
 			a.Scheds.Clear(); a.Course = 0; a.Bro.Status = 0;
-			x.Also(BROTHERSTATUS).U8(0).U32(a.Bro.Id).U16(0).U16(0).U16(0).U16(0).U16(0).U8(0).U16(0);
+			BroStatus(x.Also(BROTHERSTATUS), a.Bro);
+			Head(x.Also(OBJECTSTATUS), a, false).U16(0);	// the brother home again: the client redraws the home screen (the result panel)
 		}
 
 		void Battle()

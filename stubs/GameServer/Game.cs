@@ -26,7 +26,7 @@ namespace GameServer
 
 	sealed class Item { public uint Id; public ushort Ref, Amount, Look; public byte Enh, Turn; public uint LookId; }
 	sealed class Inv { public uint Id, Data1; public byte Type, W, H; public SortedDictionary<byte, Item> Items = new SortedDictionary<byte, Item>(); }
-	sealed class Bro { public uint Id; public string Name; public byte Type; public ushort Hp = 100, HpMax = 100, Status, Level = 1; public uint Exp; }
+	sealed class Bro { public uint Id; public string Name; public byte Type, Side; public ushort Hp = 100, HpMax = 100, Status, Level = 1; public uint Exp; }	// Side: the angel (1) or devil (2) picked
 	sealed class Sched { public uint Id; public ushort Tpl, Remain = Game.SchedTime; public byte Status; public DateTime Start; }
 	sealed class Mis { public uint Id, Target; public ushort Tpl; public byte Status, Type = Game.NpcTarget; public string Name = ""; }
 	sealed class Msg { public uint Id, Ref, Money; public byte Type, Status; public Account From; public string Text; public DateTime Time = DateTime.Now; public ushort Item, Amount; }
@@ -237,7 +237,7 @@ namespace GameServer
 		{
 			var b = a.Bro; int[] s = Stats(a, false);
 			return w.U32(b.Id).U8(0).Str(b.Name).U8(b.Type).U16(b.Level).U16(s[0]).U16(s[1]).U16(s[2]).U16(s[3]).U16(s[4]).U16(b.Hp).U16(b.HpMax)
-				.U32(0).U64(b.Exp).U16(50).U16(0).U16(10).U16(0).U16(0).U8(0).U16(b.Status).U16(s[5]).U16(s[6]).U16(s[7]).U16(s[8])
+				.U32(0).U64(b.Exp).U16(50).U16(0).U16(10).U16(0).U16(0).U8(b.Side).U16(b.Status).U16(s[5]).U16(s[6]).U16(s[7]).U16(s[8])
 				.U64((ulong)LevelExp(b.Level)).U64((ulong)LevelExp(b.Level + 1)).U32(a.Guild?.Id ?? 0).U16(a.Title).U32(a.Today).U32(a.Total);
 		}
 
@@ -336,7 +336,14 @@ namespace GameServer
 				["AU_STARTGAME"] = x => x.W.U8(0),
 				["IF_VERSIONOPTION"] = x => x.W.U32(x.R.U32()).U32(0),
 				["IF_GUIDEMISSION"] = x => x.W.U8(0).U16(x.A.Guide),
-				["IF_SELECTANGELDEVIL"] = x => x.W.U8(0).U8(x.R.U8()),
+				// the pick is kept on the brother and his status pushed after the answer (the home screen takes his side from it)
+				["IF_SELECTANGELDEVIL"] = x =>
+				{
+					byte t = x.R.U8(); var b = x.A.Bro;
+					bool ok = b != null && (t == 1 || t == 2);
+					x.W.U8(ok ? 0 : 1).U8(t);
+					if (ok) { b.Side = t; BroStatus(After(x, BROTHERSTATUS), b); }
+				},
 				["MY_UPDATETUTORIALNEW"] = Tutorial,
 				["MY_UPDATETITLEINFO"] = x =>
 				{
