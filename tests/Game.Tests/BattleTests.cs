@@ -37,12 +37,14 @@ public class BattleTests
 			"tap CourseButton\nframes 3\ntap 1/SelectButton\nframes 3\ntap Explain_OKButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil CharacterObject_33 600\n" +
 			"tap ScheduleButton\nframes 5\ntap EventLogButton\nframes 5\ntap PopupCloseButton\nframes 3\ntap AllCancleButton\nframes 30\ntap HomeButton\nuntil CharacterObject_45 600\n" +
 			"tap ScheduleButton\nframes 5\ntap AllCancleButton\nframes 3\ntap PlaceListButton\nframes 5\ntap 2/SelectButton\nframes 3\ntap PopupCloseButton\nframes 3\n" +
-			"tap StartButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil 62% 2000\nuntil CharacterObject_54 1000\nscreen\n" +
-			"tap ScheduleButton\nframes 5\ntap HomeButton\nframes 30\nscreen\n");	// home again after the day
-		foreach (string seen in new[] { "CharacterObject_36", "CharacterObject_33", "CharacterObject_45", "62%", "CharacterObject_54" })
+			// staying home to the day's end: the result panel follows the notice with no other step
+			"tap StartButton\nframes 3\ntap LastPopupOKButton\nframes 30\ntap HomeButton\nuntil 62% 2000\nuntil CharacterObject_54 1000\nuntil UIBrotherDisplay_46 10\nscreen\n");
+		foreach (string seen in new[] { "CharacterObject_36", "CharacterObject_33", "CharacterObject_45", "62%", "CharacterObject_54", "UIBrotherDisplay_46" })
 			Assert.Contains("until: \"" + seen + "\" after", o);
 		Assert.Contains("\"CharacterObject_136\"", o);	// the place's event
 		Assert.Contains("[UI/Main_UI/Frame_schedule_result]", o);	// the day's result panel (events, EXP, gold, alignment gauge)
+		Assert.DoesNotContain("[UI/Main_UI/Frame_schedule_proceed]", o);
+		Assert.Contains("\"UIBrotherDisplay_45\"\n  GUIText (0,480 0x0) \"1\"\n  GUIText (0,480 0x0) \"0\"\n  GUIText (0,480 0x0) \"10\"\n  GUIText (0,480 0x0) \"20\"", o);	// one event, 10 EXP, 20 gold
 		Assert.Equal(3, Count(run, MAKESCHEDULE));
 		Assert.Equal(1, Count(run, CANCELSCHEDULE));
 	}

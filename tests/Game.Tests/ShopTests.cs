@@ -98,19 +98,25 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void GuideMissionsRewardJumpAndLetThePlayerPickAngel()
+	public void GuideMissionsRewardJumpAndLetThePlayerPickDevil()
 	{
 		using var run = new GameRun();
 		const string Guide = "click 672 347\nframes 30\ntap btnNext\n";
 		string o = run.Play(LoginTests.LoginScript + "frames 30\n" + Guide + "frames 60\n" + Guide
-			+ "frames 30\ntap btnAngel\nframes 5\ntap btnSelecte\nframes 10\ntap btn2\nframes 90\nscreen\ntap btnOk\nframes 10\n"
+			+ "frames 30\ntap btnDevil\nframes 5\ntap btnSelecte\nframes 10\ntap btn2\nuntil UIBrotherDisplay_49 90\nframes 90\nscreen\ntap btnOk\nframes 10\n"
 			+ "click 730 447\nframes 60\n" + Guide	// the beginner tip's close, then mission 3 sends the player to the bag
 			+ "frames 60\nclick 659 100\nframes 10\nclick 490 164\nframes 5\nclick 569 442\nuntil CharacterObject_186 600\n" + CloseMessage
 			+ "tap HomeButton\nframes 60\n" + Guide + "frames 30\ntap BarchangeButton\nframes 10\nscreen\n");
-		Assert.Contains("UISprite imgSelectedAngel", o);	// the server's answer: the angel picked
+		Assert.Contains("UISprite imgSelectedDevil", o);	// the server's answer: the devil picked
+		Assert.Contains("until: \"UIBrotherDisplay_49\" after", o);	// the home screen's devil side at once (its wing and bonus)
+		Assert.Contains("[UI/Status/devil_wing]", o);
 		Assert.DoesNotContain("tap: no active object", o);
 		// the three missions' rewards: 100, 200 and 300 gold, 10, 20 and 30 EXP
 		foreach (string label in new[] { "UserLevelTxt \"6\"", "UserExpTxt \"16%\"", "UserGoldTxt \"1,600\"" })
 			Assert.Contains("UILabel " + label, o);
+		// a new start: the brother is still the devil
+		string o2 = run.Play(LoginTests.SignIn + LoginTests.Home + "until UIBrotherDisplay_49 60\nscreen\n");
+		Assert.Contains("until: \"UIBrotherDisplay_49\" after", o2);
+		Assert.Contains("[UI/Status/devil_wing]", o2);
 	}
 }
