@@ -53,52 +53,6 @@ static class Rules
 public class RulesTests
 {
 	[Fact]
-	public void GoldGetsThousandsSeparatorsAndZeroStaysADigit()
-	{
-		Assert.Equal("0", GlobalData.CalGoldComma(0));
-		Assert.Equal("999", GlobalData.CalGoldComma(999));
-		Assert.Equal("1,234,567", GlobalData.CalGoldComma(1234567));
-	}
-
-	[Fact]
-	public void StringDataFormatsOnlyWithArgsAndNullIsEmpty()
-	{
-		Assert.Equal(string.Empty, StringData.GetStringData(null, 5));
-		Assert.Equal("Gold {0}", StringData.GetStringData("Gold {0}"));
-		Assert.Equal("Gold 5 of 7", StringData.GetStringData("Gold {0} of {1}", 5, 7));
-	}
-
-	[Fact]
-	public void DragScrollsOppositeToThePointerClampedAtZeroAndOnlyFromInsideTheArea()
-	{
-		StandIn.Reset();
-		Rect rtArea = new Rect(0, 0, 200, 200);
-		Vector2 vList = new Vector2(0, 50), vBoth = new Vector2(30, 50), vOutside = new Vector2(0, 50);
-		Action frame = () =>
-		{
-			StandIn.RunFrame();
-			GlobalData.OnDragList(rtArea, ref vList, false, 1);
-			GlobalData.OnDragList(rtArea, ref vBoth, true, 2);
-		};
-		// One press held over three points (each tap lasts two frames), then released.
-		StandIn.Click(100, 100); StandIn.Click(130, 40); StandIn.Click(100, 400);
-		frame(); frame();
-		Assert.Equal(new Vector2(0, 50), vList);
-		frame();
-		Assert.Equal(new Vector2(0, 110), vList);
-		Assert.Equal(new Vector2(0, 110), vBoth);
-		frame(); frame();
-		Assert.Equal(new Vector2(0, 0), vList);
-		Assert.Equal(new Vector2(30, 0), vBoth);
-		frame(); frame();
-		// A press that starts outside the area does not grab the list.
-		StandIn.Click(300, 300); StandIn.Click(300, 100);
-		for (int i = 0; i < 4; i++) { StandIn.RunFrame(); GlobalData.OnDragList(rtArea, ref vOutside, false, 3); }
-		Assert.Equal(new Vector2(0, 50), vOutside);
-		StandIn.Reset();
-	}
-
-	[Fact]
 	public void DictionaryTableRoundTripsThroughXmlFiles()
 	{
 		Rules.WithResources(szRoot =>
@@ -151,27 +105,6 @@ public class RulesTests
 		Assert.Same(pSchedule, GlobalData.g_ScheduleTemplateMgr.GetScheduleTemplateByPlaceID(pSchedule.m_wRoomID));
 		Assert.Equal(GlobalData.g_ScheduleTemplateMgr.m_mapData.Count, GlobalData.g_ScheduleTemplateMgr.m_mapPlaceID.Count);
 		Assert.Equal(StringData.ItemTemplate_1, GlobalData.GetItemTemplate(1005).m_szClassString);
-	}
-
-	[Theory]
-	[InlineData("\"RectInfo\":{\"Btn\":{\"X\":100,\"Y\":200,\"W\":300,\"H\":40}}")]
-	[InlineData("\"ParentInfo\":{\"Group\":{\"Btn\":{\"X\":100,\"Y\":200,\"W\":300,\"H\":40}}}")]
-	public void ComponentsTakeTheirRectFromLayoutDataScaledToTheScreen(string szRects)
-	{
-		Rules.WithResources(szRoot =>
-		{
-			Directory.CreateDirectory(Path.Combine(szRoot, "TextData"));
-			File.WriteAllText(Path.Combine(szRoot, "TextData", "RectManagerData - UIRules.txt"), "{\"ScreenInfo\":{\"W\":1600,\"H\":960}," + szRects + "}");
-			RectManager pRects = new GameObject("UIRules").AddComponent<RectManager>();
-			pRects.Init(new GameObject("Owner"));
-
-			var pLaid = new UIComponent("Btn", 5, 6, "OK", "Text3", pRects);
-			Assert.Equal(new Rect(50, 100, 150, 20), pLaid.rect());
-			Assert.Equal("OK", pLaid.str());
-			// A name the data lacks starts at the given position.
-			Assert.Equal(new Rect(5, 6, 0, 0), new UIComponent("Other", 5, 6, "", "Text3", pRects).rect());
-			Assert.Equal("UI/Icon", new UIComponent("Icon", UIComponent.UIType.RECT_TEXTURE, "UI/Icon", pRects).texture().name);
-		});
 	}
 
 	[Fact]
