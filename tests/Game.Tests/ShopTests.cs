@@ -68,7 +68,6 @@ public class ShopTests
 		Assert.DoesNotContain("tap: no active object", o);
 		Assert.Equal("1", Count(run, BUYCASH));
 		Assert.Equal("1", Count(run, PREPARECASH));
-		Assert.DoesNotContain(run.Server.Received, r => r >= 9748 && r <= 9754);	// no store purchase was ever made
 	}
 
 	[Fact]

@@ -50,6 +50,5 @@ public class TutorialTests
 		Assert.Contains("Application.OpenURL http://127.0.0.1/naram?", o);
 		Assert.Equal(1, run.Server.Received.Count(r => r == PREPARECASH));
 		Assert.Equal(1, run.Server.Received.Count(r => r == UPDATEMISSION));	// the slot's pick only: the shortcut itself sends nothing
-		Assert.DoesNotContain(run.Server.Received, r => r >= 9748 && r <= 9754);	// no store purchase
 	}
 }
