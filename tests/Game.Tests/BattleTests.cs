@@ -8,12 +8,8 @@ public class BattleTests
 	const ushort MAKESCHEDULE = 8470, CANCELSCHEDULE = 8476, ATTACK = 9472, REVENGEATTACK = 9476, WANTEDATTACK = 9480,
 		SURVIVALATTACK = 9492, SURVIVALRESULT = 9494;
 
-	// A new player reaches the home screen: the first of a run picks World 1 (later ones find it saved); the popup over
-	// the new-brother form, if any, has its OK at one of two heights.
-	static string Login(string elder, string bro, bool first = true) =>
-		"until LoginMain_0 2000\nclick 400 360\n" + (first ? "until LoginMain_11 600\nframes 60\nclick 398 118\nclick 498 411\nuntil CharacterObject_19 600\n" : "until LoginMain_31 600\n") +
-		"frames 90\nclick 470 341\nframes 5\nclick 470 391\nframes 30\n" +
-		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {bro}\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 10\n";
+	// A new player reaches the home screen (LoginTests' script): the first of a run picks World 1, later ones find it saved.
+	static string Login(string elder, string bro, bool first = true) => LoginTests.NewPlayer(elder, bro, first);
 
 	// Into the battle just asked for and past its start button; Strike presses the weapon button once a second.
 	public const string Fight = "until [scene] BattleMode 600\nframes 60\nclick 424 416\nframes 40\n";
@@ -93,7 +89,7 @@ public class BattleTests
 		Assert.Contains("until: \"[scene] InfoMode\" after", o3);
 		Assert.Contains("until: \"CharacterObject_277\" after", o3);
 		// the rival lost to Bro2 on Elder2's revenge mission: an enemy, a revenge mission against Bro2 and a third log line
-		string o4 = run.Play("until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n" +
+		string o4 = run.Play(LoginTests.SignIn + LoginTests.Home +
 			"tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nscreen\ntap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
 			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_TopRevengeLogLisgButton\nframes 60\nscreen\n", "rival");
 		Assert.Contains("\"Elder2\"", o4);

@@ -1,18 +1,22 @@
 using System.Linq;
 using Xunit;
 
-// The boot and login chain to the home screen and back (ref/scenes.md 3; jobs 1, 3, 4, 5, 24), through the start's scenes.
+// The boot and login chain to the home screen and back (../shared/ref/scenes.md 3; jobs 1, 3, 4, 5, 24), through the start's scenes.
 public class LoginTests
 {
 	// Screen spots (GUI coords): the G+ button, World 1 and the world popup's OK, the brother form's fields and button,
-	// the OK of the message popup over the form (at 370 when it reuses the waiting popup, at 320 when it is a new one).
+	// the OK of the message popup over the form: at 370 when it reuses the waiting popup, at 320 when it is a new one
+	// (the waiting popup closes itself 3 s after its last text, so a slow answer meets a new one, or none while it slides
+	// away); both spots are clicked, the one without the OK holds nothing. Home: the home screen and its first answers.
 	public const string SignIn = "until LoginMain_0 2000\nclick 400 360\n";
 	public const string PickWorld = "until LoginMain_11 600\nframes 60\nclick 398 118\nclick 498 411\n";
-	public const string Home = "until [scene] LoadBrother 1500\nframes 10\n";
+	public const string Home = "until [scene] LoadBrother 1500\nframes 30\n";
 	public static string NewBrother(string elder, string brother) =>
 		$"until LoginMain_31 600\nframes 30\nclick 468 385\nframes 30\nclick 468 335\nframes 30\n" +
 		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {brother}\nframes 2\nclick 519 411\n";
-	public static readonly string LoginScript = SignIn + PickWorld + NewBrother("Elder1", "Bro1") + Home;
+	// A new player from sign-in to home: the first of a run picks World 1, later ones find it saved.
+	public static string NewPlayer(string elder, string brother, bool pickWorld = true) => SignIn + (pickWorld ? PickWorld : "") + NewBrother(elder, brother) + Home;
+	public static readonly string LoginScript = NewPlayer("Elder1", "Bro1");
 	// The home screen's exit button, then the exit popup's Quit / Log out buttons.
 	const string ExitPopup = "click 30 460\nframes 30\n", Quit = "click 317 341\nframes 5\n", LogOut = "click 413 341\n";
 	const ushort NEWCHAR = 8454, LOGOUT = 8450, ACTIVATE = 8250;

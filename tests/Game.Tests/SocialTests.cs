@@ -11,13 +11,10 @@ public class SocialTests
 		GUILDCHALLENGERESULT = 10092, REMOVEMEMBER = 10042, CHANGEMEMBERLEVEL = 10070, BUYMAP = 9746, GUILDBATTLEAPPLY = 10098, GUILDBATTLEACCEPT = 10100, GIVEUPMAP = 10102,
 		GUILDBATTLEATTACK = 9488, GUILDBATTLERESULT = 9490;
 
-	// A new player reaches home; the popup over the new-brother form has its OK at one of two heights. The second
-	// player of a run finds the world saved. Back: a known player signs in again.
-	static string NewPlayer(string elder, string bro, bool pickWorld = true) =>
-		"until LoginMain_0 2000\nclick 400 360\n" + (pickWorld ? "until LoginMain_11 600\nframes 60\nclick 398 118\nclick 498 411\n" : "") +
-		"until CharacterObject_19 600\nframes 60\nclick 470 380\nframes 5\nclick 470 330\nframes 30\n" +
-		$"click 396 364\ntype {elder}\nframes 2\nclick 396 412\ntype {bro}\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 30\n";
-	const string Back = "until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n";
+	// A new player reaches home (LoginTests' script); the second player of a run finds the world saved. Back: a known
+	// player signs in again.
+	static string NewPlayer(string elder, string bro, bool pickWorld = true) => LoginTests.NewPlayer(elder, bro, pickWorld);
+	const string Back = LoginTests.SignIn + LoginTests.Home;
 	// The status screen's Brother tab: the sword (first bag cell) put on.
 	const string WearSword = "tap InformationButton\nuntil UIBrotherStatus_1 30\nclick 22 195\nframes 20\nclick 490 172\nframes 3\nclick 479 442\nuntil SisterEmotionT 60\nframes 10\n";
 	static string Wait(string key) => $"until {key} 600\nframes 20\nclick 508 341\nframes 30\n";	// and OK on its popup

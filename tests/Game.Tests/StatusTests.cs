@@ -8,10 +8,8 @@ public class StatusTests
 		ADDSOCKET = 9242, RESETSOCKET = 9244, DELITEM = 9220, UPGRADEWAREHOUSE = 9248,
 		ACHIEVEMENTLIST = 8518, ACHIEVEMENTDETAIL = 8520, UPDATETITLEINFO = 8516, UPDATENEWOPTION = 8538;
 
-	// A new player picks World 1, makes a brother and reaches the home screen; then the TopMenu Info button.
-	const string Login = "until LoginMain_0 2000\nclick 400 360\nuntil LoginMain_11 600\nframes 60\nclick 398 118\nclick 498 411\n" +
-		"until LoginMain_31 600\nframes 30\nclick 468 385\nframes 30\nclick 468 335\nframes 30\n" +
-		"click 396 364\ntype Elder1\nframes 2\nclick 396 412\ntype Bro1\nframes 2\nclick 519 411\nuntil [scene] LoadBrother 1500\nframes 10\n";
+	// A new player picks World 1, makes a brother and reaches the home screen (LoginTests' script); then the TopMenu Info button.
+	static readonly string Login = LoginTests.LoginScript;
 	const string Info = "tap InformationButton\nuntil UIBrotherStatus_1 30\n";
 	// Pick a bag cell (1st to 3rd), press one of the three buttons under the bag; OK on a message popup.
 	static string Cell(int n) => $"click {490 + 102 * (n - 1)} 172\nframes 3\n";
