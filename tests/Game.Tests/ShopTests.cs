@@ -58,7 +58,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void NotEnoughNaramOpensTheRechargeListAndTheWebShopButNothingIsPaid()
+	public void NotEnoughNaramOpensTheRechargeListAndTheWebShop()
 	{
 		using var run = new GameRun();
 		string o = run.Play(LoginTests.LoginScript + Market + "click 120 164\nframes 3\n" + Buy + "until UICashItemListUIData_5 600\nframes 10\n"

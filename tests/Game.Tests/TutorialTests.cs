@@ -40,7 +40,7 @@ public class TutorialTests
 	}
 
 	[Fact]
-	public void MissionNaramShortcutWithoutNaramOpensTheRechargeButNothingIsPaid()
+	public void MissionNaramShortcutWithoutNaramOpensTheRecharge()
 	{
 		using var run = new GameRun();
 		string o = run.Play(LoginTests.LoginScript + "tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_NaramButton\nframes 3\n"
