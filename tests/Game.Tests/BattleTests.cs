@@ -59,7 +59,7 @@ public class BattleTests
 			"tap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
 			// the elder came back hurt (70 HP), and a level up (the win's EXP) brings him home: heal from the attack popup
 			"tap MissionButton\nframes 30\ntap Grid_MissionList/3\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\nframes 60\n" +
-			"tap BarchangeButton\nframes 10\nscreen\n");
+			"tap BarchangeButton\nframes 10\nuntil 1,070 600\nscreen\n");
 		foreach (string seen in new[] { "CharacterObject_143", "CharacterObject_141", "CharacterObject_145", "[scene] InfoMode" })
 			Assert.Contains("until: \"" + seen + "\" after", o);
 		// the list's frames: won, persuaded, checked, given up; the threat failed into a battle not yet fought (3)
@@ -86,7 +86,7 @@ public class BattleTests
 		Assert.Contains("until: \"[scene] InfoMode\" after", o2);
 		Assert.Contains("until: \"Elder1[Lv\" after", o2);	// the log row: the rival's elder and level
 		// a third player takes the bounty from the board; then 30 AP are left, too few to hit back at an enemy (40)
-		string o3 = run.Play(Login("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\nscreen\n" +
+		string o3 = run.Play(Login("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\nuntil Elder1 300\nscreen\n" +
 			"tap WantedListSlotTemplate(Clone)\nframes 3\ntap PerformanceButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
 			Enemy + "click 363 419\nuntil CharacterObject_277 100\n", "p3");
 		Assert.Contains("UILabel LabelGold \"110\"\n  UILabel LabelLevel \"Lv5\"\n  UILabel LabelName \"Elder1\"", o3);	// Elder2's bounty on the board
@@ -95,7 +95,7 @@ public class BattleTests
 		// the rival lost to Bro2 on Elder2's revenge mission: an enemy, a revenge mission against Bro2 and a third log line
 		string o4 = run.Play("until LoginMain_0 2000\nclick 400 360\nuntil [scene] LoadBrother 1500\nframes 30\n" +
 			"tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nscreen\ntap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
-			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_TopRevengeLogLisgButton\nframes 60\nscreen\n", "rival");
+			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_TopRevengeLogLisgButton\nframes 60\nuntil Elder3[Lv 300\nscreen\n", "rival");
 		Assert.Contains("\"Elder2\"", o4);
 		Assert.DoesNotContain("tap: no active object", o4);
 		// the rival's revenge log, newest first: the bounty taken, the revenge mission, the hit back from the enemies tab
@@ -109,7 +109,7 @@ public class BattleTests
 	public void SurvivalClearsAStageThenFailsTheNext()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Main_SurvivalButton\nframes 30\nscreen\n" +
+		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Main_SurvivalButton\nframes 30\nuntil | Elder1 600\nscreen\n" +
 			"tap StartSurvivalButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\nscreen\n" +
 			"frames 30\nclick 518 341\n" + Fight + "until LoginMain_17 1500\nscreen\n" + Close);
 		Assert.Contains("[UI/Survival/Frame_suvival_success]", o);

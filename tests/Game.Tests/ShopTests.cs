@@ -75,7 +75,7 @@ public class ShopTests
 	public void PresentBoxGivesTheLuckyCardOnce()
 	{
 		using var run = new GameRun();
-		string o = run.Play(LoginTests.LoginScript + "frames 30\nclick 237 379\nframes 150\ntap btnNext\nframes 150\nscreen\ntap btnOk\nframes 60\nclick 237 379\nframes 60\n");
+		string o = run.Play(LoginTests.LoginScript + "frames 30\nclick 237 379\nframes 150\ntap btnNext\nframes 150\nuntil HP Potion 300\nscreen\ntap btnOk\nframes 60\nclick 237 379\nframes 60\n");
 		Assert.DoesNotContain("tap: no active object", o);	// the talk's Next, then the card's OK once revealed
 		Assert.Contains("UISprite imgItemIcon [Icon_Potion_1001]\n  UILabel labelItemName \"HP Potion\"", o);	// the card's prize
 		Assert.Equal("1", Count(run, GETLUCKYCARD));	// the box tapped again asks no second card
@@ -87,7 +87,7 @@ public class ShopTests
 		using var run = new GameRun();
 		string o = run.Play(LoginTests.LoginScript + "tap InformationButton\nframes 40\nclick 659 100\nframes 10\n" + BagEnd
 			+ "click 592 164\nframes 5\nclick 659 442\nframes 10\nclick 304 252\nframes 3\nclick 397 340\nuntil HP Potion 600\nframes 10\nclick 460 340\n" + CloseMessage
-			+ BagEnd + "click 690 164\nframes 5\nclick 659 442\nframes 200\nscreen\ntap btLottoRetry\nframes 250\nscreen\n"
+			+ BagEnd + "click 690 164\nframes 5\nclick 659 442\nframes 200\nuntil AP Potion 300\nscreen\ntap btLottoRetry\nframes 250\nuntil Leather Cap 300\nscreen\n"
 			+ "tap btLottoRetry\nframes 60\ntap btn2\nframes 60\nscreen\n");	// no pouch left: the offer to buy more opens the shop's star tab
 		Assert.Contains("until: \"HP Potion\" after", o);
 		Assert.DoesNotContain("tap: no active object", o);

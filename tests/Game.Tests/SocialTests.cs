@@ -25,7 +25,7 @@ public class SocialTests
 
 	// Community, friend tab: search by name, then ask the one found to be a friend.
 	const string AskAlice = "tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 737 89\nframes 3\n" +
-		"click 575 446\ntype Alice\nframes 2\nclick 719 445\nuntil Lv.1 600\nclick 682 153\n";
+		"click 575 446\ntype Alice\nframes 2\nclick 719 445\nuntil Lv.5 600\nclick 682 153\n";
 	// Guild screen without a guild: the form's name and description, make, and the confirmation's OK.
 	static string MakeGuild(string name) =>
 		$"tap GuildButton\nframes 30\nclick 200 310\ntype {name}\nframes 2\nclick 200 380\ntype Ours\nframes 2\nclick 313 445\nframes 30\nclick 260 330\n";
@@ -57,7 +57,7 @@ public class SocialTests
 		string bob2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_367") +
 			"click 27 232\nframes 10\nclick 711 446\nframes 30\nclick 300 105\nframes 3\nclick 408 411\nframes 30\n" +
 			"click 560 95\nframes 3\nclick 300 160\ntype A sword for you\nframes 2\nclick 313 428\n" + Wait("CharacterObject_371") +
-			"tap CommunityButton\nframes 5\nclick 27 320\nframes 10\nclick 627 89\nframes 30\nscreen\n", "bob");
+			"tap CommunityButton\nframes 5\nclick 27 320\nframes 10\nclick 627 89\nframes 30\nuntil 5Lv 600\nscreen\n", "bob");
 		// Alice opens the post, sees the sword and collects it
 		string alice2 = run.Play(Back + "tap MessageButton\nframes 5\nclick 27 232\nframes 10\nclick 200 150\nuntil Wooden Sword 600\n" +
 			"frames 20\nclick 313 428\nuntil CharacterObject_382 600\n", "alice");
@@ -86,8 +86,8 @@ public class SocialTests
 			// friends: recommended, a name nobody has, then Alice asked; the ranking
 			"click 27 120\nframes 3\nclick 627 89\nuntil Alice 600\nclick 737 89\nframes 3\n" +
 			"click 575 446\ntype Nobody\nframes 2\nclick 719 445\n" + Wait("CharacterObject_121") +
-			"click 575 446\ntype Alice\nframes 2\nclick 719 445\nuntil Lv.1 600\nclick 682 153\n" + Wait("CharacterObject_322") +
-			"click 27 320\nuntil 1Lv 600\nscreen\n", "bob");
+			"click 575 446\ntype Alice\nframes 2\nclick 719 445\nuntil Lv.5 600\nclick 682 153\n" + Wait("CharacterObject_322") +
+			"click 27 320\nuntil 5Lv 600\nscreen\n", "bob");
 		// Alice refuses the request in her inbox (the popup's second button), then deletes it; it stays gone at her next visit
 		const string Inbox = "tap MessageButton\nframes 5\n";
 		string alice = run.Play(Back + Inbox + "click 200 150\nframes 40\nclick 509 341\n" + Wait("CharacterObject_333") + "click 731 150\nframes 10\n", "alice");
@@ -185,7 +185,7 @@ public class SocialTests
 		run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + "frames 30\n", "alice");
 		// Bob accepts the offer (the first of three buttons), then his guild's war tab lists the enemy; he fights her
 		string o = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 317 341\nframes 60\n" +
-			"tap HomeButton\nframes 10\ntap GuildButton\nframes 30\nclick 27 220\nuntil Alice 600\nscreen\nclick 200 145\nframes 10\nclick 303 447\n" + Battle, "bob");
+			"tap HomeButton\nframes 10\ntap GuildButton\nframes 30\nclick 27 220\nuntil Alice 600\nuntil Rivals 600\nscreen\nclick 200 145\nframes 10\nclick 303 447\n" + Battle, "bob");
 		// The war's time is up: it ends at Alice's next ping (every 30 s of game time), the Knights ahead 1:0; the end's
 		// splash shows for 5 s
 		run.Server.WarMinutes = 0;

@@ -28,7 +28,7 @@ public class StatusTests
 		string o = run.Play(Login + Info +
 			// the elder's detailed sheet (portrait), then the Brother tab: the sword on and off again
 			"click 300 250\nuntil UIBrotherStatus_42 30\nframes 15\nclick 501 441\nframes 20\nclick 22 195\nframes 20\n" +
-			Cell(1) + Btn(1) + "until SisterEmotionT 60\nframes 10\nscreen\nclick 77 179\nframes 3\n" + Btn(1) + "until t_181 60\nframes 10\n" +
+			Cell(1) + Btn(1) + "until SisterEmotionT 60\nframes 10\nuntil 22 60\nscreen\nclick 77 179\nframes 3\n" + Btn(1) + "until t_181 60\nframes 10\n" +
 			// bag tab 4: an HP potion for the brother at full HP is refused; an AP potion is used
 			"click 659 100\nframes 5\n" + Cell(3) + Btn(2) + "until UIBrotherStatus_35 30\n" + Ok + Cell(1) + Btn(2) + "until OnCS_IM_USEITEM_ACK : 0 60\n" + Ok +
 			// the name ticket: an empty brother name is refused (ticket kept), then both names
