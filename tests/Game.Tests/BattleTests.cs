@@ -92,7 +92,7 @@ public class BattleTests
 		Assert.Contains("until: \"CharacterObject_277\" after", o3);
 		// the rival lost to Bro2 on Elder2's revenge mission: an enemy, a revenge mission against Bro2 and a third log line
 		string o4 = run.Play(LoginTests.SignIn + LoginTests.Home +
-			"tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nscreen\ntap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
+			"tap CommunityButton\nframes 30\nclick 27 220\nframes 30\nuntil Elder2 300\nscreen\ntap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
 			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_TopRevengeLogLisgButton\nframes 60\nuntil Elder3[Lv 300\nscreen\n", "rival");
 		Assert.Contains("\"Elder2\"", o4);
 		Assert.DoesNotContain("tap: no active object", o4);
