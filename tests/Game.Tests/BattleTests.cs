@@ -8,9 +8,6 @@ public class BattleTests
 	const ushort MAKESCHEDULE = 8470, CANCELSCHEDULE = 8476, ATTACK = 9472, REVENGEATTACK = 9476, WANTEDATTACK = 9480,
 		SURVIVALATTACK = 9492, SURVIVALRESULT = 9494;
 
-	// A new player reaches the home screen (LoginTests' script): the first of a run picks World 1, later ones find it saved.
-	static string Login(string elder, string bro, bool first = true) => LoginTests.NewPlayer(elder, bro, first);
-
 	// Into the battle just asked for and past its start button; Strike presses the weapon button once a second.
 	public const string Fight = "until [scene] BattleMode 600\nframes 60\nclick 424 416\nframes 40\n";
 	public static readonly string Strike = string.Concat(Enumerable.Repeat("click 736 336\nframes 30\n", 12));
@@ -26,7 +23,7 @@ public class BattleTests
 	public void ScheduleRunsItsPlacesAndShowsProgressAndResultAtHome()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login("Elder1", "Bro1") +
+		string o = run.Play(LoginTests.LoginScript +
 			"tap ScheduleButton\nframes 5\ntap PlaceListButton\nframes 5\ntap 2/SelectButton\nframes 3\ntap PopupCloseButton\nframes 3\ntap StartButton\nframes 3\n" +
 			// the place taken off again before OK: nothing to do and no course chosen
 			"tap 2/CancleButton\nframes 3\ntap LastPopupOKButton\nuntil CharacterObject_36 600\nframes 60\nclick 508 341\n" +
@@ -49,7 +46,7 @@ public class BattleTests
 	public void MissionsArePersuadedThreatenedCheckedGivenUpWonAndTheElderHealed()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\n" +
+		string o = run.Play(LoginTests.LoginScript + "tap MissionButton\nframes 30\n" +
 			"tap Grid_MissionList/2\nframes 3\ntap Mission_PersuadeButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_143 600\n" +
 			"tap Grid_MissionList/3\nframes 3\ntap Mission_ThreatButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_141 600\n" +
 			"tap Grid_MissionList/4\nframes 3\ntap Mission_ResultCheckButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_145 600\n" +
@@ -72,10 +69,10 @@ public class BattleTests
 	public void RevengeLogAndWantedBoardLeadToRevengeAndBountyBattles()
 	{
 		using var run = new GameRun();
-		run.Play(Login("Elder1", "Bro1"), "rival");
+		run.Play(LoginTests.LoginScript, "rival");
 		// the next player is met by the rival's brother: an enemy (hit back from the community screen), a revenge mission
 		// and a log line
-		string o2 = run.Play(Login("Elder2", "Bro2", false) + Enemy + "click 363 419\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
+		string o2 = run.Play(LoginTests.NewPlayer("Elder2", "Bro2", false) + Enemy + "click 363 419\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
 			"tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\n" +
 			"tap RevengeSlotTemplate(Clone)\nframes 3\ntap Revenge_WantedButton\nframes 3\ntap PopUpOkButton\nuntil CharacterObject_97 600\n" +
 			"tap Revenge_TopRevengeLogLisgButton\nuntil Elder1[Lv 100\ntap Revenge_TopRevengeListButton\nframes 5\n" +
@@ -84,7 +81,7 @@ public class BattleTests
 		Assert.Contains("until: \"[scene] InfoMode\" after", o2);
 		Assert.Contains("until: \"Elder1[Lv\" after", o2);	// the log row: the rival's elder and level
 		// a third player takes the bounty from the board; then 30 AP are left, too few to hit back at an enemy (40)
-		string o3 = run.Play(Login("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\nuntil Elder1 300\nscreen\n" +
+		string o3 = run.Play(LoginTests.NewPlayer("Elder3", "Bro3", false) + "tap MissionButton\nframes 30\ntap Main_RevengeButton\nframes 5\ntap Revenge_TopRevengeWantedButton\nframes 300\nuntil Elder1 300\nscreen\n" +
 			"tap WantedListSlotTemplate(Clone)\nframes 3\ntap PerformanceButton\n" + Fight + Strike + "until LoginMain_17 600\n" + Close +
 			Enemy + "click 363 419\nuntil CharacterObject_277 100\n", "p3");
 		Assert.Contains("UILabel LabelGold \"110\"\n  UILabel LabelLevel \"Lv5\"\n  UILabel LabelName \"Elder1\"", o3);	// Elder2's bounty on the board
@@ -107,7 +104,7 @@ public class BattleTests
 	public void SurvivalClearsAStageThenFailsTheNext()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Main_SurvivalButton\nframes 30\nuntil | Elder1 600\nscreen\n" +
+		string o = run.Play(LoginTests.LoginScript + "tap MissionButton\nframes 30\ntap Main_SurvivalButton\nframes 30\nuntil | Elder1 600\nscreen\n" +
 			"tap StartSurvivalButton\nframes 3\ntap PopUpOkButton\n" + Fight + Strike + "until LoginMain_17 600\nscreen\n" +
 			"frames 30\nclick 518 341\n" + Fight + "until LoginMain_17 1500\nscreen\n" + Close);
 		Assert.Contains("[UI/Survival/Frame_suvival_success]", o);
@@ -125,7 +122,7 @@ public class BattleTests
 		using var run = new GameRun();
 		const string Buy = "frames 3\nclick 324 442\nframes 40\nclick 435 341\nuntil CharacterObject_225 600\nframes 40\nclick 509 341\nframes 60\n";
 		const string Heal = "tap Grid_MissionList/5\nframes 3\ntap Mission_AttackButton\nframes 3\ntap HealingButton\nframes 10\nclick 340 320\n";
-		string o = run.Play(Login("Elder1", "Bro1") + "tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" +
+		string o = run.Play(LoginTests.LoginScript + "tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" +
 			Fight + "screen\nuntil Map_9 1500\nscreen\n" + Close +
 			// the elder is back at 0 HP; a backpack and a cap leave 80 gold, short of the heal's 100; a persuasion pays 20
 			"tap HomeButton\nframes 30\ntap MarketButton\nframes 30\nclick 26 108\nframes 5\nclick 157 100\nframes 5\nclick 324 164\n" + Buy + "click 120 164\n" + Buy +

@@ -11,9 +11,7 @@ public class SocialTests
 		GUILDCHALLENGERESULT = 10092, REMOVEMEMBER = 10042, CHANGEMEMBERLEVEL = 10070, BUYMAP = 9746, GUILDBATTLEAPPLY = 10098, GUILDBATTLEACCEPT = 10100, GIVEUPMAP = 10102,
 		GUILDBATTLEATTACK = 9488, GUILDBATTLERESULT = 9490;
 
-	// A new player reaches home (LoginTests' script); the second player of a run finds the world saved. Back: a known
-	// player signs in again.
-	static string NewPlayer(string elder, string bro, bool pickWorld = true) => LoginTests.NewPlayer(elder, bro, pickWorld);
+	// A known player signs in again.
 	const string Back = LoginTests.SignIn + LoginTests.Home;
 	// The status screen's Brother tab: the sword (first bag cell) put on.
 	const string WearSword = "tap InformationButton\nuntil UIBrotherStatus_1 30\nclick 22 195\nframes 20\nclick 490 172\nframes 3\nclick 479 442\nuntil SisterEmotionT 60\nframes 10\n";
@@ -35,8 +33,8 @@ public class SocialTests
 	static GameRun TwoPlayers()
 	{
 		var run = new GameRun();
-		run.Play(NewPlayer("Bobby", "BroBob"), "bob");
-		run.Play(NewPlayer("Alice", "BroAl", false), "alice");
+		run.Play(LoginTests.NewPlayer("Bobby", "BroBob"), "bob");
+		run.Play(LoginTests.NewPlayer("Alice", "BroAl", false), "alice");
 		return run;
 	}
 
@@ -103,8 +101,8 @@ public class SocialTests
 	public void AnotherPlayersHomeIsVisitedItsWornItemSeenWrittenOnAndLeftByTheHomeButton()
 	{
 		using var run = new GameRun();
-		run.Play(NewPlayer("Bobby", "BroBob"), "bob");
-		run.Play(NewPlayer("Alice", "BroAl", false) + WearSword, "alice");
+		run.Play(LoginTests.NewPlayer("Bobby", "BroBob"), "bob");
+		run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + WearSword, "alice");
 		// From the recommended list: not a friend, so praise is refused; a note on the wall; her brother's sword (its slot
 		// tapped); the home button
 		string o = run.Play(Back + "tap CommunityButton\nframes 5\nclick 27 120\nframes 3\nclick 627 89\nuntil Alice 600\nclick 647 153\n" +
@@ -127,9 +125,9 @@ public class SocialTests
 	public void GuildIsMadeJoinedManagedAndFoughtFor()
 	{
 		using var run = new GameRun();
-		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99"), "bob");
+		run.Play(LoginTests.NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99"), "bob");
 		// the same name again is refused; Alice applies to Bob's guild from the list instead
-		string alice = run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Knights") + Wait("CharacterObject_420") +
+		string alice = run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Knights") + Wait("CharacterObject_420") +
 			"click 213 224\nuntil Knights 600\nclick 600 140\nframes 10\nclick 295 444\n" + Wait("UIGuild_0"), "alice");
 		// Bob's manage popup: her entry accepted
 		run.Play(Back + "tap GuildButton\nframes 30\nclick 138 448\nframes 30\nclick 590 146\nframes 5\nclick 526 400\nframes 60\n", "bob");
@@ -159,9 +157,9 @@ public class SocialTests
 	public void PlacesAreBoughtForGoldWarDeclaredOnAnotherGuildsPlaceAndOneGivenUp()
 	{
 		using var run = new GameRun();
-		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
+		run.Play(LoginTests.NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
 		// Alice's 1,000 gold do not pay for Place 2 (2,000); Place 1, the Knights', offers her a war
-		string a = run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_561") +
+		string a = run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_561") +
 			"click 200 146\nuntil Knights 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n", "alice");
 		string o = run.Play(Back + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + Wait("CharacterObject_644") + "click 200 146\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
 		Assert.Contains(Seen("CharacterObject_561"), a);	// not enough gold
@@ -178,8 +176,8 @@ public class SocialTests
 	public void WarOnAGuildsPlaceIsAcceptedInTheInboxAnEnemyFoughtAndItEndsInTime()
 	{
 		using var run = new GameRun();
-		run.Play(NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
-		run.Play(NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + "frames 30\n", "alice");
+		run.Play(LoginTests.NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
+		run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + "frames 30\n", "alice");
 		// Bob accepts the offer (the first of three buttons), then his guild's war tab lists the enemy; he fights her
 		string o = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 317 341\nframes 60\n" +
 			"tap HomeButton\nframes 10\ntap GuildButton\nframes 30\nclick 27 220\nuntil Alice 600\nuntil Rivals 600\nscreen\nclick 200 145\nframes 10\nclick 303 447\n" + Battle, "bob");
@@ -203,9 +201,9 @@ public class SocialTests
 		const string Enemies = "tap CommunityButton\nframes 30\nclick 27 220\nframes 30\n";
 		static string Reconcile(int gold) => $"click 300 150\nframes 30\nclick 433 419\nframes 30\nclick 495 178\ntype {gold}\nframes 2\nclick 413 341\n";
 		using var run = new GameRun();
-		run.Play(NewPlayer("Bobby", "BroBob"), "bob");
+		run.Play(LoginTests.NewPlayer("Bobby", "BroBob"), "bob");
 		// Alice, met by Bob's brother, offers more gold than her 1000 (refused), then 300
-		string alice = run.Play(NewPlayer("Alice", "BroAl", false) + Enemies + Reconcile(5000) + Wait("CharacterObject_89") + Reconcile(300) + Wait("CharacterObject_88"), "alice");
+		string alice = run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + Enemies + Reconcile(5000) + Wait("CharacterObject_89") + Reconcile(300) + Wait("CharacterObject_88"), "alice");
 		// Bob marks her as his enemy too, then accepts the offer in his inbox: both lose the other
 		string bob = run.Play(Back + Enemies + "click 719 445\nframes 30\nclick 345 178\ntype Alice\nframes 2\nclick 443 341\n" + Wait("CharacterObject_346") +
 			"tap MessageButton\nuntil Message_31 600\nclick 200 150\nframes 40\nclick 413 341\n" + Wait("CharacterObject_355") + Enemies + "until UICommunity_17 100\n", "bob");

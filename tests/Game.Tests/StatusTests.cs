@@ -8,8 +8,7 @@ public class StatusTests
 		ADDSOCKET = 9242, RESETSOCKET = 9244, DELITEM = 9220, UPGRADEWAREHOUSE = 9248,
 		ACHIEVEMENTLIST = 8518, ACHIEVEMENTDETAIL = 8520, UPDATETITLEINFO = 8516, UPDATENEWOPTION = 8538;
 
-	// A new player picks World 1, makes a brother and reaches the home screen (LoginTests' script); then the TopMenu Info button.
-	static readonly string Login = LoginTests.LoginScript;
+	// The TopMenu Info button.
 	const string Info = "tap InformationButton\nuntil UIBrotherStatus_1 30\n";
 	// Pick a bag cell (1st to 3rd), press one of the three buttons under the bag; OK on a message popup.
 	static string Cell(int n) => $"click {490 + 102 * (n - 1)} 172\nframes 3\n";
@@ -23,7 +22,7 @@ public class StatusTests
 	public void StatSheetsEquipUseRenameEnhanceSocketsAndPray()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login + Info +
+		string o = run.Play(LoginTests.LoginScript + Info +
 			// the elder's detailed sheet (portrait), then the Brother tab: the sword on and off again
 			"click 300 250\nuntil UIBrotherStatus_42 30\nframes 15\nclick 501 441\nframes 20\nclick 22 195\nframes 20\n" +
 			Cell(1) + Btn(1) + "until SisterEmotionT 60\nframes 10\nuntil 22 60\nscreen\nclick 77 179\nframes 3\n" + Btn(1) + "until t_181 60\nframes 10\n" +
@@ -53,7 +52,7 @@ public class StatusTests
 	public void WarehouseTakesAndGivesItemsAndSellsSlotsForGoldNotNaram()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login + Info + "click 22 280\nframes 10\n" +
+		string o = run.Play(LoginTests.LoginScript + Info + "click 22 280\nframes 10\n" +
 			// the sword (bag tab 1) and an AP potion (bag tab 4) go in; the sword comes back out
 			Cell(1) + Btn(3) + "frames 5\nclick 115 155\nuntil Wooden Sword 60\nclick 659 100\nframes 5\n" + Cell(1) + Btn(3) + "frames 5\nclick 215 155\nuntil AP Potion 60\n" +
 			"click 115 155\nuntil Wooden Sword 30\nclick 350 420\nframes 20\n" +
@@ -69,7 +68,7 @@ public class StatusTests
 	public void AchievementsCountABattleWonAndAnItemBoughtAndTheTitleWonIsWornAndTakenOff()
 	{
 		using var run = new GameRun();
-		string o = run.Play(Login +
+		string o = run.Play(LoginTests.LoginScript +
 			// a mission fight won, then a sword bought in the gold shop
 			"tap MissionButton\nframes 30\ntap Grid_MissionList/1\nframes 3\ntap Mission_AttackButton\nframes 3\ntap PopUpOkButton\n" +
 			BattleTests.Fight + BattleTests.Strike + "until LoginMain_17 600\n" + BattleTests.Close + "tap HomeButton\nframes 30\n" +
@@ -88,7 +87,7 @@ public class StatusTests
 	{
 		using var run = new GameRun();
 		// the sound, push and optimization tabs; on the last, optimization on and low quality
-		string o = run.Play(Login + "click 747 454\nframes 20\n" +
+		string o = run.Play(LoginTests.LoginScript + "click 747 454\nframes 20\n" +
 			"click 548 160\nframes 2\nclick 258 308\nframes 2\nclick 400 105\nframes 2\nclick 553 215\nframes 2\nclick 525 105\nframes 2\nclick 548 175\nframes 2\n" +
 			"click 548 235\nuntil OptionUI_5 5\nclick 400 385\nframes 30\n");
 		Seen(o, "OptionUI_5");
