@@ -242,13 +242,15 @@ public class Brother
     {
         ArrayList vector = m_ScheduleMgr.GetList();
 
-        // For this schedule id only the first entry in the list is updated. It is forced to 2 once
+        // For this schedule id only the first entry with that id is updated. It is forced to 2 once
         // its progress reaches 100 percent.
         if (nScheduleID == 329000u)
         {
             for (int i = 0; i < vector.Count; i++)
             {
                 Schedule pSchedule = (Schedule)vector[i];
+                if (pSchedule.m_dwID != nScheduleID)
+                    continue;
                 byte Percentage = 0;
 
                 // Progress = 100 - remaining*100/(minutes*10). Example: m_wMinute 6 gives a
