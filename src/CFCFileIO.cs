@@ -138,6 +138,7 @@ public class CFCFileIO
         if (szSavedPath != null)
         {
             WWW pWWW = new WWW("file://" + szSavedPath);
+            while (!pWWW.isDone) { }
             return pWWW.texture;
         }
         return null;
