@@ -259,14 +259,14 @@ public class CRSXmlDataLoader
 	{		
 		bool result =  CRSXmlDataAccesor.LoadData<T>( ref tAllocData, loadfileName);
 
-		return true;
+		return result;
 	}	
 
 	public bool LoadXmlData<T>( ref T tAllocData, string loadfileName, string szPath)
 	{
 		bool result =  CRSXmlDataAccesor.LoadData<T>( ref tAllocData, loadfileName, szPath, true);
 		
-		return true;
+		return result;
 	}	
 
 	public bool SaveXmlData<T>( ref T tAllocData, string loadfileName)
