@@ -100,6 +100,8 @@ public class CRect {
 		{
 			if( m_pGroupRect != null )
 			{
+				Rect rectGroup = m_pGroupRect.rect;
+				_rectAddedGroup = new Rect(_rect.x + rectGroup.x, _rect.y + rectGroup.y, _rect.width + rectGroup.width, _rect.height + rectGroup.height);
 				// Percents scale only the size. For example, width 80 at 0.5 becomes 40, while x
 				// and y stay.
 				if( _fHeightPercent == 1.0f && _fWidthPercent == 1.0f )
@@ -136,7 +138,8 @@ public class CRect {
 		{
 			Rect rectGroup = m_pGroupRect.rect;
 			//rectGroup기준 상대 좌표 값 계산.
-            this.rect = new Rect(x + rectGroup.x, y + rectGroup.y, width + rectGroup.width, height + rectGroup.height);
+            this.rect = new Rect(x, y, width, height);
+            _rectAddedGroup = new Rect(x + rectGroup.x, y + rectGroup.y, width + rectGroup.width, height + rectGroup.height);
 		}
 		else
 			this.rect = new Rect(x, y, width, height);
