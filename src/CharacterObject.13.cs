@@ -475,7 +475,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
                     m_pLoginMain.OnPopUpMessageHeight( StringData.GetStringData(StringData.CharacterObject_704), 50f );
                 }
 
-                SendCS_AU_VERSION_REQ(true);
+                StartCoroutine(WaitAuthConnectAndSendVersion(packet));
             }
         }
         else 
@@ -486,6 +486,17 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
                 m_Sock.OnSendPacket(packet);
             }
         }
+    }
+
+    private IEnumerator WaitAuthConnectAndSendVersion(Packet packet)
+    {
+        yield return new WaitForSeconds(1f);
+        while (null == m_AuthSock || !m_AuthSock.IsConnect())
+        {
+            AuthServerConnect(GlobalData.g_szAuthIPAddr, GlobalData.g_dwAuthPort);
+            yield return new WaitForSeconds(1f);
+        }
+        m_AuthSock.OnSendPacket(packet);
     }
 
     public string EncryptData(string str)
