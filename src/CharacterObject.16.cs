@@ -163,12 +163,15 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 			case eGameMainType.eGMT_Wanted: break;
 			case eGameMainType.eGMT_Revenge: break;
 			// Mission modes need their current mission or challenge object for the index. A null
-			// object triggers OnApplicationQuit, but execution continues past that call.
+			// object triggers OnApplicationQuit and nothing is reported.
 			case eGameMainType.eGMT_Mission:
 			{
 				Mission pMission = SingleTon.MyChar.m_pCurrentMission;
 				if (null == pMission)
+				{
 					OnApplicationQuit();
+					return;
+				}
 				
 				dwIndex = pMission.m_dwID;
 				break;
@@ -178,7 +181,10 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 			{
 				GuildMission pMission = SingleTon.MyChar.m_pCurrentGuildMission;
 				if (null == pMission)
+				{
 					OnApplicationQuit();
+					return;
+				}
 				
 				dwIndex = pMission.m_dwMissionID;
 				break;
@@ -187,7 +193,10 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 			{
 				GuildChallenge pChallenge = SingleTon.MyChar.m_pCurrentGuildChallenge;
 				if (null == pChallenge)
+				{
 					OnApplicationQuit();
+					return;
+				}
 				
 				dwIndex = pChallenge.m_dwObjectID;
 				break;
@@ -471,7 +480,10 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 			SingleTon.MyChar.m_flagAuthServerConnect = false;
 		}
 		
-		SingleTon.MyChar.m_Sock.ServerDisConnect();
+		if (null != SingleTon.MyChar.m_Sock)
+		{
+			SingleTon.MyChar.m_Sock.ServerDisConnect();
+		}
 		RSGPlusBinding.gplus_logOut();
 		gameplus.ExitGamePlus();
 	}
