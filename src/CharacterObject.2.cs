@@ -904,17 +904,17 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 			UIManager.m_UIOtherHome.m_pCurFriend.m_pBrotherInfo.m_PositiveEffectMgr.GetInfoPacket(pPacket);
 		}
 		
-		// The battle brother's effects are rebuilt whenever one exists, whether or not the object
-		// ID matched. If both branches run, both parse from the same packet.
-		if( m_pBattleBrother != null )
+		// Otherwise the battle brother's effects are rebuilt when one exists and its object ID
+		// matches, so only one branch parses the packet.
+		else if( m_pBattleBrother != null && m_pBattleBrother.m_dwObjectID == poid )
 		{
 			m_pBattleBrother.m_PositiveEffectMgr = new PositiveEffectMgr();
 			m_pBattleBrother.m_PositiveEffectMgr.GetInfoPacket(pPacket);
 		}
 		else
 		{
-			// With no battle brother, the remaining body is marked as read so the packet is
-			// finished even when nothing took the data.
+			// When no object took the data, the remaining body is marked as read so the packet is
+			// finished.
 			pPacket.FinishReadData();
 		}
 	}
