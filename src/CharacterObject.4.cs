@@ -520,7 +520,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
     }
 
     /// <summary>
-    /// Rank update. A stored rank of 0 only announces the new rank, while any other stored rank is
+    /// Rank update. A stored rank of 0 announces and stores the new rank, while any other stored rank is
     /// compared with the new one.
     /// </summary>
     void OnCS_MY_RANKINFO_ACK(Packet pPacket)
@@ -529,6 +529,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
         uint dwValue = pPacket.ReadDWord();
         if (GetObjectInfo().m_dwRank == 0)
         {
+            GetObjectInfo().m_dwRank = dwValue;
             GlobalData.g_NoticeMgr.AddNotice(0, 0, StringData.GetStringData(StringData.CharacterObject_56, dwValue.ToString()), 8f);
         }
         else
