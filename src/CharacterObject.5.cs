@@ -111,9 +111,9 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
 
 
 
-				// This dereferences the first achievement, which is null if AddAchievement
+				// The first achievement is null if AddAchievement
 				// returned null above.
-				if(pAchievement.m_pAchievementTemplate != null)
+				if(pAchievement != null && pAchievement.m_pAchievementTemplate != null)
 
 				{
 
