@@ -177,9 +177,8 @@ public partial class CharacterObject : MonoBehaviour , FCNGUICreateEventInterfac
 
                         string szMessage = StringData.GetStringData(StringData.CharacterObject_140);
 
-                        // pUIMission is used here without a null check. It is only set when the
-                        // mission UI exists.
-                        if (pUIMission.m_flagPersuade == true || pUIMission.m_flagThreat == true)
+                        // pUIMission is only set when the mission UI exists.
+                        if (pUIMission != null && (pUIMission.m_flagPersuade == true || pUIMission.m_flagThreat == true))
                         {
                             NGUITools.SetActive(pUIMission.m_pStopWatchPanel.gameObject, false);
                             GlobalData.g_FXSoundMgr.OnFXSoundPlay(1010);
@@ -197,7 +196,7 @@ public partial class CharacterObject : MonoBehaviour , FCNGUICreateEventInterfac
                             EGameMainType = eGameMainType.eGMT_Mission;
                         }
                         else if (m_pCurrentMission != null &&
-                                   m_pCurrentMission.m_bTargetType == (byte)CONST.eMISISON_TARGETTYPE.MTT_MONSTER)
+                                   pMission.m_bTargetType == (byte)CONST.eMISISON_TARGETTYPE.MTT_MONSTER)
                         {
                             m_pBattleBrother = null;
                             m_pCurrentMission = pMission;
@@ -251,7 +250,7 @@ public partial class CharacterObject : MonoBehaviour , FCNGUICreateEventInterfac
                                 //----------------
                                 //몬스터의 역할을 하기도 하지만 몬스터 러시 컨테이너 역할도 하는 팻말에 대한 처리.
                                 //----------------
-                                if (!pUIMission.m_flagPersuade && !pUIMission.m_flagThreat)
+                                if (pUIMission == null || (!pUIMission.m_flagPersuade && !pUIMission.m_flagThreat))
                                 {
                                     OnSetLodingBattleMode();
                                 }
