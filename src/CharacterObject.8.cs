@@ -40,7 +40,12 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
                 // below writes into an empty slot.
                 Item iSrc = invenSrc.RemoveItem(srcInvenPos); //현재 Char Grid에 있는 Item
                 Item iTarget = invenTarget.RemoveItem(targetInvenPos); //Src가 있는 Grid에 있는 Item
-                // The swap and all of its effects happen only when both slots held an item.
+                if(iSrc == null || iTarget == null)
+                {
+                    if(iTarget != null) invenSrc.AddItem(srcInvenPos, iTarget);
+                    if(iSrc != null) invenTarget.AddItem(targetInvenPos, iSrc);
+                }
+                // The sound and the companion's reactions happen only when both slots held an item.
                 if(iSrc!= null && iTarget!= null)
                 {
                     invenSrc.AddItem(srcInvenPos, iTarget);
@@ -257,6 +262,10 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
                         GlobalData.g_FXSoundMgr.OnFXSoundPlay((UInt16)CommonData.eFXSOUND.UNEQUIP);
                     }
                 }
+                else if(iTarget != null)
+                {
+                    invenTarget.AddItem(targetInvenPos, iTarget);
+                }
             }
             if (UIManager.m_UIBrotherStatus != null)
             {
@@ -277,7 +286,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
             // open, so the warehouse case gets its own text.
             case 8: // 인벤토리 공간 없음
                     // 웨어하우스인 경우 다른 메세지
-                if (UIManager.m_UIBrotherStatus.UILeftTab == UISideTwoTab.WareHouse)
+                if (UIManager.m_UIBrotherStatus != null && UIManager.m_UIBrotherStatus.UILeftTab == UISideTwoTab.WareHouse)
                     strError = "仓库空 间已 满";
                 else
                     strError = StringData.GetStringData(StringData.CharacterObject_183);
@@ -317,7 +326,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
             {
                 Item item = inventory.GetItem(invenpos);
                 // The amount from the server is the count left after use, not the count consumed.
-                item.m_wAmount = amount;
+                if (item != null) item.m_wAmount = amount;
 
                 GuideMissionUpdater guideMissionUpdater = SingleTon.MyChar.m_pGuideMissionUpdater;
                 if (guideMissionUpdater != null)
@@ -327,7 +336,7 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
                     {
                         // Clear type 3 completes a "use item" guide mission for this item's
                         // template reference id.
-                        if (guideMissionTemplate.m_wMissionClearType == 3) // use item
+                        if (item != null && guideMissionTemplate.m_wMissionClearType == 3) // use item
                         {
                             guideMissionUpdater.setClearType(GuideMissionTemplate.eGuideMissinoClearType.eGMCT_Useitem, item.m_pItemTemplate.m_wRefID);
                         }
@@ -786,6 +795,11 @@ public partial class CharacterObject : MonoBehaviour, FCNGUICreateEventInterface
             // Stat changes apply only to the sack inventory, looked up by the position sent in the
             // reply.
             Item srcItem = m_InventoryMgr.m_pSackInventory.GetItem(invenPos);
+            if (srcItem == null)
+            {
+                pPacket.FinishReadData();
+                return;
+            }
 
             // A new Item is built rather than the old one being refreshed, so srcItem keeps its
             // previous stats for the before-and-after view below.
