@@ -405,13 +405,12 @@ public partial class CharacterObject : MonoBehaviour
     private void OnCS_EC_SEARCHMARKETITEM_ACK(Packet pPacket)
     {
         byte byRet = pPacket.ReadByte();
-        // The market type read here is only consumed to advance the read position; the lookup
-        // below is keyed by the first byte, and the page word must still be read so that
-        // GetInfoPacket starts at the listing data.
+        // The market type read here selects the market for the lookup below, and the page word
+        // must still be read so that GetInfoPacket starts at the listing data.
         byte byMarketType = pPacket.ReadByte(); // Market Type:  0:market, 1:distilery , 2:match 
         ushort byPage = pPacket.ReadWord();
 
-        TradeMarket pMarket = m_TradeMarketMgr.GetTradeMarket(byRet);
+        TradeMarket pMarket = m_TradeMarketMgr.GetTradeMarket(byMarketType);
         if (pMarket != null)
         {
             pMarket.RemoveAllItem();
