@@ -35,10 +35,12 @@ public class DataSaveLoad {
 			{
 				m_Fs = File.OpenRead( filepath);
 				utf8 = new UTF8Encoding(true);
+				Decoder dec = utf8.GetDecoder();
+				char[] c = new char[utf8.GetMaxCharCount(b.Length)];
 				
 				int read;
 				while( (read = m_Fs.Read(b, 0, b.Length)) > 0 )
-					result += utf8.GetString(b, 0, read);
+					result += new string(c, 0, dec.GetChars(b, 0, read, c, 0));
 				
 				m_Fs.Close();
 			}
@@ -65,10 +67,12 @@ public class DataSaveLoad {
 			{
 				m_Fs = File.OpenRead( szFilePath);
 				utf8 = new UTF8Encoding(true);
+				Decoder dec = utf8.GetDecoder();
+				char[] c = new char[utf8.GetMaxCharCount(b.Length)];
 				
 				int read;
 				while( (read = m_Fs.Read(b, 0, b.Length)) > 0 )
-					result += utf8.GetString(b, 0, read);
+					result += new string(c, 0, dec.GetChars(b, 0, read, c, 0));
 				
 				m_Fs.Close();
 			}
