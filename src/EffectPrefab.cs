@@ -58,6 +58,10 @@ class EffectPrefab : MonoBehaviour
 		else
 		{
 			LoadPrefab();
+			if (null != m_pPrefab)
+			{
+				m_pPrefab.active = true;
+			}
 		}
 	}
 
