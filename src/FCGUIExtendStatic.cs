@@ -36,6 +36,7 @@ using UnityEngine;
         }
 
         static List<Rect> m_lstAddValue = new List<Rect>();
+        static List<Vector2> m_lstScrollPos = new List<Vector2>();
 
         public static bool IsEnableClicked = true;
 
@@ -65,6 +66,7 @@ using UnityEngine;
             // Index 0 is the innermost open area; End calls remove from the front, so Begin and
             // End must pair in nesting order.
             m_lstAddValue.Insert(0, position);
+            m_lstScrollPos.Insert(0, scroll_pos);
             m_rtLastAddedValue = position;
             m_v2ScrollPos = scroll_pos;
 
@@ -104,9 +106,13 @@ using UnityEngine;
             if (m_lstAddValue.Count != 0)
                 m_lstAddValue.RemoveAt(0);
 
-            // Undoes the Begin step using the last rect and scroll, but m_v2ScrollPos holds only
-            // the latest scroll, so nested scroll views restore correctly only when the scroll of
-            // the area being closed is that value.
+            // Undoes the Begin step using the last rect and the scroll saved when this scroll
+            // view began.
+            if (m_lstScrollPos.Count != 0)
+            {
+                m_v2ScrollPos = m_lstScrollPos[0];
+                m_lstScrollPos.RemoveAt(0);
+            }
             m_rtAddedValue.x -= m_rtLastAddedValue.x;
             m_rtAddedValue.x += m_v2ScrollPos.x;
             m_rtAddedValue.y -= m_rtLastAddedValue.y;
