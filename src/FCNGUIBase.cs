@@ -69,7 +69,7 @@ public class FCNGUIBase : FCBaseMonoBehaviour, FCNGUICreateEventInterface
 		// 가비지 유도
 		FCPopUpUIManager	pPopUpUIMgr = FCPopUpUIManager.instance;
 		FCNGUIManager.Instance.UnResistUI(this.name);
-		Object.Destroy(this);
+		Object.Destroy(obj);
 
 		// 이하 카운팅 처리
 		if( eNGUICount == eIncreaseNGUICount.eINC_Increased )
