@@ -1018,6 +1018,8 @@ public class FCNGUIMission : FCNGUIBase
 		UIEventListener.Get(m_pMission_LeftButton.gameObject).onClick += OnClick_Button;
 		UIEventListener.Get(m_pMission_RightButton.gameObject).onClick += OnClick_Button;
 		UIEventListener.Get(m_pInfoXButton.gameObject).onClick += OnClick_Button;
+		UIEventListener.Get(m_pLastPopUpOkButton.gameObject).onClick += OnClick_Button;
+		UIEventListener.Get(m_pLastPopUpNoButton.gameObject).onClick += OnClick_Button;
 	}
 
 	//전체
@@ -2323,7 +2325,10 @@ public class FCNGUIMission : FCNGUIBase
 							// On low quality a reused slot whose mission has finished is removed.
 							// Note that RemoveMission also lowers both counters.
 							if(nMissionCreateLimit != 0 && MissionList.m_uiData.m_pMission.m_bStatus >= 9)
+							{
 								RemoveMission(MissionList.m_uiData.m_pMission);
+								m_nuiMissionCnt--;
+							}
 						}
 					}
 					m_nMissionCount++;
@@ -3005,6 +3010,7 @@ public class FCNGUIMission : FCNGUIBase
 		//팝업
 		UIEventListener.Get(m_pPopUpOkButton.gameObject).onClick -= OnClick_Button;
 		UIEventListener.Get(m_pPopUpNoButton.gameObject).onClick -= OnClick_Button;
+		UIEventListener.Get(m_pHealingButton.gameObject).onClick -= OnClick_Button;
 
 		//현상리스트
 		UIEventListener.Get(m_pPossibleWantedListButton.gameObject).onClick -= OnClick_Button;
@@ -3034,6 +3040,8 @@ public class FCNGUIMission : FCNGUIBase
 		UIEventListener.Get(m_pMission_LeftButton.gameObject).onClick -= OnClick_Button;
 		UIEventListener.Get(m_pMission_RightButton.gameObject).onClick -= OnClick_Button;
 		UIEventListener.Get(m_pInfoXButton.gameObject).onClick -= OnClick_Button;
+		UIEventListener.Get(m_pLastPopUpOkButton.gameObject).onClick -= OnClick_Button;
+		UIEventListener.Get(m_pLastPopUpNoButton.gameObject).onClick -= OnClick_Button;
 
 	}
 	#endregion
