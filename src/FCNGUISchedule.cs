@@ -1091,7 +1091,8 @@ public class FCNGUISchedule : FCNGUIBase
     {
         if (gameObject.active && true == StringData.IsEnableCoroutine())
         {
-            StartCoroutine(CreateEventlsit());
+            CreateEventListIEnumeratorStop();
+            StartCoroutine("CreateEventlsit");
             m_szCoroutineName = "CreateEventlsit";
         }
         else
@@ -2032,6 +2033,7 @@ public class FCNGUISchedule : FCNGUIBase
                         else
                         {
                             wScheduleMaxTime = 540;
+                            m_flagOverTime = false;
                         }
                     }
                     else
@@ -2044,8 +2046,7 @@ public class FCNGUISchedule : FCNGUIBase
                             m_flagOverTime = true;
                             return string.Empty;
                         }
-                        // The flag is cleared only on a successful non-sleep Add. A refused sleep
-                        // entry leaves it set until the next place fits.
+                        // The flag is cleared on every successful Add, sleep included.
                         m_flagOverTime = false;
                     }
                     break;
