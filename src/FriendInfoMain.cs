@@ -148,7 +148,7 @@ public class FriendInfoMain : MonoBehaviour
 			m_pUI.OnView(0);
 
             AsyncOperation newScene = Application.LoadLevelAdditiveAsync("LoadOtherBrother");
-            SingleTon.MyChar.OnPopupMessageCenter(StringData.GetStringData(StringData.FriendInfoMain_0, SingleTon.MyChar.m_pVisitFriend.m_szName.ToString()));
+            SingleTon.MyChar.OnPopupMessageCenter(StringData.GetStringData(StringData.FriendInfoMain_0, m_pFriend.m_szName));
             // The connecting pop-up stays up until the additive scene has finished loading.
             yield return newScene;
         }
