@@ -159,6 +159,7 @@ public class GameMain : MonoBehaviour {
                         // OnApplicationQuit here reports the current mission as timed out to the
                         // server.
                         OnApplicationQuit();
+                        break;
                     }
                     wmapid          = pMission.m_pMissionTemplate.m_wRoomID;
                     mapName         = pMission.m_pMissionTemplate.m_szName;
@@ -190,6 +191,7 @@ public class GameMain : MonoBehaviour {
                     if (pGMission == null)
                     {
                         OnApplicationQuit();
+                        break;
                     }
                     wLevel = (ushort)pGMission.m_wLevel;
                     wmapid = (ushort)UnityEngine.Random.Range(1, 10);
@@ -202,6 +204,7 @@ public class GameMain : MonoBehaviour {
                     if (ch == null)
                     {
                         OnApplicationQuit();
+                        break;
                     }
                       wBattleRefID      = ch.m_wNpcTemplateID;
                       wLevel            = (ushort)ch.m_wLevel;
@@ -230,6 +233,7 @@ public class GameMain : MonoBehaviour {
                     if( pSingleGame == null)
                     {
                         OnApplicationQuit();
+                        break;
                     }
                     wBattleRefID = pSingleGame.wNpcTemplateID;
                     wLevel = (ushort)pSingleGame.wLevel;
