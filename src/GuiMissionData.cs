@@ -48,9 +48,9 @@ public class GuiMissionData  {
 		// 제목 세팅 (npc 이름 or 캐릭터의 이름 or 시련퀘)
 		if(m_pMission.m_bTargetType == (byte)MissionTarget.Element || m_pMission.m_bTargetType == (byte)MissionTarget.TempleElement)
 		{
-			// This dereferences m_pElderObject before the null test on the next line, so a null
-			// elder object throws here and the check below never helps.
-			m_szName 	  = m_pMission.m_pElderObject.m_szName;			
+			// The name comes from the elder object when there is one.
+			if( m_pMission.m_pElderObject != null )
+				m_szName 	  = m_pMission.m_pElderObject.m_szName;			
 			
 			// The displayed level is the higher of the elder object's level and the mission's own
 			// level.
