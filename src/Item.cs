@@ -488,8 +488,12 @@ public partial class Item
         // For type 120 the grade byte is taken from the template instead of the packet. This
         // overrides whatever the detail block just stored in m_bData[0], and CalculateAngelDevil
         // later reads that byte.
-        if (m_pItemTemplate.m_bType == 120)//repair reset 할경우 바뀐 화폐형태로 인식못하는 문제 수정.
+        if (null != m_pItemTemplate && m_pItemTemplate.m_bType == 120)//repair reset 할경우 바뀐 화폐형태로 인식못하는 문제 수정.
         {
+            if (null == m_bData)
+            {
+                m_bData = new byte[2];
+            }
             m_bData[0] = m_pItemTemplate.m_bData[0];
         }
 
@@ -743,7 +747,7 @@ public partial class Item
             wDropRate = m_wData[15];
         }
 
-        if (m_pItemTemplate.IsProtector())
+        if (m_pItemTemplate.IsProtector() && null != m_wData)
         {
             wDefPwr = m_wData[0];
             wBlockingRate = m_wData[12];
@@ -777,7 +781,7 @@ public partial class Item
         wItemRate = 0;
         wEventRate = 0;
 
-        if (false == m_pItemTemplate.IsAccessory())
+        if (false == m_pItemTemplate.IsAccessory() || null == m_wData)
         {
             return;
         }
@@ -1002,9 +1006,12 @@ public partial class Item
                 }
 
 
-                // The durability line is always appended to accessory text, with no separator
-                // check of its own.
-                m_szItemPowerInfo += StringData.GetStringData(StringData.Item_6, m_szEnhanceCount.ToString());
+                // The durability line is appended to accessory text whenever it exists, with no
+                // separator check of its own.
+                if (null != m_szEnhanceCount)
+                {
+                    m_szItemPowerInfo += StringData.GetStringData(StringData.Item_6, m_szEnhanceCount.ToString());
+                }
                 // 장신구는 능력치가 없다.              
                 m_szItemStatInfo = string.Empty;
             }
@@ -1094,7 +1101,7 @@ public partial class Item
                         }
                     }
 
-                    // Only the weapon branch checks for a null durability string before using it.
+                    // Each branch checks for a null durability string before using it.
                     if (null != m_szEnhanceCount)
                     {
                         m_szItemPowerInfo += StringData.GetStringData(StringData.Item_6, m_szEnhanceCount.ToString());
@@ -1198,7 +1205,10 @@ public partial class Item
                         }
                     }
 
-                    m_szItemPowerInfo += StringData.GetStringData(StringData.Item_6,m_szEnhanceCount.ToString());
+                    if (null != m_szEnhanceCount)
+                    {
+                        m_szItemPowerInfo += StringData.GetStringData(StringData.Item_6,m_szEnhanceCount.ToString());
+                    }
                 }
 
                 // Stat lines are shown even when zero, unlike power lines. The stat gap list
