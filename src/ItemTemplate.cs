@@ -165,8 +165,7 @@ public partial class ItemTemplate : CLoadXmlDataInterface<ItemTemplate>
 			m_bData[i]				= Convert.ToByte(ItemList[i+27]);
 		}
 
-		// Columns 29..48 map to m_wData[0..19]; the dword columns start at 39, so columns 39 and
-		// 40 are read both into m_wData[10], m_wData[11] and into m_dwData.
+		// Columns 29..48 map to m_wData[0..19]; the dword columns follow at 49 and 50.
 		for(int i=0; i<20; i++)
 		{
 			m_wData[i]				= Convert.ToUInt16(ItemList[i+29]);
@@ -174,7 +173,7 @@ public partial class ItemTemplate : CLoadXmlDataInterface<ItemTemplate>
 
 		for(int i=0; i<2; i++)
 		{
-			m_dwData[i]				= Convert.ToUInt32(ItemList[i+39]);
+			m_dwData[i]				= Convert.ToUInt32(ItemList[i+49]);
 		}
 
 		// Must run after all fields are set, because the display text reads m_bType, m_bKind, the
