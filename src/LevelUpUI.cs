@@ -98,11 +98,10 @@ internal class LevelUpUI : FCPopUpUI
         // Flips the y axis because Input.mousePosition starts at the bottom of the screen while
         // GUI rects start at the top.
         vPos.y = Screen.height - Input.mousePosition.y;
-        // Closes on an OK click, or as soon as the pointer is over the button rect, even without a
-        // click.
+        // Closes on an OK click, or when a click is released over the button rect.
         if( FCGUIExtendStatic.Button(m_btReview.rect(), _style
                                      , StringData.GetStringData (StringData.LoginMain_17 )) 
-                                     || m_btReview.rect().Contains (vPos))
+                                     || (Event.current.type == EventType.MouseUp && m_btReview.rect().Contains (vPos)))
         {
             Destroy();
             return;
