@@ -120,9 +120,8 @@ public class NumberCountDisplay
         }
 
         Vector3 vPos2 = vPos;
-        // The gap after the sign depends on this frame's delta time; at 0.025 s it is 0.17, one
-        // digit width.
-        vPos2.x += (0.17f * Time.deltaTime * 40);
+        // The gap after the sign is 0.17, one digit width.
+        vPos2.x += 0.17f;
         for (byte i = 0; i < pValue.Length; ++i)
         {
             GameObject prefab = (GameObject)GameObject.Instantiate(m_pPrefab);
