@@ -493,12 +493,12 @@ public class OptionUI : FCPopUpUI
 
         GUI.Label(m_RectOnText.rect, "O   N", GlobalData.GetGUIStyle(eGUIStyle.Text1));
 
-        // Both the ON and the OFF button flip the flag rather than setting it. Pressing either one
-        // switches the state.
+        // The ON button sets the flag and the OFF button clears it. Pressing the box that is
+        // already checked leaves the state as it is.
         if (GUI.Button(m_RectOnBtn.rect, string.Empty, GUIStyle.none))
         {
             GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
-            GlobalData.g_flagPushMessage = !GlobalData.g_flagPushMessage;
+            GlobalData.g_flagPushMessage = true;
         }
 
         GUI.Label(m_RectOffText.rect, "O F F", GlobalData.GetGUIStyle(eGUIStyle.Text1));
@@ -506,7 +506,7 @@ public class OptionUI : FCPopUpUI
         if (GUI.Button(m_RectOffBtn.rect, string.Empty, GUIStyle.none))
         {
             GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
-            GlobalData.g_flagPushMessage = !GlobalData.g_flagPushMessage;
+            GlobalData.g_flagPushMessage = false;
         }
 
         // Checked and unchecked sprites swap between the ON and OFF boxes, so exactly one box
