@@ -158,10 +158,11 @@ public class RSGuiBG : FCRSUIBaseUI
 					int iCheckCase1 = (int)m_pSprite.Atlas.texture.width;
 					int iCheckCase2 = (int)m_pSprite.Atlas.texture.height;
 					
-					int TempChkStartWidth = ((int)(m_pSprite.Atlas.texture.width)) - 110;
-					int TempChkEndWidth   = ((int)(m_pSprite.Atlas.texture.width));
-					int TempChkStartHeight = ((int)(m_pSprite.Atlas.texture.height)) - 110;
-					int TempChkEndHeight   = ((int)(m_pSprite.Atlas.texture.height));
+					int TempChkStartWidth = (int)Recttmp.xMin;
+					int TempChkEndWidth   = TempChkStartWidth + (int)Recttmp.width;
+					// Recttmp counts rows from the top; GetPixels32 counts them from the bottom.
+					int TempChkStartHeight = iCheckCase2 - (int)Recttmp.yMax;
+					int TempChkEndHeight   = TempChkStartHeight + (int)Recttmp.height;
 					
 					int nStartX = (int)TempChkStartWidth;
 				    int nEndX   = (int)TempChkEndWidth;
@@ -179,9 +180,9 @@ public class RSGuiBG : FCRSUIBaseUI
 						for(int w = nStartX; w < nEndX; w++)
 						{
 							int iSetposition = iter_cnt;
-							int iTempposition = h * iCheckCase2 + w;
+							int iTempposition = h * iCheckCase1 + w;
 							
-							int iTempStartingPoint = (h * iCheckCase1) + nStartX;
+							int iTempStartingPoint = (h * iCheckCase1) + w;
 							
 							pixels_fixed[iSetposition] = ReGetpixels[iTempStartingPoint];
 							
