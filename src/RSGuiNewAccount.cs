@@ -160,9 +160,11 @@ public class RSGuiNewAccount : MonoBehaviour
 		}
 		else
 		{
-			// Only mouse, Ignore and Used events get past here; every other event type, including
-			// Repaint, returns early.
+			// Only mouse, Repaint, KeyDown, Ignore and Used events get past here; every other
+			// event type returns early.
 			if( !Event.current.type.Equals(EventType.Ignore) &&
+				!Event.current.type.Equals(EventType.Repaint) &&
+				!Event.current.type.Equals(EventType.KeyDown) &&
 				!Event.current.type.Equals(EventType.MouseDown) &&
 				!Event.current.type.Equals(EventType.MouseUp) &&
 				!Event.current.type.Equals(EventType.MouseDrag) &&
