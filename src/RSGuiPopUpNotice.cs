@@ -64,11 +64,10 @@ public class RSGuiPopUpNotice : MonoBehaviour
         m_fWidth = m_Rect.width;
         m_fHeight = m_Rect.height;
         
-        // Unlike the other overload, this one passes the given rect size through the screen
-        // scaling again for the text and title areas.
-        m_RectText = new Rect(0, 0, GlobalData.CalScreenWidth(m_fWidth), GlobalData.CalScreenHeight(m_fHeight));
+        // Like the other overload, the text and title areas use the given rect size as it is.
+        m_RectText = new Rect(0, 0, m_fWidth, m_fHeight);
         m_RectTitle = new Rect(0, 0, 
-                               GlobalData.CalScreenWidth(m_fWidth),
+                               m_fWidth,
                                GlobalData.CalScreenHeight(30));
         m_RectOK = new Rect(GlobalData.CalScreenWidth(130), 0, 
                             GlobalData.CalScreenWidth(60), GlobalData.CalScreenHeight(30));
