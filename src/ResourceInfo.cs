@@ -17,6 +17,10 @@ public class ResourceInfo : MonoBehaviour
 
     public ResourceInfo()
     {
+    }
+
+    void Awake()
+    {
         // Counts every loaded Object, assets and inactive ones included, so this total also covers
         // each narrower count below.
         m_dwToal = Resources.FindObjectsOfTypeAll(typeof(UnityEngine.Object)).Length;
