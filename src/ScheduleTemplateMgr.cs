@@ -62,7 +62,7 @@ public class ScheduleTemplateMgr : CLoadXmlDataInterface<ScheduleTemplateMgr>
 	}	
 	
 	/// <summary>
-	/// Removes only from the ID map; the room index keeps the entry.
+	/// Removes from the ID map and the room index.
 	/// </summary>
 	public ScheduleTemplate RemoveScheduleTemplate(ushort wRefID)
 	{
@@ -71,6 +71,7 @@ public class ScheduleTemplateMgr : CLoadXmlDataInterface<ScheduleTemplateMgr>
 		if( pTemplate != null )
 		{
 			m_mapData.Remove(wRefID);
+			m_mapPlaceID.Remove(pTemplate.m_wRoomID);
 		}
 
 		return pTemplate;
