@@ -151,7 +151,7 @@ public partial class UIBrotherDisplay
                         // The branches set one, two or three button rects by how many kinds of
                         // checks are pending. A button rect not set here keeps its value from an
                         // earlier click.
-                        if ((SingleTon.MyChar.m_flagElderLevelUpCheck == true || SingleTon.MyChar.m_flagBrotherLevelUpCheck == true) && SingleTon.MyChar.m_flagBrotherHpCheck == false)
+                        if ((SingleTon.MyChar.m_flagElderLevelUpCheck == true || SingleTon.MyChar.m_flagBrotherLevelUpCheck == true) && SingleTon.MyChar.m_flagHpCheck == false && SingleTon.MyChar.m_flagBrotherHpCheck == false)
                         {
                             m_RectActionPopupBtn1 = new Rect(GlobalData.CalScreenWidth(350f), GlobalData.CalScreenHeight(220f), GlobalData.CalScreenWidth(100f), GlobalData.CalScreenHeight(42f));
                             m_flagActionPopup = true;
