@@ -273,6 +273,7 @@ public partial class UIBrotherDisplay
                     GameObject m_oBrotherStatusBGWing = m_pResultRSGuiMgr.CreateGuiObject((short)200, "pBrotherStatusBGWing", new Vector3(0.820f, 0.143f, 2.0f));
                     pTmpBG = m_oBrotherStatusBGWing.AddComponent<RSGuiBG>();
                     pTmpBG.SetUpInfo((short)200, m_oBrotherStatusBGWing, (Texture)AssetBundleModule.Load("UI/Status/angel_wing", typeof(Texture)), new Rect(0.0f, 0.0f, (float)GlobalData.CalScreenWidth(61.0f), (float)GlobalData.CalScreenHeight(14.0f)));
+                    b200 = true;
                 }
                 else
                 {
@@ -301,7 +302,7 @@ public partial class UIBrotherDisplay
                     m_rectDevilBar.WidthPercent = BrotherDevil / 200f;
                }
                 // These removals use the snapshots taken at the top. A wing created earlier in
-                // this same call is not covered by them.
+                // this same call is marked in them as well.
                 if (b200)
                 {
                     
@@ -358,6 +359,7 @@ public partial class UIBrotherDisplay
                     GameObject objCM62 = m_pResultRSGuiMgr.GetRSGuiObject(8);
                     pTmpBG = objCM62.GetComponent<RSGuiBG>();
                     m_rectFullAngelBar.WidthPercent = BrotherAngel / 200f;
+                    pTmpBG.SetGuitextureSizeCRect(m_rectFullAngelBar);
                 }
                 
                 //날개
@@ -379,14 +381,14 @@ public partial class UIBrotherDisplay
                   	pTmpBG.SetGuitextureSizeCRect(m_rectAngelDevilWing);
                 }
                 
-                // When created, the label starts with empty text. Its bonus string is set only on
-                // a later call, once the object exists.
+                // When created, the label starts with its bonus string. A later call refreshes
+                // it once the object exists.
                 if (!b201)   //b201안만들어져있음
                 {
                     m_pResultRSGuiMgr.RemoveRSGuiObject(201);
                     GameObject m_oBrotherStatusBGWing = m_pResultRSGuiMgr.CreateGuiObject((short)201, "pBrotherANGELDEVIL_STAT1", new Vector3(0.782f, 0.158f, 3.0f));
                     textInfo = m_oBrotherStatusBGWing.AddComponent<RSGuiText>();
-                    textInfo.SetUpInfo((short)201, m_oBrotherStatusBGWing, string.Empty, null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
+                    textInfo.SetUpInfo((short)201, m_oBrotherStatusBGWing, StringData.GetStringData( StringData.UIBrotherDisplay_47, tmpStat1.ToString()), null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
                    	textInfo.SetGuitextureSizeCRect(m_rectAngelDevilIncreaseStat1);
                 }
                 else
@@ -402,7 +404,7 @@ public partial class UIBrotherDisplay
                     m_pResultRSGuiMgr.RemoveRSGuiObject(202);
                     GameObject m_oBrotherStatusBGWing = m_pResultRSGuiMgr.CreateGuiObject((short)202, "pBrotherANGELDEVIL_STAT2", new Vector3(0.782f, 0.158f, 3.0f));
                     textInfo = m_oBrotherStatusBGWing.AddComponent<RSGuiText>();
-                    textInfo.SetUpInfo((short)202, m_oBrotherStatusBGWing, string.Empty, null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
+                    textInfo.SetUpInfo((short)202, m_oBrotherStatusBGWing, StringData.GetStringData( StringData.UIBrotherDisplay_48, tmpStat2.ToString() ), null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
                     textInfo.SetGuitextureSizeCRect(m_rectAngelDevilIncreaseStat2);
                 }
                 else
@@ -452,6 +454,7 @@ public partial class UIBrotherDisplay
                     GameObject objCM62 = m_pResultRSGuiMgr.GetRSGuiObject(11);
                     pTmpBG = objCM62.GetComponent<RSGuiBG>();
                     m_rectFullDevilBar.WidthPercent = BrotherDevil / 200f;
+                    pTmpBG.SetGuitextureSizeCRect(m_rectFullDevilBar);
                 }
                 
                 //날개
@@ -462,14 +465,16 @@ public partial class UIBrotherDisplay
                 // .5.
                 int tmpDevilStat1 = (int)(System.Math.Round((BrotherDevil1/35f * BrotherDevil1/35f * BrotherLevel2/35f * BrotherLevel2/35f)) * 1.5 + 20);
                 int tmpDevilStat2 = (int)(System.Math.Round((BrotherDevil1/35f * BrotherDevil1/35f * BrotherLevel2/35f * BrotherLevel2/35f)) * 1.5 + 1);
+                m_pResultRSGuiMgr.RemoveRSGuiObject(200);
+                b200 = false;
                 
                 
                 if (!b200)   //wing 안만들어져있슴 
                 {
                     GameObject m_oBrotherStatusBGWing = m_pResultRSGuiMgr.CreateGuiObject((short)200, "pBrotherStatusANGELDEVIL_WING", new Vector3(0.820f, 0.143f, -1.0f));
                     pTmpBG = m_oBrotherStatusBGWing.AddComponent<RSGuiBG>();
-                    // This uses the same id 200 as the angel wing, so an existing angel wing is
-                    // not replaced when the alignment changes.
+                    // This uses the same id 200 as the angel wing, so an existing wing is
+                    // removed above before this one is created.
                     pTmpBG.SetUpInfo((short)200, m_oBrotherStatusBGWing, (Texture)AssetBundleModule.Load("UI/Status/devil_wing", typeof(Texture)), new Rect(0.0f, 0.0f, (float)GlobalData.CalScreenWidth(61.0f), (float)GlobalData.CalScreenHeight(14.0f)));
                     pTmpBG.SetGuitextureSizeCRect(m_rectAngelDevilWing);
                 }
@@ -479,14 +484,14 @@ public partial class UIBrotherDisplay
                     m_pResultRSGuiMgr.RemoveRSGuiObject(201);
                     GameObject m_oBrotherStatusBGWing = m_pResultRSGuiMgr.CreateGuiObject((short)201, "pBrotherANGELDEVIL_STAT1", new Vector3(0.782f, 0.158f, 3.0f));
                     textInfo = m_oBrotherStatusBGWing.AddComponent<RSGuiText>();
-                    textInfo.SetUpInfo((short)201, m_oBrotherStatusBGWing, string.Empty, null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
+                    textInfo.SetUpInfo((short)201, m_oBrotherStatusBGWing, StringData.GetStringData( StringData.UIBrotherDisplay_49, tmpDevilStat1.ToString() ), null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
                   	textInfo.SetGuitextureSizeCRect(m_rectAngelDevilIncreaseStat1);
                 }
                 else
                 {
                     GameObject objCM62 = m_pResultRSGuiMgr.GetRSGuiObject(201);
                     textInfo = objCM62.GetComponent<RSGuiText>();
-                    // As on the angel side, the bonus string is written only when 201 already
+                    // As on the angel side, the bonus string is refreshed here when 201 already
                     // existed before this call.
                     textInfo.m_pGuiText.text = StringData.GetStringData( StringData.UIBrotherDisplay_49, tmpDevilStat1.ToString() );
                 }
@@ -496,7 +501,7 @@ public partial class UIBrotherDisplay
                     m_pResultRSGuiMgr.RemoveRSGuiObject(202);
                     GameObject m_oBrotherStatusBGWing = m_pResultRSGuiMgr.CreateGuiObject((short)202, "pBrotherANGELDEVIL_STAT2", new Vector3(0.782f, 0.158f, 3.0f));
                     textInfo = m_oBrotherStatusBGWing.AddComponent<RSGuiText>();
-                    textInfo.SetUpInfo((short)202, m_oBrotherStatusBGWing, string.Empty, null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
+                    textInfo.SetUpInfo((short)202, m_oBrotherStatusBGWing, StringData.GetStringData( StringData.UIBrotherDisplay_50, tmpDevilStat2.ToString() ), null, TextAnchor.MiddleLeft, m_colorAngelDevilStat);
                     textInfo.SetGuitextureSizeCRect(m_rectAngelDevilIncreaseStat2);
                 }
                 else
