@@ -87,11 +87,14 @@ public partial class UIBrotherDisplay
                                                                                 2f));
         RSGuiBG bgPlaceBg = rsGameObject3.AddComponent<RSGuiBG>();
         // The schedule template's texture name is joined under "UI/Icon/" to make the icon path.
-        string szTexture = pSchedule.m_pScheduleTemplate.m_szTexture;
-        bgPlaceBg.SetUpInfoszTexture((int)RSGUI_DEPTH.SCHEDULE_RESULT_START_DEPTH + 5,
-                                m_pGameObject,
-                                "UI/Icon/" + szTexture,
-                                new Rect(0f, 0f, GlobalData.CalScreenWidth(64), GlobalData.CalScreenHeight(64)));
+        if (pSchedule != null)
+        {
+            string szTexture = pSchedule.m_pScheduleTemplate.m_szTexture;
+            bgPlaceBg.SetUpInfoszTexture((int)RSGUI_DEPTH.SCHEDULE_RESULT_START_DEPTH + 5,
+                                    m_pGameObject,
+                                    "UI/Icon/" + szTexture,
+                                    new Rect(0f, 0f, GlobalData.CalScreenWidth(64), GlobalData.CalScreenHeight(64)));
+        }
 
         // Text Render
         GUIStyle popStyle = GlobalData.GetGUIStyle(eGUIStyle.TEXT_BROWN_UR);
