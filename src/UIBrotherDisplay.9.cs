@@ -32,6 +32,11 @@ public partial class UIBrotherDisplay
 		// ListSort reads three entries from each list, so both lists must hold three items before
 		// the call.
 		lPositive.Add(new CharStat(SingleTon.Brother.m_BrotherInfo.m_wHappy, "H"));
+		lPositive.Add(new CharStat(m_wCompetitive, "C"));
+		lPositive.Add(new CharStat(m_wActive, "A"));
+		lNegative.Add(new CharStat(m_wFear, "F"));
+		lNegative.Add(new CharStat(m_wStress, "S"));
+		lNegative.Add(new CharStat(m_wHunger, "G"));
 		
 		ListSort(ref lPositive, ref lNegative);
 
