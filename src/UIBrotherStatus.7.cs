@@ -33,7 +33,7 @@ public partial class UIBrotherStatus
 			{
 				this.m_pCurEnhanceItem.m_pItemTemplate.OnIconLoad(this.m_pCurEnhanceItem.m_pItemTemplate.m_szIconName);
 			}
-			this.m_GUIStyle4.normal = this.m_pCurEnhanceItem.m_pItemTemplate.m_sptIconTexture;
+			this.m_GUIStyle4.Normal = this.m_pCurEnhanceItem.m_pItemTemplate.m_sptIconTexture;
 			if (FCGUIExtendStatic.Button(this.m_RectEnhanceItem1, this.m_GUIStyle4, null))
 			{
 				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
@@ -218,7 +218,7 @@ public partial class UIBrotherStatus
 		// selection gets a popup message.
 		if (this.m_pCurEnhanceItem != null && this.m_pCurEnhanceItem.ESUP == Item.eSpecialUsedType.eSUT_Item_RedistributionStat)
 		{
-			if (FCGUIExtendStatic.Button(this.m_RectEnhanceBtn2, this._UseItemPopUp_type0_btn0, StringData.GetStringData(StringData.GetStringData(StringData.UIBrotherStatus_62))))
+			if (FCGUIExtendStatic.Button(this.m_RectEnhanceBtn2, this._UseItemPopUp_type0_btn0, StringData.GetStringData(StringData.UIBrotherStatus_62)))
 			{
 				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
 				if (this.m_pCurEnhanceItem != null && this.m_pCurEnhanceItem.ESUP == Item.eSpecialUsedType.eSUT_Item_RedistributionStat)
