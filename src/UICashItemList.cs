@@ -392,8 +392,8 @@ public class UICashItemList : FCNGUIBase
     //==================================================================================
     public static void OnClick_Close(GameObject go)
     {
-		// Closing either hides the popup or destroys it, depending on IsNewDeleteLoop. A destroyed
-		// root is not nulled here, so Init's guard still sees it.
+		// Closing either hides the popup or destroys it, depending on IsNewDeleteLoop. A destroying
+		// close clears the root and UI data, so Init can rebuild them.
 		Debug.Log ("OnClick_Close : 1");
         UIImageButton[] imgBut = m_uiData.m_Grid.gameObject.GetComponentsInChildren<UIImageButton>();
 
@@ -438,6 +438,11 @@ public class UICashItemList : FCNGUIBase
                 GameObject.Destroy(m_objRoot.gameObject);
             }
         }
+            if (StringData.IsNewDeleteLoop())
+            {
+                m_uiData = null;
+                m_objRoot = null;
+            }
         }
 
         if (StringData.IsNewDeleteLoop() == false)
