@@ -204,6 +204,7 @@ public partial class UICommunity
                     if (m_szRcvName.Length > 15)
                     {
                         SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_54));
+                        FCGUIExtendStatic.EndGroup();
                         return;
                     }
 
@@ -218,6 +219,7 @@ public partial class UICommunity
                                 if (m_szSendMessage.Length > 35)
                                 {
                                     SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_55));
+                                    FCGUIExtendStatic.EndGroup();
                                     return;
                                 }
                             }
@@ -228,6 +230,7 @@ public partial class UICommunity
                                 if (m_szSendMessage.Length > 100)
                                 {
                                     SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_56));
+                                    FCGUIExtendStatic.EndGroup();
                                     return;
                                 }
                             }
@@ -239,6 +242,7 @@ public partial class UICommunity
                         if (m_szSendMessage.Length > 100)
                         {
                             SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_56));
+                            FCGUIExtendStatic.EndGroup();
                             return;
                         }
                     }
@@ -563,9 +567,9 @@ public partial class UICommunity
                 {
                     try
                     {
-                        // Convert.ToUInt32 throws FormatException for non-numeric text, and only
-                        // that exception is caught here. A value of 0 sends nothing and shows no
-                        // message.
+                        // Convert.ToUInt32 throws FormatException for non-numeric text and
+                        // OverflowException for out-of-range values, and both are caught here. A
+                        // value of 0 sends nothing and shows no message.
                         uint dwWantedMoneyAmount = System.Convert.ToUInt32(m_szWantedMoney);
                         if (dwWantedMoneyAmount > 0)
                         {
@@ -586,6 +590,10 @@ public partial class UICommunity
                         }
                     }
                     catch (System.FormatException)
+                    {
+                        SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_68));
+                    }
+                    catch (System.OverflowException)
                     {
                         SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_68));
                     }
