@@ -2338,8 +2338,12 @@ public class UIGuild
                     switch (_eGuildLeftSideTap)
                     {
                         case eGuildUI_LeftSideTap.eLST_BasicInfo:
-                            // The basic-info scroll rect is passed without any offset.
-                            GlobalData.OnDragList(_IG_BasicInfo_LogonGuildMemberList_rectScroll.rect, ref _IG_BasicInfo_LogonGuildMemberList_rect_ScrollPos,false, (int)eScrollType.eST_BasicLogonMember);
+                            // The basic-info scroll rect is relative to the frame group, so the frame position is added.
+                            GlobalData.OnDragList(new Rect(_IG_BasicInfo_LogonGuildMemberList_rectScroll.rect.x + Rect_InGuild_imgWnd_Frame.x,
+                                                           _IG_BasicInfo_LogonGuildMemberList_rectScroll.rect.y + Rect_InGuild_imgWnd_Frame.y,
+                                                           _IG_BasicInfo_LogonGuildMemberList_rectScroll.rect.width,
+                                                           _IG_BasicInfo_LogonGuildMemberList_rectScroll.rect.height
+                                                         ), ref _IG_BasicInfo_LogonGuildMemberList_rect_ScrollPos,false, (int)eScrollType.eST_BasicLogonMember);
                             break;
                         case eGuildUI_LeftSideTap.eLST_HelpMe:
                             _HelpMe_View.OnFixedUpdate(fDelTime);
