@@ -104,13 +104,15 @@ public class UILuckyCard {
 		m_pItemTemplate = pItemTemplate;
 
         // The helper is created once per window and reused on later pop-ups.
-        m_Helper = m_objRoot.GetComponent<UILuckyCardHelper>();
+        UILuckyCardHelper[] arrHelper = m_objRoot.GetComponentsInChildren<UILuckyCardHelper>(true);
+        m_Helper = (arrHelper.Length > 0) ? arrHelper[0] : null;
 
 		if (m_Helper == null) {
             m_Helper = NGUITools.AddChild<UILuckyCardHelper>(m_objRoot);
 			m_Helper.SetParent(this);
 		}
 		else {
+			m_Helper.SetParent(this);
 			NGUITools.SetActive(m_Helper.gameObject, true);
 		}
 

@@ -67,9 +67,10 @@ namespace UnityEngine
 		public Component GetComponent(Type t) { return m_Components.FirstOrDefault(c => !c.m_Destroyed && t.IsInstanceOfType(c)); }
 		public T[] GetComponents<T>() where T : Component { return m_Components.Where(c => !c.m_Destroyed).OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() where T : Component { return GetComponentsInChildren<T>().FirstOrDefault(); }
-		public T[] GetComponentsInChildren<T>() where T : Component
+		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
-			return Hierarchy().Where(g => g.m_Active).SelectMany(g => g.m_Components).Where(c => !c.m_Destroyed).OfType<T>().ToArray();
+			return Hierarchy().Where(g => includeInactive || g.m_Active).SelectMany(g => g.m_Components).Where(c => !c.m_Destroyed).OfType<T>().ToArray();
 		}
 
 		public void SendMessage(string m) { SendMessage(m, null, SendMessageOptions.RequireReceiver); }
