@@ -32,9 +32,11 @@ public class UIMakeSchedule
 	
 	public void OnHide()
 	{
+		if(false == m_flagView)
+			return;
 		m_flagView = false;
 
-        // Hiding when OnView never ran throws, since m_UISchedule is then null.
+        // Hiding releases the schedule UI object built by OnView.
         UIManager.m_UISchedule.m_nCur = -1;
         UIManager.m_UISchedule = null;
 	}
