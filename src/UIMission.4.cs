@@ -142,7 +142,7 @@ public partial class UIMission
 		}
 		case UIMissionMode.GENERAL:
 			GUI.DrawTexture(m_RectMissionText, m_TexGeneralMissionText);
-			GUI.Label(m_RectMissionCount, "(" + m_nCompletedMissionCount + "/" + m_GeneralMissionData.Count + ")", GlobalData.GetGUIStyle(eGUIStyle.Text20));
+			GUI.Label(m_RectMissionCount, "(" + m_nCompletedMissionCount + "/" + ((m_GeneralMissionData != null) ? m_GeneralMissionData.Count : 0) + ")", GlobalData.GetGUIStyle(eGUIStyle.Text20));
 			GUI.DrawTexture(_Mission_btn_LeftTap0.rect(), m_TexMissionLeftSelectTab1);
 			break;
 		case UIMissionMode.REVENGE:
@@ -412,11 +412,13 @@ public partial class UIMission
 				// iconCount counts the fixed icons drawn before it and sets where the angel or
 				// devil mark goes through getPositionRect.
 				int iconCount = 0;
+				MissionTemplate pTemplate = missionData.m_pMission.m_pMissionTemplate;
+				int battleType = (pTemplate != null) ? (int)pTemplate.m_bBattleType : 0;
 				if (missionData.m_pMission.m_wRefItemID > 0)
 				{
 					// Battle type 3 uses slot 3 for the talk icon, so its item icon moves to slot
 					// 2.
-					if (missionData.m_pMission.m_pMissionTemplate.m_bBattleType == 3)
+					if (battleType == 3)
 					{
 						GUI.DrawTexture(missionData.m_RectIcon2, m_TexMissionItem);
 						iconCount++;
@@ -427,12 +429,12 @@ public partial class UIMission
 						iconCount++;
 					}
 				}
-				if (missionData.m_pMission.m_pMissionTemplate.m_bBattleType == 2)
+				if (battleType == 2)
 				{
 					GUI.DrawTexture(missionData.m_RectIcon4, m_TexMissionNotBattle);
 					iconCount++;
 				}
-				else if (missionData.m_pMission.m_pMissionTemplate.m_bBattleType == 3)
+				else if (battleType == 3)
 				{
 					GUI.DrawTexture(missionData.m_RectIcon3, m_TexMissionTalks);
 					iconCount++;
@@ -444,7 +446,7 @@ public partial class UIMission
 					GUI.DrawTexture(missionData.m_RectIcon4, m_TexMissionBattle);
 					iconCount++;
 				}
-				switch (missionData.m_pMission.m_pMissionTemplate.m_bAngelDevilType)
+				switch ((pTemplate != null) ? (int)pTemplate.m_bAngelDevilType : 0)
 				{
 				case 1:
 					GUI.DrawTexture(missionData.getPositionRect(iconCount), m_TexMission_Angel);
@@ -654,7 +656,7 @@ public partial class UIMission
 				break;
 			}
 			case UIRevengeListMode.LOG:
-				for (int index = 0; index < m_RevengeLogList.Count; index++)
+				for (int index = 0; m_RevengeLogList != null && index < m_RevengeLogList.Count; index++)
 				{
 					RevengeLog revengeLog = (RevengeLog)m_RevengeLogList[index];
 					GUI.DrawTexture(revengeLog.m_RectList, m_TexMissionProceeded);
