@@ -3,8 +3,8 @@ using UnityEngine;
 public partial class UIMission
 {
 	/// <summary>
-	/// Rebuilds the four bounty text lines and the list height; the current bounty is replaced only
-	/// when one is already shown, otherwise left null.
+	/// Rebuilds the four bounty text lines and the list height; the current bounty is replaced
+	/// by the given one.
 	/// </summary>
 	public void OnSetWantedInfo(Wanted pWanted)
 	{
@@ -17,7 +17,7 @@ public partial class UIMission
 		// give 100.
 		m_RectWantedInfoScrollView.height = GlobalData.CalScreenHeight(pWanted.m_listRegister.Count*25);
 		
-		if (m_pCurWanted != null)
+		if (m_pCurWanted != pWanted)
 		{
 			m_pCurWanted = pWanted;
 		}
