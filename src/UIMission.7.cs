@@ -218,7 +218,7 @@ public partial class UIMission
 				{
 					// Convert.ToUInt32 throws FormatException for non-numeric text, and that case
 					// shows its own message. A value above uint.MaxValue or a negative number
-					// throws OverflowException instead, which this catch does not handle. An input
+					// throws OverflowException instead, which shows the same message. An input
 					// of 0 passes the parse but no request or message follows.
 					uint moneyFormat = Convert.ToUInt32( m_szWantedMoney );
 					if ( moneyFormat > 0 )
@@ -256,6 +256,10 @@ public partial class UIMission
 					}
 				}
 				catch ( System.FormatException )
+				{
+					SingleTon.MyChar.OnPopupMessage( StringData.GetStringData( StringData.UICommunity_68 ) );	
+				}
+				catch ( System.OverflowException )
 				{
 					SingleTon.MyChar.OnPopupMessage( StringData.GetStringData( StringData.UICommunity_68 ) );	
 				}
