@@ -76,7 +76,7 @@ public partial class UIMission
 
     public bool IsDirectResultPop()
     {
-        return m_flagDirectResult;
+        return m_flagDirectResultPop;
     }
 
     //------------------------------------------------------------------------
