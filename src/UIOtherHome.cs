@@ -740,7 +740,7 @@ public partial class UIOtherHome{
 		// x  		pCurFriend.m_wClose
 		// pCurFriend.m_wClose / 2000 * 140 = x 
 		
-		m_RectFriendElderRelBar.width = m_pCurFriend.m_wClose / 2000f * 140;
+		m_RectFriendElderRelBar.width = m_pCurFriend.m_wClose / 2000f * GlobalData.CalScreenWidth(140);
 		m_fFriendElderRelBarWidth = m_pCurFriend.m_wClose / 2000f;
 		
 		FCGUIExtendStatic.DrawTexture(m_RectFriendElderTitle, m_TexFriendElderTitle);
@@ -1016,17 +1016,20 @@ public partial class UIOtherHome{
 			if(m_szPopupTextInput.Length==0)
 			{
 				SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UIOtherHome_5));
+				FCGUIExtendStatic.EndGroup();
 				return;
 			}
 			if(m_szPopupTextInput.Length>50)
 			{
 				SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UIOtherHome_6));
+				FCGUIExtendStatic.EndGroup();
 				return;
 			}
 						
 			if(m_pCurFriend==null)
 			{
 				SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UIOtherHome_7));
+				FCGUIExtendStatic.EndGroup();
 				return;
 			}
 			
