@@ -1409,6 +1409,7 @@ public partial class UISchedule
 	private void SetCourseScheduleList(int nCourseDifficulty)
 	{
 		m_pCourseSchedule.Clear();
+		m_flagCourseSelect = false;
 		
 		float y = 0;
         
@@ -1549,7 +1550,7 @@ public partial class UISchedule
 	// Course
 	private void SetCourseSchedule()
 	{
-		CourseTemplate pCourseTemplate = m_pCourseSchedule[m_nCurCourse].m_pCourseTemplate;
+		CourseTemplate pCourseTemplate = (_eCST == eCourseSpecialType.eCST_Hidden) ? GlobalData.g_CourseTemplateMgr.GetHiddenCourse() : m_pCourseSchedule[m_nCurCourse].m_pCourseTemplate;
         m_nCurTime = 540;
 		for (int i = 0; i < pCourseTemplate.m_bRoomCount; i++)
 		{
@@ -1718,6 +1719,8 @@ public partial class UISchedule
 		m_nCurPlaceCnt = 0;
 		
 		m_nDurTime.Clear();
+		m_szPlaceTime.Clear();
+		m_szDetailTime.Clear();
 		
 		m_szZone.Clear();
 		m_TexIcon.Clear();
