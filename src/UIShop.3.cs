@@ -120,9 +120,8 @@ public partial class UIShop
 			FCGUIExtendStatic.DrawTexture(_NormalPopUp_img_backgroundInner.rect(), _NormalPopUp_img_backgroundInner.Normal);
 			_NormalPopUp_txt_title.Label(StringData.GetStringData(StringData.Notice_0));
 			// The recharge text and buttons appear only when a version option is present and
-			// DISABLE_CASH_RECHARGEUI is off. In any other case the popup shows only its
-			// background and title, offers no button to close it, and keeps the global GUI
-			// disabled.
+			// DISABLE_CASH_RECHARGEUI is off. In any other case the popup shows its background,
+			// its title and a single button that closes it.
 			if (!(GlobalData.g_VersionOption == null) && !GlobalData.g_VersionOption.CheckOption(VersionOption.eOption.DISABLE_CASH_RECHARGEUI))
 			{
 				_NormalPopUp_txt_expression.Label(StringData.GetStringData(StringData.UICashItemListUIData_5));
@@ -179,6 +178,15 @@ public partial class UIShop
 					{
 						GlobalData.g_flagGUIEnabled = true;
 					}
+				}
+			}
+			else if (_NormalPopUp_btn1.Button(StringData.GetStringData(StringData.LoginMain_20)))
+			{
+				GlobalData.g_FXSoundMgr.OnFXSoundPlay(1000);
+				_eSPU = eShopPopUp.eSPU_None;
+				if (!GlobalData.g_flagGUIEnabled)
+				{
+					GlobalData.g_flagGUIEnabled = true;
 				}
 			}
 			// While the recharge popup is still open, the global GUI flag is turned off so that on
