@@ -202,7 +202,7 @@ public partial class UIShop
 		{
 			m_InvenInfoScrollPos = FCGUIExtendStatic.BeginScrollView( m_RectInvenInfoScroll, m_InvenInfoScrollPos, m_RectInvenInfoScrollView ) ;
 			// m_bData may be null here, and then no name line is drawn. The other branch below
-			// indexes m_bData without this check.
+			// applies the same check.
 			if( m_pCurItem.m_bData != null )
 			{
 				// The STATUS byte picks the name colour: 1, 2 and 3 each get their own style, and
@@ -247,7 +247,11 @@ public partial class UIShop
 		else if( m_pCurInvenItem != null )
 		{
 			m_InvenInfoScrollPos = FCGUIExtendStatic.BeginScrollView( m_RectInvenInfoScroll, m_InvenInfoScrollPos, m_RectInvenInfoScrollView ) ;
-			if ( m_pCurInvenItem.m_bData[(int)Item.eDATA_INDEX.STATUS] == 1 )
+			if ( m_pCurInvenItem.m_bData == null )
+			{
+				// No name line is drawn without data.
+			}
+			else if ( m_pCurInvenItem.m_bData[(int)Item.eDATA_INDEX.STATUS] == 1 )
 			{
 				// 사용중
 				GUI.Label( m_RectInvenItemName, m_pCurInvenItem.m_szName + m_pCurInvenItem.m_szEnhanceGrade, GlobalData.GetGUIStyle( eGUIStyle.Text21 ) );
