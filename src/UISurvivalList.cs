@@ -9,7 +9,7 @@ public class UISurvivalListData : MonoBehaviour
 }
 
 /// <summary>
-/// One survival-ranking row cloned from a template. Release destroys only the data component, not
+/// One survival-ranking row cloned from a template. Release destroys the data component and
 /// m_pSelf.
 /// </summary>
 public class UISurvivalList
@@ -43,6 +43,11 @@ public class UISurvivalList
         {
             UnityEngine.Object.Destroy(m_uiData);
             m_uiData = null;
+        }
+        if (null != m_pSelf)
+        {
+            UnityEngine.Object.Destroy(m_pSelf);
+            m_pSelf = null;
         }
     }
 }
