@@ -165,7 +165,8 @@ public class UIWantedList
     {
         if (null != m_uiData)
         {
-            UnityEngine.Object.Destroy(m_uiData);
+            UnityEngine.Object.Destroy(m_pSelf);
+            m_pSelf = null;
             m_uiData = null;
         }
     }
