@@ -374,7 +374,7 @@ public class UIWareHouse
         if (m_flagCheckPopup)
         {
             // 창고확장, 다음창고켜기
-            if (bLabelType != 0)
+            if (bLabelType != 0 && bCheckNaramPopup == 0)
             {
                 // While a popup is open, the global GUI flag is cleared so other windows ignore
                 // input. GUI.enabled is forced on so this popup's own buttons still work. Every
@@ -534,7 +534,7 @@ public class UIWareHouse
                     if (bCheckPopup == 3)
                     {
                         // 다음 나람창에서 X 버튼 누른거임.
-                        if (bCheckNaramPopup == 1)
+                        if (bCheckNaramPopup != 0)
                         {
                             m_flagCheckPopup = false;
                             m_nCheckPopupStatus = 0;
