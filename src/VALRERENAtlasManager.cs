@@ -110,6 +110,7 @@ public class VALRERENAtlasManager
                 // A stored null atlas is dropped, and the call repeats so the atlas is loaded
                 // again.
                 UnLoadAtlas(eVALREREN);
+                m_mpAtlas.Remove(eVALREREN);
                 return getAtlas(ref eVALREREN);
             }
         }
