@@ -116,11 +116,11 @@ public class VALRERENSisterTalkUI : FCNGUIBase
 				
                 // A texture name of two characters or fewer counts as no portrait; m_bAlign 0 is
                 // left, 1 is right, and any other value hides both.
-                if (value.m_szCharTexture.Length > 2 && value.m_bAlign == 0)
+                if (value != null && value.m_szCharTexture.Length > 2 && value.m_bAlign == 0)
                 {
                     setLeftCharacter(value);
                 }
-                else if (value.m_szCharTexture.Length > 2 && value.m_bAlign == 1)
+                else if (value != null && value.m_szCharTexture.Length > 2 && value.m_bAlign == 1)
                 {
                     setRightCharacter(value);
                 }
