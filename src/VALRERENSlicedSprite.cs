@@ -196,9 +196,9 @@ public class VALRERENSlicedSprite : VALRERENSprite
         rtCenterTop.width = pRect.width - (borderLeft + borderRight) - m_fPaddingRight;
         rtCenterTop.height = borderTop - m_fPaddingBottom;
 
-        // The right column is placed after the centre column, so it moves with the centre width,
-        // while the bottom-right tile is placed from pRect.width - borderRight.
-        rtRightTop.x = rtCenterTop.x + rtCenterTop.width + m_fPaddingLeft;
+        // The right column is placed from pRect.width - borderRight, the same as the bottom-right
+        // tile.
+        rtRightTop.x = pRect.x + (pRect.width - borderRight) + m_fPaddingLeft;
         rtRightTop.y = pRect.y + m_fPaddingTop;
         rtRightTop.width = borderRight - m_fPaddingRight;
         rtRightTop.height = borderTop - m_fPaddingBottom;
@@ -213,7 +213,7 @@ public class VALRERENSlicedSprite : VALRERENSprite
         rtCenterMiddle.width = pRect.width - (borderLeft + borderRight) - m_fPaddingRight;
         rtCenterMiddle.height = pRect.height - (borderTop + borderBottom) - m_fPaddingBottom;
 
-        rtRightMiddle.x = rtCenterMiddle.x + rtCenterMiddle.width + m_fPaddingLeft;
+        rtRightMiddle.x = pRect.x + (pRect.width - borderRight) + m_fPaddingLeft;
         rtRightMiddle.y = pRect.y + borderTop + m_fPaddingTop;
         rtRightMiddle.width = borderRight - m_fPaddingRight;
         rtRightMiddle.height = pRect.height - (borderTop + borderBottom) - m_fPaddingBottom;
