@@ -255,14 +255,14 @@ public class VALRERENStyle
             if (DOING_CHANGE_TEXTURE > SPEED_CHANGE_TEXTURE)
             {
                 // SHOWING_TEXTURE_NUM is shared with the normal frames and is only checked against
-                // the hover length. It must stay below the shorter of the two arrays.
+                // the hover length. It is wrapped to the hover length when read below.
                 if (++SHOWING_TEXTURE_NUM >= m_arHoverSprite.Length)
                 {
                     SHOWING_TEXTURE_NUM = 0;
                 }
             }
 
-            return m_arHoverSprite[SHOWING_TEXTURE_NUM];
+            return m_arHoverSprite[SHOWING_TEXTURE_NUM % m_arHoverSprite.Length];
         }
 
         // This setter does not create m_arSprite, so it needs Init or the Normal setter to have
@@ -300,7 +300,7 @@ public class VALRERENStyle
                 }
             }
 
-            return m_arHoverSprite[SHOWING_TEXTURE_NUM];
+            return m_arHoverSprite[SHOWING_TEXTURE_NUM % m_arHoverSprite.Length];
         }
 
         set
