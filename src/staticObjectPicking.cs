@@ -99,9 +99,9 @@ public class staticObjectPicking
 
         bool a = false;
 
-        // The delay timer starts at zero on every call, so the delay check in getPickingPos never
+        // The delay timer starts from the last saved hit time, so the delay check in getPickingPos
         // carries over between calls.
-        float f = 0;
+        float f = m_fTime;
         // A mouse click alone gives a touch count of zero, so the loop does not run and no hit is
         // reported.
         if (Input.touchCount != 0 || Input.GetKeyDown(KeyCode.Mouse0))
@@ -122,6 +122,7 @@ public class staticObjectPicking
             }
         }
 
+        m_fTime = f;
         return a;
     }
 }
