@@ -95,6 +95,21 @@ public class LoginTests
 	}
 
 	[Fact]
+	public void LevelUpNoticeStaysWhenThePointerRestsOnItsButton()
+	{
+		using var run = new GameRun();
+		// the guide missions' EXP takes the elder to level 6; before the last reward a tap on the bare home screen leaves
+		// the pointer where the notice's OK button will be
+		const string Guide = "click 672 347\nframes 30\ntap btnNext\n";
+		string o = run.Play(LoginScript + "frames 30\n" + Guide + "frames 60\n" + Guide +
+			"frames 30\ntap btnDevil\nframes 5\ntap btnSelecte\nframes 10\ntap btn2\nuntil UIBrotherDisplay_49 90\nframes 90\ntap btnOk\nframes 10\n" +
+			"click 730 447\nframes 60\n" + Guide + "frames 60\nclick 659 100\nframes 10\nclick 490 164\nframes 5\nclick 569 442\n" +
+			"until CharacterObject_186 600\nframes 40\nclick 509 341\nframes 60\ntap HomeButton\nframes 60\n" +
+			"click 672 347\nframes 30\nclick 400 410\nframes 5\ntap btnNext\nuntil LevelUpUI_1 300\nframes 30\nscreen\n");
+		Assert.Contains("Label (220,300 360x40) \"LevelUpUI_1\"", o);	// still up 30 frames on, with no tap
+	}
+
+	[Fact]
 	public void LogOutFromHomeGoesBackToLogin()
 	{
 		using var run = new GameRun();
