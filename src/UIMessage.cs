@@ -1088,6 +1088,7 @@ public partial class UIMessage
             if (m_szRcvName.Length > 15)
             {
                 SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_54));
+                FCGUIExtendStatic.EndGroup();
                 return;
             }
             // Messages over 100 characters are refused with a popup and the send popup stays open,
@@ -1095,6 +1096,7 @@ public partial class UIMessage
             if (m_szSendMessage.Length > 100)
             {
                 SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_56));
+                FCGUIExtendStatic.EndGroup();
                 return;
             }
 
@@ -1528,11 +1530,13 @@ public partial class UIMessage
             if (m_szRcvName.Length > 15)
             {
                 SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_54));
+                FCGUIExtendStatic.EndGroup();
                 return;
             }
             if (m_szSendMessage.Length > 100)
             {
                 SingleTon.MyChar.OnPopupMessage(StringData.GetStringData(StringData.UICommunity_56));
+                FCGUIExtendStatic.EndGroup();
                 return;
             }
 
