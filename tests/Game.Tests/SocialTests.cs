@@ -218,4 +218,16 @@ public class SocialTests
 		Assert.Equal(2, run.Server.Received.Count(id => id == REQUESTMAKEUP));
 		Assert.Equal(1, run.Server.Received.Count(id => id == REPLYMAKEUP));
 	}
+
+	[Fact]
+	public void BountyBeyondTheLargestSumIsRefusedWithAMessage()
+	{
+		using var run = new GameRun();
+		run.Play(LoginTests.NewPlayer("Bobby", "BroBob"), "bob");
+		// Alice, met by Bob's brother: the enemies tab, his bounty button, ten billion gold typed, OK
+		string o = run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + "tap CommunityButton\nframes 30\nclick 27 220\nframes 30\n" +
+			"click 640 153\nframes 30\nclick 420 235\ntype 10000000000\nframes 2\nclick 443 341\nuntil UICommunity_68 100\n", "alice");
+		Assert.Contains(Seen("UICommunity_68"), o);	// not a number the bounty takes
+		Assert.DoesNotContain("[Exception]", o);
+	}
 }
