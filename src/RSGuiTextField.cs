@@ -216,9 +216,15 @@ public class RSGuiTextField : FCRSUIBaseUI
         m_bShow = true;
     }
 
+    private int m_nLastTouchFrame = -1;
+
     void FixedUpdate()
     {
         if (m_flagPause == true) return;
+
+        // Touch input only changes once per rendered frame.
+        if (m_nLastTouchFrame == Time.frameCount) return;
+        m_nLastTouchFrame = Time.frameCount;
 
         int nCount = Input.touchCount;
         for (int i = 0; i < nCount; i++)
