@@ -70,7 +70,7 @@ public partial class MissionTemplate
 
 public partial class GuildMission
 {
-	public enum eResult			{ eRS_OUTOFTIME = 9 }	// 9 lost, 10 won, as CharacterObject.16 sends
+	public enum eResult			{ eRS_OUTOFTIME = 9 }	// 9 lost, 10 won, as CharacterObject.BattleResultAndStore.cs sends
 }
 
 public partial class GuildChallenge

@@ -168,7 +168,7 @@ public static class CONST
 	public enum eITEM_USE_RESULT : byte { IUR_NOT_ENOUGH_BAG = 101, IUR_COOL_TIME = 102 }
 	// As MISSION_TARGET: the player objects (1 elder, 2 brother) get IF_OBJECTINFO; an NPC monster (3) loads a PvE battle.
 	public enum eMISISON_TARGETTYPE : byte { MTT_OBJECT01 = 1, MTT_OBJECT02, MTT_MONSTER }
-	// As the literal CS_IF_OBJECTINFO_REQ(..., 1, 1) for a mission target (CharacterObject.5.cs).
+	// As the literal CS_IF_OBJECTINFO_REQ(..., 1, 1) for a mission target (CharacterObject.InfoListHandlers.cs).
 	public enum eOBJECTINFO_INFOTYPE : byte { OIT_BASIC = 1 }
 	public enum eOBJECTINFO_OBJTYPE : byte { OOT_MONSTER = 1 }
 	public enum NOTICE_TYPE : byte { NT_NORMAL = 0, NT_SYSTEM = 1, NT_MISSION = 2 }
@@ -197,7 +197,7 @@ public static class BRotherDefaultInfo
 
 public static class RuleDefine
 {
-	// 9 is the failed/ended mission state sent on a loss elsewhere (ElderObject.cs, CharacterObject.16.cs).
+	// 9 is the failed/ended mission state sent on a loss elsewhere (ElderObject.cs, CharacterObject.BattleResultAndStore.cs).
 	public enum eCMR_Guild : byte { eGM_ResultLose = 9 }
 }
 

@@ -385,7 +385,7 @@ namespace GameServer
 		void Tutorial(Ctx x)
 		{
 			byte step = x.R.U8();
-			// a finished tutorial is not gone back into: result 10 with step 10 (CharacterObject.4.cs)
+			// a finished tutorial is not gone back into: result 10 with step 10 (CharacterObject.PlayerStateHandlers.cs)
 			if (x.A.Tutorial >= 10 && step < 10) { x.W.U8(10).U8(10); return; }
 			x.A.Tutorial = step;
 			x.W.U8(0).U8(step);

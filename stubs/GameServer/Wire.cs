@@ -45,7 +45,7 @@ namespace GameServer
 			string s = Encoding.Unicode.GetString(d, p, n & ~1); p += n;
 			return s.TrimEnd('\0');
 		}
-		// Login fields: ASCII bytes XORed with 26, then written as a string (CharacterObject.13.cs EncryptData).
+		// Login fields: ASCII bytes XORed with 26, then written as a string (CharacterObject.AccountRequests.cs EncryptData).
 		public string Xor() { var c = Str().ToCharArray(); for (int i = 0; i < c.Length; i++) c[i] = (char)(c[i] ^ 26); return new string(c); }
 	}
 }
