@@ -47,7 +47,7 @@ public enum GuiObjectIndex
 }
 
 /// <summary>
-/// Base id of the schedule result panel; UIBrotherDisplay.4.cs builds the same objects from 0.
+/// Base id of the schedule result panel; UIBrotherDisplay.BrotherResult.cs builds the same objects from 0.
 /// </summary>
 public enum RSGUI_DEPTH
 {
