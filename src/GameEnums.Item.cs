@@ -18,7 +18,7 @@ public enum eITEMKIND
 	ITEMKIND_LUCKY_CHARM,
 }
 
-// The shop's first-level filter (matched against m_bCategory1), numbered as the bag tabs of UIBrotherStatus.6.cs read it.
+// The shop's first-level filter (matched against m_bCategory1), numbered as the bag tabs of UIBrotherStatus.ItemListAndPopups.cs read it.
 public enum eITEMKIND_CATEGORY2
 {
 	ITEM_WEAPON_INDEX = 1,

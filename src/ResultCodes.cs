@@ -213,7 +213,7 @@ public static class ProtoTypeDef
 	public enum eScheduleType : byte { eSchedule_Life = 1 }
 }
 
-// ItemTemplate.m_bType / m_bKind of equipment, as UIBrotherStatus.7.cs reads them (1; 2, 4, 5; 10, 11).
+// ItemTemplate.m_bType / m_bKind of equipment, as UIBrotherStatus.Enhance.cs reads them (1; 2, 4, 5; 10, 11).
 public static class PktED
 {
 	public enum eTYPE : byte { TYPE_WEAPON = 1, TYPE_DEFENCE = 2, TYPE_LEG = 4, TYPE_FOOT = 5, TYPE_NECKLACE = 10, TYPE_RING = 11 }
