@@ -1,4 +1,4 @@
-// The scene table: what each scene of the game holds (the game ships no scene files), as ../shared/ref/scenes.md reads it off the code.
+// The scene table: what each scene of the game holds (the game ships no scene files), as read off the code.
 using UnityEngine;
 
 public static class Scenes

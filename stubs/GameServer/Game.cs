@@ -1,5 +1,5 @@
 // Stand-in for the game's auth and session servers: the in-memory state and the answers to each request,
-// laid out as the client's handlers in src/CharacterObject*.cs read them (../shared/ref/protocol.md 3).
+// laid out as the client's handlers in src/CharacterObject*.cs read them.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the game's auth and session servers: the request ids (../shared/ref/protocol.md 2.4; ACK = REQ + 1).
+// Stand-in for the game's auth and session servers: the request ids (ACK = REQ + 1).
 using System.Collections.Generic;
 
 namespace GameServer

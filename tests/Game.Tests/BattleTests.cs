@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 9-13: schedules, missions, revenge and bounties, survival, and the battle in the BattleMode scene.
+// Schedules, missions, revenge and bounties, survival, and the battle in the BattleMode scene.
 public class BattleTests
 {
 	const ushort MAKESCHEDULE = 8470, CANCELSCHEDULE = 8476, ATTACK = 9472, REVENGEATTACK = 9476, WANTEDATTACK = 9480,

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// The boot and login chain to the home screen and back (../shared/ref/scenes.md 3; jobs 1, 3, 4, 5, 24), through the start's scenes.
+// The boot and login chain to the home screen and back, through the start's scenes.
 public class LoginTests
 {
 	// Screen spots (GUI coords): the G+ button, World 1 and the world popup's OK, the brother form's fields and button,

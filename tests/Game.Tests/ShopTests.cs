@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// The shop, player market, naram recharge, lucky card, boxes and guide missions (jobs 14, 15, 21, 22), from the home screen.
+// The shop, player market, naram recharge, lucky card, boxes and guide missions, from the home screen.
 public class ShopTests
 {
 	const ushort BUYITEM = 9728, SELLITEM = 9730, ADDMARKET = 9732, DELMARKET = 9734, BUYMARKET = 9738, BUYCASH = 9742,

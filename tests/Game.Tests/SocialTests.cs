@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 16-20: messages, posts and gifts; community; another player's home; guild; area info. Two players share one
+// Messages, posts and gifts; community; another player's home; guild; area info. Two players share one
 // server: Bobby signs up first, so Alice, the newer one, is met by his brother as an enemy and he is the one who asks.
 public class SocialTests
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 6, 7, 8, 23: the brother-status screen (stat sheets, items), the warehouse, achievements and titles, options.
+// The brother-status screen (stat sheets, items), the warehouse, achievements and titles, options.
 public class StatusTests
 {
 	const ushort MOVEITEM = 9224, USEITEM = 9226, USECASHITEM = 9234, UPGRADEITEM = 9232, UPGRADEITEMRESET = 9236,

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The tutorial from its first step to its end (job 22) and the mission screen's naram shortcut when short of naram (jobs 10, 15).
+// The tutorial from its first step to its end and the mission screen's naram shortcut when short of naram.
 public class TutorialTests
 {
 	const ushort GUIDECOMPLETE = 8908, TUTORIALNEW = 8544, UPDATEMISSION = 8758, PREPARECASH = 8916;
