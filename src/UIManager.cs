@@ -54,8 +54,7 @@ public static class UIManager
 		m_pCommonUIRectRoot = new GameObject("CommonUIRectRoot");
 		Object.DontDestroyOnLoad(m_pCommonUIRectRoot);
 
-		GameObject pRectObject = new GameObject(typeof(UIManager).ToString());
-		m_pCommonUIRectManager = pRectObject.AddComponent<RectManager>();
+		m_pCommonUIRectManager = new GameObject(typeof(UIManager).ToString()).AddComponent<RectManager>();
 		m_pCommonUIRectManager.Init(m_pCommonUIRectRoot, false);
 	}
 
