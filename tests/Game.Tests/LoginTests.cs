@@ -48,7 +48,7 @@ public class LoginTests
 		string o = run.Play(SignIn + Home, "p2");
 		Assert.Contains("m_nSaveWorldID : 1", o);
 		Assert.Contains("until: \"[scene] LoadBrother\" after", o);
-		Assert.Single(run.Server.Received.Where(id => id == NEWCHAR));
+		Assert.Single(run.Server.Received, id => id == NEWCHAR);
 	}
 
 	[Fact]
