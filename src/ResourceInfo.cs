@@ -15,10 +15,6 @@ public class ResourceInfo : MonoBehaviour
     public bool m_flagChange;
     public int m_nCount;
 
-    public ResourceInfo()
-    {
-    }
-
     void Awake()
     {
         // Counts every loaded Object, assets and inactive ones included, so this total also covers
