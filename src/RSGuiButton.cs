@@ -247,10 +247,9 @@ public class RSGuiButton : FCRSUIBaseUI
 				m_pGuiText	= gameObject.AddComponent<GUIText>();
 				gameObject.layer = LayerMask.NameToLayer("RSGUI");
 			}
-			
-			m_pGuiText.text	= m_szText;
 		}
 		
+		m_pGuiText.text	= m_szText;
 		m_pGuiText.font			= GlobalData.g_RSFont;
 		m_pGuiText.pixelOffset	= pOffset;
 	}
