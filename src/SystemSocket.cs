@@ -501,13 +501,12 @@ public class RSSocket
 	}
 	
 	/// <summary>
-	/// SocketInit resets the address to the default after SetServerInfo, so the values passed here
-	/// do not survive construction.
+	/// SetServerInfo runs after SocketInit's default address, so the values passed here are kept.
 	/// </summary>
 	public RSSocket( string szIpAddress, int dwPort )
 	{
-		SetServerInfo( szIpAddress, dwPort );
 		SocketInit();
+		SetServerInfo( szIpAddress, dwPort );
 		m_pPhoneSettings = new iPhoneSettings();
 	}
 	
