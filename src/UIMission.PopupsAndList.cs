@@ -557,7 +557,12 @@ public partial class UIMission
 				m_GeneralMissionData.RemoveAt( i );
 				// After a removal, the next row position is set to the old scroll-view height
 				// minus one row, for example 5 rows × 54 = 270 - 54 = 216. The content rect is
-				// then rebuilt. Rows that already exist keep their stored positions.
+				// then rebuilt. The rows below the removed one are rebuilt one row up first.
+				for ( int j = i; j < m_GeneralMissionData.Count; j++ )
+				{
+					m_GeneralMissionData[j] = new GuiMissionData( m_GeneralMissionData[j].m_pMission, j * 54 );
+					m_GeneralMissionData[j].SetMissionRewardDisplay();
+				}
 				m_fGeneralPosY = m_RectScrollView.height;
 				m_fGeneralPosY -= 54;
 				SetScrollView();
@@ -571,6 +576,10 @@ public partial class UIMission
 			if ( pGuiMission.m_pMission.m_dwID == dwMissionID )
 			{
 				m_RevengeMissionData.RemoveAt( i );
+				for ( int j = i; j < m_RevengeMissionData.Count; j++ )
+				{
+					m_RevengeMissionData[j] = new GuiMissionData( m_RevengeMissionData[j].m_pMission, j * 54 );
+				}
 				m_fRevengePosY = m_RectScrollView.height;
 				m_fRevengePosY -= 54;
 				SetScrollView();
