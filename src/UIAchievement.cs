@@ -156,7 +156,7 @@ public class UIAchievement
 
 		this.m_imgCurrDifficulty = this.m_RectManager.RegisterRect("m_imgCurrDifficulty", 0f, 0f, 0f, 0f);
 
-		// Three styles for list rows: completed, selected, and not yet completed. Selected
+		// Three styles for list rows: not yet completed, selected, and completed. Selected
 		// overrides the other two when a row is drawn.
 		this.m_rtbtnList = this.m_RectManager.RegisterRect("m_btnList", 0f, 0f, 0f, 0f);
 		this.m_sptbtnList = new VALRERENStyle(VALRERENAtlasManager.eVALRERENAtlasName.eFNAN_Achivement, "longbutton_ing", "longbutton_select", null);
@@ -262,11 +262,11 @@ public class UIAchievement
 			VALRERENStyle style;
 			if (isComplete)
 			{
-				style = this.m_sptbtnList;
+				style = this.m_stybtnListDisable;
 			}
 			else
 			{
-				style = this.m_stybtnListDisable;
+				style = this.m_sptbtnList;
 			}
 			if (this.m_pSelectedTemplate == achievementTemplate)
 			{
