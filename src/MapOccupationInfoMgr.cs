@@ -308,17 +308,17 @@ public class MapOccupationInfoMgr : DataMgrInterface<MapOccupationInfo>
 			}
 			else if(rht_Map.BBuy && !lft_Map.BBuy)
 			{
-				// Returning false.CompareTo(true), which is negative, puts the left-hand free
+				// Returning true.CompareTo(false), which is positive, puts the right-hand free
 				// place first.
-				bool lft = true;
-				bool rht = false;
+				bool lft = false;
+				bool rht = true;
 				
 				return rht.CompareTo(lft);
 			}
 			else if(!rht_Map.BBuy && lft_Map.BBuy)
 			{
-				bool lft = false;
-				bool rht = true;
+				bool lft = true;
+				bool rht = false;
 				
 				return rht.CompareTo(lft);
 			}

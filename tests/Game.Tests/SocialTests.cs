@@ -24,7 +24,8 @@ public class SocialTests
 	// Guild screen without a guild: the form's name and description, make, and the confirmation's OK.
 	static string MakeGuild(string name) =>
 		$"tap GuildButton\nframes 30\nclick 200 310\ntype {name}\nframes 2\nclick 200 380\ntype Ours\nframes 2\nclick 313 445\nframes 30\nclick 260 330\n";
-	// Area info: a place row (Place 1 at y 146, Place 2 at 199), the action button, the popup's confirm button.
+	// Area info: a place row (the first at y 146, the fourth at 306; free places list first, so a held Place 1 is fourth),
+	// the action button, the popup's confirm button.
 	static string PlaceAction(int y, string detail) => $"click 200 {y}\nuntil {detail} 600\nclick 686 449\nframes 10\nclick 284 360\n";
 	// Into a battle and through it: start, twelve strikes, the result popup's OK, back home.
 	static readonly string Battle = "until [scene] BattleMode 600\nframes 60\nclick 424 416\nframes 40\n" +
@@ -158,10 +159,12 @@ public class SocialTests
 	{
 		using var run = new GameRun();
 		run.Play(LoginTests.NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
-		// Alice's 1,000 gold do not pay for Place 2 (2,000); Place 1, the Knights', offers her a war
-		string a = run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(199, "UIAreaInfo_31") + Wait("CharacterObject_561") +
-			"click 200 146\nuntil Knights 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n", "alice");
-		string o = run.Play(Back + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + Wait("CharacterObject_644") + "click 200 146\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
+		// Alice's 1,000 gold do not pay for Place 2 (2,000), now first; Place 1, the Knights', last, offers her a war
+		string a = run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_561") +
+			"click 200 306\nuntil Knights 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n", "alice");
+		string o = run.Play(Back + "tap GuildareaButton\nframes 30\n" + PlaceAction(306, "Knights") + Wait("CharacterObject_644") + "click 200 306\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
+		Assert.Contains("Label (95.88666,127.826126 166.66669x37.5) \"Place 2\"", a);	// the free places first,
+		Assert.Contains("Label (95.88666,287.56955 166.66669x37.5) \"Place 1\"", a);	// the held one after them
 		Assert.Contains(Seen("CharacterObject_561"), a);	// not enough gold
 		Assert.Contains("Label (519.80566,294.49673 200x40) \"Knights\"", a);	// Place 1's owner guild
 		Assert.Contains("\"UIAreaInfo_12\"", a);	// declare war, offered on another guild's place
@@ -177,7 +180,7 @@ public class SocialTests
 	{
 		using var run = new GameRun();
 		run.Play(LoginTests.NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
-		run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "Knights") + "frames 30\n", "alice");
+		run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(306, "Knights") + "frames 30\n", "alice");
 		// Bob accepts the offer (the first of three buttons), then his guild's war tab lists the enemy; he fights her
 		string o = run.Play(Back + "tap MessageButton\nframes 5\nclick 200 150\nframes 40\nclick 317 341\nframes 60\n" +
 			"tap HomeButton\nframes 10\ntap GuildButton\nframes 30\nclick 27 220\nuntil Alice 600\nuntil Rivals 600\nscreen\nclick 200 145\nframes 10\nclick 303 447\n" + Battle, "bob");
