@@ -267,16 +267,18 @@ public class Brother
         }
         else
         {
-            // The loop breaks after its first pass, so only the first schedule is ever changed: it
-            // gets bStatus when its id matches, otherwise 2.
+            // Every schedule before the one with this id gets 2; that one gets bStatus and the loop
+            // stops there, so the later schedules keep their status.
             for (int i = 0; i < vector.Count; i++)
             {
                 Schedule pSchedule = (Schedule)vector[i];
                 if (pSchedule.m_dwID == nScheduleID)
+                {
                     pSchedule.m_bStatus = bStatus;
+                    break;
+                }
                 else
                     pSchedule.m_bStatus = 2;
-                break;
             }
         }
     }
