@@ -650,12 +650,13 @@ public partial class UIBrotherDisplay
             }
 
             System.Collections.ArrayList _alSackInventory = SingleTon.MyChar.m_InventoryMgr.m_pSackInventory.GetList();
-            // m_flagNewItem is overwritten on each pass, so it ends up reflecting only the last
-            // item in the sack; an empty sack leaves it unchanged.
+            // m_flagNewItem ends true when any item in the sack is new, false when none is; an
+            // empty sack leaves it unchanged.
             for(int i = 0; i < _alSackInventory.Count; i++) {
                 Item item = (Item)_alSackInventory[i];
                 if(item.m_flagNew) {
                     m_flagNewItem = true;
+                    break;
                 }
                 else {
                     m_flagNewItem = false;
