@@ -79,10 +79,10 @@ public class UISelectAngelDevil : FCNGUIBase
 
 		// Built hidden; PopUp activates it.
 		NGUITools.SetActive(m_objRoot, false);
-		// The top menu is hidden through the manager only when no object named "TopMenu(Clone)" is
+		// The top menu is hidden through the manager only when an object named "TopMenu(Clone)" is
 		// found.
 		GameObject TopMenu = GameObject.Find("TopMenu(Clone)");
-		if(TopMenu == null)
+		if(TopMenu != null)
 			FCNGUIManager.Instance.HideUI(FCNGUIFactory.eUIType.eUI_TopMenuUI);
 
 	}
