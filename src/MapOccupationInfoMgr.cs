@@ -466,6 +466,7 @@ public class MapOccupationInfoMgr : DataMgrInterface<MapOccupationInfo>
 		_arArea3.Clear();
 		_arArea4.Clear();
 		_arArea5.Clear();
+		_arOccupationPlace.Clear();
 	}
 
 	public int GetCount() 
