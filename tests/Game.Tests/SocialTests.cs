@@ -159,7 +159,7 @@ public class SocialTests
 	{
 		using var run = new GameRun();
 		run.Play(LoginTests.NewPlayer("Bobby", "BroBob") + MakeGuild("Knights") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_559"), "bob");
-		// Alice's 1,000 gold do not pay for Place 2 (2,000), now first; Place 1, the Knights', last, offers her a war
+		// Alice's 1,000 gold do not pay for Place 2 (2,000), listed first; Place 1, the Knights', listed last, offers her a war
 		string a = run.Play(LoginTests.NewPlayer("Alice", "BroAl", false) + MakeGuild("Rivals") + Wait("StringManager_99") + "tap GuildareaButton\nframes 30\n" + PlaceAction(146, "UIAreaInfo_31") + Wait("CharacterObject_561") +
 			"click 200 306\nuntil Knights 600\nscreen\nclick 686 449\nframes 10\nclick 284 360\nframes 30\n", "alice");
 		string o = run.Play(Back + "tap GuildareaButton\nframes 30\n" + PlaceAction(306, "Knights") + Wait("CharacterObject_644") + "click 200 306\nuntil UIAreaInfo_31 600\nscreen\n", "bob");
